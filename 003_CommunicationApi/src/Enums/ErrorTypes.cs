@@ -1,0 +1,9 @@
+namespace CommunicationApi.Enums
+{
+    public enum ErrorTypes
+    {
+        PositionError,
+        NoSequenceFound,
+        NoMeasurementFound
+    }
+}

@@ -1,0 +1,11 @@
+namespace CommunicationApi.Enums
+{
+    public enum EscapementType
+    {
+        // Also named straight line escapement
+        Swiss = 0,
+
+        // Also named anchor escapement
+        Other = 1
+    }
+}

@@ -1,0 +1,9 @@
+namespace CommunicationApi.Enums
+{
+    public enum MagnetizationType
+    {
+        Direct = 0,
+
+        Steps = 1
+    }
+}

@@ -1,0 +1,12 @@
+namespace CommunicationApi.Enums
+{
+    public enum MeasurementEndStatus
+    {
+        Unknown,
+        Manual,
+        Finished,
+        Abort,
+        Timeout,
+        NoSignal
+    }
+}

@@ -1,0 +1,8 @@
+namespace CommunicationApi.Enums
+{
+    public enum MeasurementResultStatus
+    {
+        WaitResult,
+        ResultReady
+    }
+}

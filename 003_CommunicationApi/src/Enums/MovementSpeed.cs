@@ -1,0 +1,9 @@
+namespace CommunicationApi.Enums
+{
+    public enum MovementSpeed
+    {
+        Normal = 0,
+
+        Slow = 1
+    }
+}

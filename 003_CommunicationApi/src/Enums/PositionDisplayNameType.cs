@@ -1,0 +1,11 @@
+namespace CommunicationApi.Enums
+{
+    public enum PositionDisplayNameType
+    {
+        Default,
+        DU,
+        CH,
+        VH,
+        Custom
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace CommunicationApi.Packets
+{
+    public class PacketMeasurementPause : SingleBoolPacket
+    {
+        public PacketMeasurementPause()
+        {
+            Type = PacketType.MeasurementPause;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace CommunicationApi.Packets
+{
+    public class PacketNegociation : SingleBoolPacket
+    {
+        public PacketNegociation()
+        {
+            Type = PacketType.Negociation;
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+
+namespace CommunicationApi.Packets
+{
+    public class PacketScopeUpdate : BasePacket
+    {
+        public const int ScopeSize = 1008;
+
+        public float[] Data { get; set; }
+
+        public PacketScopeUpdate()
+        {
+            Type = PacketType.ScopeUpdate;
+        }
+
+        public override void SerializePayload(BinaryWriter stream)
+        {
+            if(Data == null || Data.Length != ScopeSize) {
+                return;
+            }
+
+            foreach(float d in Data) {
+                stream.Write(d);
+            }
+        }
+
+        public override void DeserializePayload(BinaryReader stream)
+        {
+            Data = new float[ScopeSize];
+            for(int i = 0; i < ScopeSize; i++) {
+                Data[i] = stream.ReadSingle();
+            }
+        }
+    }
+}

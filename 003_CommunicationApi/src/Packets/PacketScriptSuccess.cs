@@ -1,0 +1,12 @@
+using System;
+
+namespace CommunicationApi.Packets
+{
+    public class PacketScriptSuccess : EmptyPacket
+    {
+        public PacketScriptSuccess()
+        {
+            Type = PacketType.ScriptSuccess;
+        }
+    }
+}

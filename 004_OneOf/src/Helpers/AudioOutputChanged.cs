@@ -1,0 +1,9 @@
+namespace OneOf.Helpers
+{
+    public class AudioOutputChanged
+    {
+        public AudioOutputChanged()
+        {
+        }
+    }
+}

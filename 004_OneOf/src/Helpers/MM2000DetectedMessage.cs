@@ -1,0 +1,9 @@
+namespace OneOf.Helpers
+{
+    public class MM2000DetectedMessage
+    {
+        public MM2000DetectedMessage()
+        {
+        }
+    }
+}

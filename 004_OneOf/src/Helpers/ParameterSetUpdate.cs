@@ -1,0 +1,11 @@
+using OneOf.Core.Models;
+
+namespace OneOf.Helpers
+{
+    public class ParameterSetUpdate
+    {
+        public ParameterSet ParameterSet { get; set; }
+
+        public bool DefaultHasChanged { get; set; }
+    }
+}

@@ -1,0 +1,34 @@
+using OneOf.Core.Models;
+using OneOf.Provider;
+using Windows.UI.Xaml;
+using Windows.UI.Xaml.Controls;
+
+namespace OneOf.Views
+{
+    public sealed partial class SequencesDetailControl : UserControl
+    {
+        public Operation SelectedOperation
+        {
+            get { return (Operation)GetValue(SelectedOperationProperty); }
+            set { SetValue(SelectedOperationProperty, value); }
+        }
+
+        public Sequence Sequence { get; set; }
+
+
+
+        // Using a DependencyProperty as the backing store for SelectedOperation.  This enables animation, styling, binding, etc...
+        public static readonly DependencyProperty SelectedOperationProperty =
+            DependencyProperty.Register("SelectedOperation", typeof(Operation), typeof(SequencesDetailControl), new PropertyMetadata(null, HandlePropertyChanged));
+
+        public SequencesDetailControl()
+        {
+            InitializeComponent();
+            
+        }
+
+        private static void HandlePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+        }
+    }
+}

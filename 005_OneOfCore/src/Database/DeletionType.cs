@@ -1,0 +1,8 @@
+namespace OneOf.Core.Database
+{
+    public enum DeletionType
+    {
+        Soft,
+        Hard
+    }
+}

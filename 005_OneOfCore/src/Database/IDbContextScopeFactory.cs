@@ -1,0 +1,8 @@
+namespace OneOf.Core.Database
+{
+    public interface IDbContextScopeFactory
+    {
+        IDbContextScope Create();
+        IDbContextScope CreateReadOnly();
+    }
+}

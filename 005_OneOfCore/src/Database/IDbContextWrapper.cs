@@ -1,0 +1,9 @@
+using System;
+
+namespace OneOf.Core.Database
+{
+    public interface IDbContextWrapper : IDisposable
+    {
+        OneOfDbContext Get();
+    }
+}

@@ -1,0 +1,7 @@
+namespace OneOf.Core.Database
+{
+    public interface IEntity
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace OneOf.Core.Helpers
+{
+    public enum IndexOrder
+    {
+        Ascending, Descending
+    }
+}

@@ -1,0 +1,8 @@
+namespace OneOf.Core.Models
+{
+    public enum DemagCapability
+    {
+        None,
+        Present
+    }
+}

@@ -1,0 +1,7 @@
+namespace OneOf.Core.Models
+{
+    public enum GroupOrder
+    {
+        Inside, After
+    }
+}

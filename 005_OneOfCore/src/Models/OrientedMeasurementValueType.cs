@@ -1,0 +1,9 @@
+namespace OneOf.Core.Models
+{
+    public enum OrientedMeasurementValueType
+    {
+        Accuracy,
+        Amplitude,
+        BeatError
+    }
+}

@@ -1,0 +1,9 @@
+namespace OneOf.Core.Models
+{
+    public enum PosMode
+    {
+        Angles,
+        Standard,
+        Random
+    }
+}

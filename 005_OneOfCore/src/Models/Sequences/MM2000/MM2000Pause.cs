@@ -1,0 +1,40 @@
+using System;
+using System.Text;
+using CommunicationApi.Enums;
+
+namespace OneOf.Core.Models.Sequences.MM2000
+{
+    public class MM2000Pause : MM2000Operation
+    {
+        public MM2000Pause()
+        {
+            Duration = 30;
+            RequireUserValidation = true;
+        }
+
+        public override string DisplayName
+        {
+            get { return "MM2000 Pause"; }
+        }
+
+        public override object Copy()
+        {
+            return new MM2000Pause
+            {
+                Duration = Duration,
+                IsInfinite = IsInfinite,
+                Index = Index,
+                Alpha = Alpha,
+                Beta = Beta,
+                Gamma = Gamma,
+                RequireUserValidation = RequireUserValidation
+            };
+        }
+
+        public override void ToScript(DeviceType type, StringBuilder builder, bool isWatchDialUp, bool needWatchPlacement)
+        {
+            builder.AppendLine($"signal_step({Index});");
+            builder.AppendLine($"static_action_mm2000_pause({Duration});");
+        }
+    }
+}
