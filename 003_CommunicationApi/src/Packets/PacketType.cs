@@ -67,5 +67,10 @@ namespace CommunicationApi.Packets
 
         // Watch placement
         WatchPlacement,
+
+        // Sequence control
+        StartSequence,
+        GoToDefaultPosition,
+        StopSequence,
     }
 }
