@@ -39,8 +39,8 @@ namespace CommunicationApi
         public bool IsDebugMode { get; set; }
 
         /// <summary>
-        /// Start appends a backslash and the file name to this, so the default "." gives
-        /// ".\accuracy-standalone.log" relative to the working directory.
+        /// Start puts the log file inside this folder, so the default "." gives
+        /// "accuracy-standalone.log" in the working directory.
         /// </summary>
         public string LogPath { get; set; } = ".";
 
@@ -126,7 +126,7 @@ namespace CommunicationApi
             {
                 ConcurrentWrites = false,
                 Layout = LoggerLayout,
-                FileName = LogPath + @"\accuracy-standalone.log",
+                FileName = System.IO.Path.Combine(LogPath, "accuracy-standalone.log"),
                 DeleteOldFileOnStartup = false,
                 ArchiveAboveSize = 50 * 1024 * 1024,
                 MaxArchiveFiles = 5

@@ -174,6 +174,15 @@ namespace CommunicationApi
                 case PacketType.Error:
                     packet = As<PacketError>();
                     break;
+                case PacketType.StartSequence:
+                    packet = As<PacketStartSequence>();
+                    break;
+                case PacketType.GoToDefaultPosition:
+                    packet = As<PacketGoToDefaultPosition>();
+                    break;
+                case PacketType.StopSequence:
+                    packet = As<PacketStopSequence>();
+                    break;
                 // From here the cases map to the MM2000 packet classes. Only the type value picks
                 // the class; the header's IsMM2000 flag plays no part in the choice.
                 case PacketType.HasDevice:

@@ -8,18 +8,14 @@ namespace CommunicationApi.Packets.MM2000
 
         public bool HasDevice { get; set; }
 
-        public string SerialNumber { get; set; }
-
         public override void DeserializePayload(BinaryReader stream)
         {
             HasDevice = stream.ReadBoolean();
-            SerialNumber = stream.ReadString();
         }
 
         public override void SerializePayload(BinaryWriter stream)
         {
             stream.Write(HasDevice);
-            stream.Write(SerialNumber);
         }
     }
 }
