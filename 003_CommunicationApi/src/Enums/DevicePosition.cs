@@ -42,6 +42,9 @@ namespace CommunicationApi.Enums
 
         OneThirtyUp45 = 19,
 
-        TenThirtyUp45 = 20
+        TenThirtyUp45 = 20,
+
+        // Loading position, where the watch is put in and taken out
+        Charging = 21
     }
 }

@@ -14,6 +14,9 @@ namespace CommunicationApi.Enums
 
         Motion = 5,
 
-        MM2000 = 6
+        MM2000 = 6,
+
+        // Runs scripts without hardware. 7 and 8 are kept: older databases stored other devices there
+        Simulator = 9
     }
 }

@@ -130,7 +130,7 @@ namespace OneOf.Core.Database
             var context = await GetDbContextAsync();
             if (child is OperationGroup)
             {
-                await RemoveChildren((OperationGroup)child);
+                foreach (var c in ((OperationGroup)child).Children.ToList()) await RemoveChildren(c);
             }
             context.Remove(child);
         }

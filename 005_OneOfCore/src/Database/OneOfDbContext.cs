@@ -4,6 +4,8 @@ using System.Linq;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 using OneOf.Core.Models;
+using OneOf.Core.Models.Annotations;
+using OneOf.Core.Models.Measurements;
 using OneOf.Core.Models.DbVersion;
 using OneOf.Core.Models.MM2000;
 using OneOf.Core.Models.Sequences.MM2000;
@@ -87,14 +89,19 @@ namespace OneOf.Core.Database
             modelBuilder.Entity<Watch>().HasMany(w => w.Measurements).WithOne(p => p.Watch).OnDelete(DeleteBehavior.Cascade);
 
             modelBuilder.Entity<Device>().HasIndex(d => d.SerialNumber).IsUnique();
+            modelBuilder.Entity<DeviceAnnotations>().HasOne(a => a.Device).WithMany().HasForeignKey(a => a.DeviceId);
+            modelBuilder.Entity<Measurement>().HasMany(m => m.MeasurementAnnotationResults).WithOne(r => r.Measurement).OnDelete(DeleteBehavior.Cascade);
+            modelBuilder.Entity<MeasurementAnnotation>();
+            modelBuilder.Entity<DisplayParameterSet>().HasMany(d => d.DisplayPositions).WithOne(p => p.DisplayParameterSet).OnDelete(DeleteBehavior.Cascade);
+            modelBuilder.Entity<MeasurementsDisplayParameterSet>().HasMany(d => d.DisplayPositions).WithOne(p => p.DisplayParameterSet).OnDelete(DeleteBehavior.Cascade);
 
             modelBuilder.Entity<Device>()
                 .HasDiscriminator(d => d.Type)
-                .HasValue<AccuracyBoutique>(CommunicationApi.Enums.DeviceType.AccBoutique)
-                .HasValue<AccuracyMotion>(CommunicationApi.Enums.DeviceType.AccMotion)
-                .HasValue<AccuracyPro>(CommunicationApi.Enums.DeviceType.AccPro)
-                .HasValue<Accuracy2>(CommunicationApi.Enums.DeviceType.AcM2)
-                .HasValue<Accuracy>(CommunicationApi.Enums.DeviceType.AccIni)
+                .HasValue<AccuracyBoutique>(CommunicationApi.Enums.DeviceType.Boutique)
+                .HasValue<AccuracyMotion>(CommunicationApi.Enums.DeviceType.Motion)
+                .HasValue<AccuracyPro>(CommunicationApi.Enums.DeviceType.Pro)
+                .HasValue<Accuracy2>(CommunicationApi.Enums.DeviceType.Accuracy2)
+                .HasValue<Accuracy>(CommunicationApi.Enums.DeviceType.Accuracy)
                 .HasValue<MM2000Module>(CommunicationApi.Enums.DeviceType.MM2000);
 
             modelBuilder.Entity<AccuracyMotion>();

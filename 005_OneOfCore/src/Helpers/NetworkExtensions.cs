@@ -17,7 +17,7 @@ namespace OneOf.Core.Helpers
 
 			yield return new PacketFrequency { SerialNumber = serialNumber, Frequency = parameterSet.Frequency, IsAuto = parameterSet.AutoFrequency };
 
-			yield return new PacketGain { SerialNumber = serialNumber, Gain = parameterSet.Gain / 100, IsAuto = parameterSet.AutoGain };
+			yield return new PacketGain { SerialNumber = serialNumber, Gain = parameterSet.Gain / 100.0, IsAuto = parameterSet.AutoGain };
 
 			yield return new PacketIntegrationTime { SerialNumber = serialNumber, Value = parameterSet.IntegrationTime };
 
@@ -65,13 +65,13 @@ namespace OneOf.Core.Helpers
 					case nameof(ParameterSet.Gain):
 						if (!parameterSet.AutoGain)
 						{
-							yield return new PacketGain { SerialNumber = serialNumber, Gain = parameterSet.Gain / 100, IsAuto = parameterSet.AutoGain };
+							yield return new PacketGain { SerialNumber = serialNumber, Gain = parameterSet.Gain / 100.0, IsAuto = parameterSet.AutoGain };
 							break;
 						}
 						break;
 
 					case nameof(ParameterSet.AutoGain):
-						yield return new PacketGain { SerialNumber = serialNumber, Gain = parameterSet.Gain / 100, IsAuto = parameterSet.AutoGain };
+						yield return new PacketGain { SerialNumber = serialNumber, Gain = parameterSet.Gain / 100.0, IsAuto = parameterSet.AutoGain };
 						break;
 
 					case nameof(ParameterSet.IntegrationTime):

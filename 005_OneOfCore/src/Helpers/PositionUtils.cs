@@ -8,30 +8,30 @@ namespace OneOf.Core.Helpers
 		{
 			switch (position)
 			{
-				case DevicePosition.A:
-				case DevicePosition.A_INV:
-				case DevicePosition.B_INV:
-				case DevicePosition.B:
-				case DevicePosition.C_INV:
-				case DevicePosition.C:
+				case DevicePosition.DialUp:
+				case DevicePosition.DialDown:
+				case DevicePosition.SixUp45:
+				case DevicePosition.TwelveUp45:
+				case DevicePosition.TwelveUpMinus45:
+				case DevicePosition.SixUpMinus45:
 					return 0;
 
-				case DevicePosition.D:
-				case DevicePosition.D_INV:
-				case DevicePosition.E:
-				case DevicePosition.E_INV:
-				case DevicePosition.F:
-				case DevicePosition.F_INV:
-				case DevicePosition.G:
-				case DevicePosition.G_INV:
+				case DevicePosition.NineUp:
+				case DevicePosition.ThreeUp:
+				case DevicePosition.TwelveUp:
+				case DevicePosition.SixUp:
+				case DevicePosition.SevenThirtyUp:
+				case DevicePosition.TenThirtyUp:
+				case DevicePosition.OneThirtyUp:
+				case DevicePosition.FourThirtyUp:
 					return 90;
 
-				case DevicePosition.H:
-				case DevicePosition.H_INV:
-				case DevicePosition.I:
-				case DevicePosition.I_INV:
-				case DevicePosition.J:
-				case DevicePosition.J_INV:
+				case DevicePosition.NineUp45:
+				case DevicePosition.ThreeUp45:
+				case DevicePosition.FourThirtyUp45:
+				case DevicePosition.OneThirtyUp45:
+				case DevicePosition.TenThirtyUp45:
+				case DevicePosition.SevenThirtyUp45:
 					return 45;
 			}
 
@@ -42,40 +42,40 @@ namespace OneOf.Core.Helpers
 		{
 			switch (position)
 			{
-				case DevicePosition.A:
-				case DevicePosition.D:
-				case DevicePosition.H:
+				case DevicePosition.DialUp:
+				case DevicePosition.NineUp:
+				case DevicePosition.NineUp45:
 					return 0;
 
-				case DevicePosition.B_INV:
-				case DevicePosition.F:
-				case DevicePosition.J_INV:
+				case DevicePosition.SixUp45:
+				case DevicePosition.SevenThirtyUp:
+				case DevicePosition.SevenThirtyUp45:
 					return 45;
 
-				case DevicePosition.E_INV:
+				case DevicePosition.SixUp:
 					return 90;
 
-				case DevicePosition.C:
-				case DevicePosition.G_INV:
-				case DevicePosition.I:
+				case DevicePosition.SixUpMinus45:
+				case DevicePosition.FourThirtyUp:
+				case DevicePosition.FourThirtyUp45:
 					return 135;
 
-				case DevicePosition.A_INV:
-				case DevicePosition.H_INV:
-				case DevicePosition.D_INV:
+				case DevicePosition.DialDown:
+				case DevicePosition.ThreeUp45:
+				case DevicePosition.ThreeUp:
 					return 180;
 
-				case DevicePosition.C_INV:
-				case DevicePosition.G:
-				case DevicePosition.I_INV:
+				case DevicePosition.TwelveUpMinus45:
+				case DevicePosition.OneThirtyUp:
+				case DevicePosition.OneThirtyUp45:
 					return 225;
 
-				case DevicePosition.E:
+				case DevicePosition.TwelveUp:
 					return 270;
 
-				case DevicePosition.F_INV:
-				case DevicePosition.B:
-				case DevicePosition.J:
+				case DevicePosition.TenThirtyUp:
+				case DevicePosition.TwelveUp45:
+				case DevicePosition.TenThirtyUp45:
 					return 315;
 
 			}
@@ -85,45 +85,45 @@ namespace OneOf.Core.Helpers
 		
 		public static bool IsStandardDefault(this DevicePosition position)
 		{
-			return position >= DevicePosition.A && position < DevicePosition.F_INV;
+			return position >= DevicePosition.DialUp && position < DevicePosition.NotStandard;
 		}
 
 		public static DevicePosition GetInvertedDialUpPosition(this DevicePosition position)
 		{
 			switch (position)
 			{
-				case DevicePosition.A:
-					return DevicePosition.A_INV;
-				case DevicePosition.A_INV:
-					return DevicePosition.A;
-				case DevicePosition.C:
-					return DevicePosition.C_INV;
-				case DevicePosition.C_INV:
-					return DevicePosition.C;
-				case DevicePosition.B:
-					return DevicePosition.B_INV;
-				case DevicePosition.B_INV:
-					return DevicePosition.B;
-				case DevicePosition.I:
-					return DevicePosition.I_INV;
-				case DevicePosition.I_INV:
-					return DevicePosition.I;
-				case DevicePosition.G:
-					return DevicePosition.G_INV;
-				case DevicePosition.G_INV:
-					return DevicePosition.G;
-				case DevicePosition.E:
-					return DevicePosition.E_INV;
-				case DevicePosition.E_INV:
-					return DevicePosition.E;
-				case DevicePosition.J:
-					return DevicePosition.J_INV;
-				case DevicePosition.J_INV:
-					return DevicePosition.J;
-				case DevicePosition.F:
-					return DevicePosition.F_INV;
-				case DevicePosition.F_INV:
-					return DevicePosition.F;
+				case DevicePosition.DialUp:
+					return DevicePosition.DialDown;
+				case DevicePosition.DialDown:
+					return DevicePosition.DialUp;
+				case DevicePosition.SixUpMinus45:
+					return DevicePosition.TwelveUpMinus45;
+				case DevicePosition.TwelveUpMinus45:
+					return DevicePosition.SixUpMinus45;
+				case DevicePosition.TwelveUp45:
+					return DevicePosition.SixUp45;
+				case DevicePosition.SixUp45:
+					return DevicePosition.TwelveUp45;
+				case DevicePosition.FourThirtyUp45:
+					return DevicePosition.OneThirtyUp45;
+				case DevicePosition.OneThirtyUp45:
+					return DevicePosition.FourThirtyUp45;
+				case DevicePosition.OneThirtyUp:
+					return DevicePosition.FourThirtyUp;
+				case DevicePosition.FourThirtyUp:
+					return DevicePosition.OneThirtyUp;
+				case DevicePosition.TwelveUp:
+					return DevicePosition.SixUp;
+				case DevicePosition.SixUp:
+					return DevicePosition.TwelveUp;
+				case DevicePosition.TenThirtyUp45:
+					return DevicePosition.SevenThirtyUp45;
+				case DevicePosition.SevenThirtyUp45:
+					return DevicePosition.TenThirtyUp45;
+				case DevicePosition.SevenThirtyUp:
+					return DevicePosition.TenThirtyUp;
+				case DevicePosition.TenThirtyUp:
+					return DevicePosition.SevenThirtyUp;
 				default:
 					return position;
 			}
@@ -133,21 +133,21 @@ namespace OneOf.Core.Helpers
 		{
 			switch (position)
 			{
-				case DevicePosition.E_INV:
+				case DevicePosition.SixUp:
 					return 0;
-				case DevicePosition.G_INV:
+				case DevicePosition.FourThirtyUp:
 					return 7;
-				case DevicePosition.D_INV:
+				case DevicePosition.ThreeUp:
 					return 6;
-				case DevicePosition.G:
+				case DevicePosition.OneThirtyUp:
 					return 5;
-				case DevicePosition.E:
+				case DevicePosition.TwelveUp:
 					return 4;
-				case DevicePosition.F_INV:
+				case DevicePosition.TenThirtyUp:
 					return 3;
-				case DevicePosition.D:
+				case DevicePosition.NineUp:
 					return 2;
-				case DevicePosition.F:
+				case DevicePosition.SevenThirtyUp:
 					return 1;
 			}
 
@@ -156,10 +156,18 @@ namespace OneOf.Core.Helpers
 
 		public static bool IsVerticalClockPosition(this DevicePosition position)
 		{
-			return position == DevicePosition.D || position == DevicePosition.E ||
-				position == DevicePosition.D_INV || position == DevicePosition.E_INV ||
-				position == DevicePosition.F_INV || position == DevicePosition.G ||
-				position == DevicePosition.G_INV || position == DevicePosition.F;
+			return position == DevicePosition.NineUp || position == DevicePosition.TwelveUp ||
+				position == DevicePosition.ThreeUp || position == DevicePosition.SixUp ||
+				position == DevicePosition.TenThirtyUp || position == DevicePosition.OneThirtyUp ||
+				position == DevicePosition.FourThirtyUp || position == DevicePosition.SevenThirtyUp;
+		}
+
+		/// <summary>
+		/// Resource key of the position's name in the given naming
+		/// </summary>
+		public static string DisplayName(DevicePosition position, PositionDisplayNameType type)
+		{
+			return type == PositionDisplayNameType.Default ? $"DevicePosition_{position}" : $"DevicePosition_{type}_{position}";
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using CommunicationApi.Enums;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Text.Json.Serialization;
@@ -222,6 +223,38 @@ namespace OneOf.Core.Models
 
         private bool _isWatchDialUp = true;
         public bool IsWatchDialUp { get => _isWatchDialUp; set => SetTracked(ref _isWatchDialUp, value); }
+
+        private double _dvhAccuracyLimitMin;
+        public double DVHAccuracyLimitMin { get => _dvhAccuracyLimitMin; set => SetTracked(ref _dvhAccuracyLimitMin, value); }
+
+        private double _dvhAccuracyLimitMax;
+        public double DVHAccuracyLimitMax { get => _dvhAccuracyLimitMax; set => SetTracked(ref _dvhAccuracyLimitMax, value); }
+
+        private double _dvhAmplitudeLimitMin;
+        public double DVHAmplitudeLimitMin { get => _dvhAmplitudeLimitMin; set => SetTracked(ref _dvhAmplitudeLimitMin, value); }
+
+        private double _dvhAmplitudeLimitMax;
+        public double DVHAmplitudeLimitMax { get => _dvhAmplitudeLimitMax; set => SetTracked(ref _dvhAmplitudeLimitMax, value); }
+
+        private double _diLimitMin;
+        public double DiLimitMin { get => _diLimitMin; set => SetTracked(ref _diLimitMin, value); }
+
+        private double _diLimitMax;
+        public double DiLimitMax { get => _diLimitMax; set => SetTracked(ref _diLimitMax, value); }
+
+        private double _iMaxAccuracyLimitMax = 9999;
+        public double IMaxAccuracyLimitMax { get => _iMaxAccuracyLimitMax; set => SetTracked(ref _iMaxAccuracyLimitMax, value); }
+
+        private double _iMaxAmplitudeLimitMax = 9999;
+        public double IMaxAmplitudeLimitMax { get => _iMaxAmplitudeLimitMax; set => SetTracked(ref _iMaxAmplitudeLimitMax, value); }
+
+        private bool _isMQSCParameter;
+        public bool IsMQSCParameter { get => _isMQSCParameter; set => SetTracked(ref _isMQSCParameter, value); }
+
+        private PositionDisplayNameType _positionDisplayNameType;
+        public PositionDisplayNameType PositionDisplayNameType { get => _positionDisplayNameType; set => SetTracked(ref _positionDisplayNameType, value); }
+
+        public List<DisplayPosition> DisplayPositions { get; set; }
 
         public int? OriginalId { get; set; }
 

@@ -46,7 +46,7 @@ namespace OneOf.Core.Models
             IsochronismLimitMax = 20;
             IsochronismLimitMin = -20;
 
-            if (position == DevicePosition.Dial)
+            if (position == DevicePosition.DialUp)
             {
                 HasIsochronismLimitMax = true;
                 HasIsochronismLimitMin = true;

@@ -1,4 +1,6 @@
+using CommunicationApi.Enums;
 using OneOf.Core.Database;
+using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
@@ -41,6 +43,17 @@ namespace OneOf.Core.Models
         public double IsochronismAccuracyVerticalLimitMax { get; set; }
         public OrientationDisplayList OrientationDisplayList { get; set; }
         public bool IsWatchDialUp { get; set; }
+        public double DVHAccuracyLimitMin { get; set; }
+        public double DVHAccuracyLimitMax { get; set; }
+        public double DVHAmplitudeLimitMin { get; set; }
+        public double DVHAmplitudeLimitMax { get; set; }
+        public double DiLimitMin { get; set; }
+        public double DiLimitMax { get; set; }
+        public double IMaxAccuracyLimitMax { get; set; }
+        public double IMaxAmplitudeLimitMax { get; set; }
+        public bool IsMQSCParameter { get; set; }
+        public PositionDisplayNameType PositionDisplayNameType { get; set; }
+        public List<DisplayPositionResult> DisplayPositions { get; set; }
 
         public void CopyFrom(DisplayParameterSet displayParameterSet)
         {

@@ -9,7 +9,6 @@ using OneOf.Core.Database;
 using OneOf.Core.Helpers;
 using OneOf.Core.Models.Sequences.MM2000;
 using System.Text;
-using NationalInstruments.Restricted;
 
 namespace OneOf.Core.Models
 {
@@ -101,7 +100,7 @@ namespace OneOf.Core.Models
         public Sequence Original { get; set; } = null;
 
         [NotMapped]
-        public bool IsTracking { get; protected set; } = false;
+        public override bool IsTracking { get; protected set; } = false;
 
         [NotMapped]
         public int? OldId { get; set; }
@@ -255,12 +254,12 @@ namespace OneOf.Core.Models
             return copy;
         }
 
-        public void StartTracking()
+        public override void StartTracking()
         {
             IsTracking = true;
         }
 
-        public void StopTracking()
+        public override void StopTracking()
         {
             IsTracking = false;
         }

@@ -17,11 +17,11 @@ namespace OneOf.Core.Models
 
         public StaticOperation()
         {
-            Speed = MovementSpeed.Fast;
+            Speed = MovementSpeed.Normal;
             ShouldMeasure = true;
             Duration = 30;
             PositionMode = PosMode.Standard;
-            StandardPosition = DevicePosition.Crown3;
+            StandardPosition = DevicePosition.DialUp;
         }
 
         public PosMode PositionMode
@@ -135,17 +135,18 @@ namespace OneOf.Core.Models
             builder.AppendLine($"signal_step({Index});");
             switch (type)
             {
-                case DeviceType.DAQ:
-                case DeviceType.CP1100:
-                case DeviceType.CP1100B:
+                case DeviceType.Accuracy:
+                case DeviceType.Accuracy2:
+                case DeviceType.Boutique:
                     builder.AppendLine($"static_action({duration}, {ShouldMeasure.Format()});");
                     break;
 
-                case DeviceType.CP2000:
+                case DeviceType.Pro:
                     // NOTE: hack, use normal static action
                     builder.AppendLine($"accp_static_action({standardPos.GetAlpha()}, {standardPos.GetBeta()}, {duration}, {ShouldMeasure.Format()});");
                     break;
 
+                case DeviceType.Motion:
                 case DeviceType.MM2000:
                     // Select desired action depending on its assigned position mode.
                     // 1) Positioning and then measuring at given angles from angle parameters

@@ -9,7 +9,7 @@ namespace OneOf.Core.Models.Annotations
         [Key]
         public int Id { get; set; }
 
-        public int DeviceId { get; set; }
+        public int? DeviceId { get; set; }
         public Device Device { get; set; }
 
         private string _header;

@@ -6,6 +6,10 @@ namespace OneOf.Core.Database.Migrations.MsSql
 {
     public partial class Initial : Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
         protected override void Down(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.DropTable("MeasurementsDisplayParameterSets", null);

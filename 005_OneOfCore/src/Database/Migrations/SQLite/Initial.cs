@@ -4,6 +4,10 @@ namespace OneOf.Core.Database.Migrations.SQLite
 {
     public partial class Initial : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+        }
+
         protected override void Down(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.DropTable(

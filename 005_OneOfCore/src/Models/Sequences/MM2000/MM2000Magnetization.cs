@@ -28,7 +28,7 @@ namespace OneOf.Core.Models.Sequences.MM2000
 
         [NotMapped]
         [JsonIgnore]
-        public bool IsIncrementVisible => MagType == MagnetizationType.Dynamic;
+        public bool IsIncrementVisible => MagType == MagnetizationType.Steps;
 
         [NotMapped]
         [JsonIgnore]
@@ -39,7 +39,7 @@ namespace OneOf.Core.Models.Sequences.MM2000
             Value = 6.0;
             Increment = 1.0;
             Duration = 60;
-            SlopeStyle = MagnetizationSlopeStyle.One;
+            SlopeStyle = MagnetizationSlopeStyle.FiveSecondsMin;
         }
 
         public override string DisplayName

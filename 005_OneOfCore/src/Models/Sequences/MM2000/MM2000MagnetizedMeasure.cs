@@ -22,7 +22,7 @@ namespace OneOf.Core.Models.Sequences.MM2000
         public MM2000MagnetizedMeasure()
         {
             MeasurementDuration = 90;
-            StartTrigger = CommunicationApi.Enums.MagnetizerStates.Demaged;
+            StartTrigger = CommunicationApi.Enums.MagnetizerStates.Demag;
             RequireUserValidation = false;
         }
 
