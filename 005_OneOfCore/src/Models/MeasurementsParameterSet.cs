@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 using CommunicationApi.Enums;
 using Newtonsoft.Json;
 using OneOf.Core.Database;
@@ -43,5 +44,62 @@ namespace OneOf.Core.Models
         public int QuartzTicTacPeriod { get; set; }
         public int QuartzTriggerLevel { get; set; }
         public bool IsMQSCParameter { get; set; }
+
+        public void CopyFromParameterSet(ParameterSet parameterSet)
+        {
+            Name = parameterSet.Name;
+            EscapementType = parameterSet.EscapementType;
+            LiftAngle = parameterSet.LiftAngle;
+            Frequency = parameterSet.Frequency;
+            AutoFrequency = parameterSet.AutoFrequency;
+            Gain = parameterSet.Gain;
+            AutoGain = parameterSet.AutoGain;
+            AutoSave = parameterSet.AutoSave;
+            AutoStart = parameterSet.AutoStart;
+            IntegrationTime = parameterSet.IntegrationTime;
+            StabilizationTime = parameterSet.StabilizationTime;
+            StabilizationTimeHv = parameterSet.StabilizationTimeHv;
+            MeasurementTime = parameterSet.MeasurementTime;
+            IsInfiniteMeasurement = parameterSet.IsInfiniteMeasurement;
+            QuartzInibitTime = parameterSet.QuartzInibitTime;
+            QuartzMeasureTime = parameterSet.QuartzMeasureTime;
+            QuartzTicTacPeriod = parameterSet.QuartzTicTacPeriod;
+            QuartzTriggerLevel = parameterSet.QuartzTriggerLevel;
+            IsMQSCParameter = parameterSet.IsMQSCParameter;
+        }
+
+        /// <summary>
+        ///     True when the parameter set still holds the settings copied here
+        /// </summary>
+        public bool HasSameParameters(ParameterSet parameterSet)
+        {
+            return parameterSet != null
+                && Name == parameterSet.Name
+                && EscapementType == parameterSet.EscapementType
+                && LiftAngle == parameterSet.LiftAngle
+                && Frequency == parameterSet.Frequency
+                && AutoFrequency == parameterSet.AutoFrequency
+                && Gain == parameterSet.Gain
+                && AutoGain == parameterSet.AutoGain
+                && AutoSave == parameterSet.AutoSave
+                && AutoStart == parameterSet.AutoStart
+                && IntegrationTime == parameterSet.IntegrationTime
+                && StabilizationTime == parameterSet.StabilizationTime
+                && StabilizationTimeHv == parameterSet.StabilizationTimeHv
+                && MeasurementTime == parameterSet.MeasurementTime
+                && IsInfiniteMeasurement == parameterSet.IsInfiniteMeasurement
+                && QuartzInibitTime == parameterSet.QuartzInibitTime
+                && QuartzMeasureTime == parameterSet.QuartzMeasureTime
+                && QuartzTicTacPeriod == parameterSet.QuartzTicTacPeriod
+                && QuartzTriggerLevel == parameterSet.QuartzTriggerLevel
+                && IsMQSCParameter == parameterSet.IsMQSCParameter;
+        }
+
+        public string ToCsv()
+        {
+            var separator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+            return Name + separator + EscapementType + separator + LiftAngle + separator + Frequency + separator + AutoFrequency +
+                separator + IntegrationTime + separator + StabilizationTime + separator + StabilizationTimeHv;
+        }
     }
 }

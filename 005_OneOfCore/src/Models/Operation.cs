@@ -115,6 +115,27 @@ namespace OneOf.Core.Models
         public Operation Root => Parent == null ? this : Parent.Root;
 
         /// <summary>
+        ///     The sequence holding this operation, if any
+        /// </summary>
+        [NotMapped]
+        [JsonIgnore]
+        public Sequence RootSequence => Root as Sequence;
+
+        /// <summary>
+        ///     This operation and every operation below it, which go when it is deleted
+        /// </summary>
+        public IEnumerable<Operation> GetDeletableOperations()
+        {
+            return this is OperationGroup group ? group.TraverseDepthFirst() : new List<Operation> { this };
+        }
+
+        public void UpdateMySelf()
+        {
+            OnPropertyChanged(nameof(Description));
+            OnPropertyChanged(nameof(MySelf));
+        }
+
+        /// <summary>
         ///     Contains all the logic required to transform this operation into Script language
         /// </summary>
         public virtual void ToScript(DeviceType type, StringBuilder builder, bool isWatchDialUp, bool needWatchPlacement)

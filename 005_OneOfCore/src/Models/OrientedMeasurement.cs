@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Globalization;
 using System.ComponentModel.DataAnnotations;
 using CommunicationApi.Enums;
 using Newtonsoft.Json;
@@ -48,5 +50,52 @@ namespace OneOf.Core.Models
         }
 
         public List<Point> Points { get; set; } = new List<Point>();
+
+        /// <summary>
+        ///     Points added since the measurement was last saved
+        /// </summary>
+        [NotMapped]
+        [JsonIgnore]
+        public List<Point> NewPoints { get; } = new List<Point>();
+
+        [NotMapped]
+        public bool IsHorizontal => Position == DevicePosition.DialUp || Position == DevicePosition.DialDown;
+
+        /// <summary>
+        ///     A value not measured yet is in tolerance
+        /// </summary>
+        public bool IsInTolerance(OrientedMeasurementValueType type, IDisplayParameterSetProperties criteria)
+        {
+            if (criteria == null)
+                return true;
+
+            switch (type)
+            {
+                case OrientedMeasurementValueType.Accuracy:
+                    return !AverageAccuracy.HasValue || (IsHorizontal
+                        ? AverageAccuracy >= criteria.AccuracyHorizontalLimitMin && AverageAccuracy <= criteria.AccuracyHorizontalLimitMax
+                        : AverageAccuracy >= criteria.AccuracyVerticalLimitMin && AverageAccuracy <= criteria.AccuracyVerticalLimitMax);
+                case OrientedMeasurementValueType.Amplitude:
+                    return !AverageAmplitude.HasValue || (IsHorizontal
+                        ? AverageAmplitude >= criteria.AmplitudeHorizontalLimitMin && AverageAmplitude <= criteria.AmplitudeHorizontalLimitMax
+                        : AverageAmplitude >= criteria.AmplitudeVerticalLimitMin && AverageAmplitude <= criteria.AmplitudeVerticalLimitMax);
+                default:
+                    return !AverageBeatError.HasValue
+                        || AverageBeatError <= (IsHorizontal ? criteria.BeatErrorHorizontalLimit : criteria.BeatErrorVerticalLimit);
+            }
+        }
+
+        public bool IsAnyOutOfTol(IDisplayParameterSetProperties criteria)
+        {
+            return !IsInTolerance(OrientedMeasurementValueType.Accuracy, criteria)
+                || !IsInTolerance(OrientedMeasurementValueType.Amplitude, criteria)
+                || !IsInTolerance(OrientedMeasurementValueType.BeatError, criteria);
+        }
+
+        public string ToCsv()
+        {
+            var separator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+            return $"{Position}{separator}{AverageAccuracy}{separator}{AverageAmplitude}{separator}{AverageBeatError}{separator}{Duration}";
+        }
     }
 }

@@ -36,9 +36,6 @@ namespace OneOf.Core.Models
         [Key]
         public int Id { get; set; }
 
-        [NotMapped]
-        public int? OldId { get; set; }
-
         public int? OriginalId { get; set; }
 
         public bool IsCopy { get; set; }

@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Globalization;
 using CommunicationApi.Enums;
 using Newtonsoft.Json;
 using OneOf.Core.Database;
@@ -53,5 +55,19 @@ namespace OneOf.Core.Models
         public DateTime Time { get; set; }
 
         public uint Timestamp { get; set; }
+
+        /// <summary>
+        ///     Magnetic field read with the point, when a magnetizer runs
+        /// </summary>
+        [NotMapped]
+        public double? MagField { get; set; }
+
+        public string ToCsv()
+        {
+            var separator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+            var magnetization = MeasurementsMagnetizationData != null ? $"{MeasurementsMagnetizationData.Value}{separator}" : "";
+            return $"{Timestamp}{separator}{Accuracy}{separator}{Amplitude}{separator}{BeatError}{separator}{magnetization}" +
+                $"{Alpha}{separator}{Beta}{separator}{Position}{separator}{OperationIndex}{separator}{Time}\n";
+        }
     }
 }
