@@ -164,10 +164,11 @@ namespace OneOf.Core.Models
             if (Parent == null)
                 return;
 
-            var root = Root as OperationGroup;
-            Parent.RemoveChild(this);
-            root?.RecomputeIndices();
-            root?.RecomputeDuration();
+            var root = (OperationGroup)Root;
+            var parent = Parent;
+            parent.RemoveChild(this);
+            root.RecomputeIndices();
+            parent.RecomputeDuration();
         }
 
         public virtual object Copy()

@@ -34,9 +34,8 @@ namespace OneOf.Core.Models
             if (IsTracking)
                 IsChanged = true;
 
-            var root = (OperationGroup)Root;
-            root.RecomputeIndices();
-            root.RecomputeDuration();
+            ((OperationGroup)Root).RecomputeIndices();
+            RecomputeDuration();
         }
 
         public void RemoveChild(Operation child)
