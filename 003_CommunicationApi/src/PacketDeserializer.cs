@@ -233,6 +233,54 @@ namespace CommunicationApi
                 case PacketType.MM2000ReachedTrigger:
                     packet = As<MM2000PacketReachedTrigger>();
                     break;
+                case PacketType.Ping:
+                    packet = As<PacketPing>();
+                    break;
+                case PacketType.Pong:
+                    packet = As<PacketPong>();
+                    break;
+                case PacketType.SelectDevice:
+                    packet = As<PacketSelectDevice>();
+                    break;
+                case PacketType.DeselectDevice:
+                    packet = As<PacketDeselectDevice>();
+                    break;
+                case PacketType.SelectWatch:
+                    packet = As<PacketSelectWatch>();
+                    break;
+                case PacketType.BaseBeatrateUpdate:
+                    packet = As<PacketSetBaseBeatrate>();
+                    break;
+                case PacketType.BalanceFrequencyUpdate:
+                    packet = As<PacketSetBalanceFrequency>();
+                    break;
+                case PacketType.ExecutionModeUpdate:
+                    packet = As<PacketSetExecutionMode>();
+                    break;
+                case PacketType.ShowAudioDevice:
+                    packet = As<PacketShowAudioDevice>();
+                    break;
+                case PacketType.IgnoreMeasure:
+                    packet = As<PacketIgnoreMeasure>();
+                    break;
+                case PacketType.MM2000RequestTesla:
+                    packet = As<PacketRequestTeslaMM2000>();
+                    break;
+                case PacketType.MM2000ReadTesla:
+                    packet = As<PacketReadTeslaMM2000>();
+                    break;
+                case PacketType.MM2000RequestTemperature:
+                    packet = As<PacketRequestTemperatureMM2000>();
+                    break;
+                case PacketType.MM2000ReadTemperature:
+                    packet = As<PacketReadTemperatureMM2000>();
+                    break;
+                case PacketType.MM2000PowerUpdate:
+                    packet = As<SetMagnetizerPower>();
+                    break;
+                case PacketType.MM2000StateUpdate:
+                    packet = As<SetMagnetizerState>();
+                    break;
                 // Any type value without a case ends here with a plain Exception, including a
                 // first byte that matches no PacketType member. The message does not include the
                 // value.

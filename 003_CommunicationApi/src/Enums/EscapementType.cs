@@ -6,6 +6,8 @@ namespace CommunicationApi.Enums
         Swiss = 0,
 
         // Also named anchor escapement
-        Other = 1
+        Other = 1,
+
+        NoEscapement = 2
     }
 }

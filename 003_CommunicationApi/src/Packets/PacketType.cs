@@ -72,5 +72,25 @@ namespace CommunicationApi.Packets
         StartSequence,
         GoToDefaultPosition,
         StopSequence,
+
+        // Device and watch control
+        Ping,
+        Pong,
+        SelectDevice,
+        DeselectDevice,
+        SelectWatch,
+        BaseBeatrateUpdate,
+        BalanceFrequencyUpdate,
+        ExecutionModeUpdate,
+        ShowAudioDevice,
+        IgnoreMeasure,
+
+        // MM2000 engine requests
+        MM2000RequestTesla,
+        MM2000ReadTesla,
+        MM2000RequestTemperature,
+        MM2000ReadTemperature,
+        MM2000PowerUpdate,
+        MM2000StateUpdate,
     }
 }
