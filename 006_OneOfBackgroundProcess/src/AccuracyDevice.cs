@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
 using CommunicationApi;
 using CommunicationApi.Enums;
 using MM2000Module;
@@ -22,6 +23,7 @@ namespace OneOf.BackgroundProcess
 		private readonly WasapiOut output;
 		private readonly MMDevice inputDevice;
 		private readonly MMDevice outputDevice;
+		private MovementMode _executionMode;
 
 		public WaveFormat WaveFormat { get; set; }
 
@@ -31,10 +33,10 @@ namespace OneOf.BackgroundProcess
 
 			WindowsDeviceId = device.WindowsDeviceId;
 			outputBuffer = new List<byte>();
-			SampleRate = Device.PreferredSampleRate;
+			SampleRate = device.PreferredSampleRate;
 			this.inputDevice = inputDevice;
 
-			WaveFormat = new WaveFormat(SampleRate, 16, Device.ChannelCount);
+			WaveFormat = new WaveFormat(SampleRate, 16, device.ChannelCount);
 			capture = new AccuracyCapture(inputDevice, true, 80)
 			{
 				WaveFormat = WaveFormat,
@@ -159,6 +161,91 @@ namespace OneOf.BackgroundProcess
 			NativePause(isPaused);
 		}
 
+		public Device _mm2000Device;
+
+		public bool IsConnectedToMM2000()
+		{
+			return _mm2000Device != null;
+		}
+
+		public void StartScript(Scheduler scheduler, Script script)
+		{
+			if (IsConnectedToMM2000())
+			{
+				RunMM2000Script(scheduler, script.Instructions, _mm2000Device.Handle);
+			}
+			else
+			{
+				RunScript(scheduler, script.Instructions);
+			}
+		}
+
+		public MovementMode ExecutionMode
+		{
+			get => _executionMode;
+			set
+			{
+				SetMode(value);
+				_executionMode = value;
+			}
+		}
+
+		public bool IsSelected { get; private set; }
+
+		public ushort WatchIndex { get; private set; }
+
+		public void SelectWatch(Scheduler scheduler)
+		{
+			IsSelected = true;
+		}
+
+		public void DeSelectWatch(Scheduler scheduler)
+		{
+			IsSelected = false;
+		}
+
+		public void SelectWatch(ushort watchIndex)
+		{
+			WatchIndex = watchIndex;
+		}
+
+		public int BaseBeatrate { get; set; }
+
+		public double BalanceFrequency { get; set; }
+
+		public bool IgnoreFirstMeasure { get; set; }
+
+		public int MeasurementTime { get; set; }
+
+		public bool IsInfiniteMeasurement { get; set; }
+
+		public bool IsAudioDeviceVisible { get; private set; }
+
+		public void ShowAudioDevice(bool visible)
+		{
+			IsAudioDeviceVisible = visible;
+		}
+
+		/// <summary>
+		/// Hands the deinterleaved samples of one captured buffer to the engine, which processes
+		/// them in place.
+		/// </summary>
+		private void ProcessData(ref float[] left, float[] right)
+		{
+			var leftHandle = GCHandle.Alloc(left, GCHandleType.Pinned);
+			var rightHandle = GCHandle.Alloc(right, GCHandleType.Pinned);
+			try
+			{
+				TorterenAudio.CheckResult(TorterenAudio.ProcessDeviceData(Handle, leftHandle.AddrOfPinnedObject(),
+					rightHandle.AddrOfPinnedObject(), (ulong)left.Length));
+			}
+			finally
+			{
+				leftHandle.Free();
+				rightHandle.Free();
+			}
+		}
+
 		private void DataAvailable(object sender, WaveInEventArgs data)
 		{
 			var shorts = new short[data.Buffer.Length / 2];
@@ -167,7 +254,7 @@ namespace OneOf.BackgroundProcess
 			float[] left;
 			float[] right;
 
-			if (Device.ChannelCount == 1)
+			if (ChannelCount == 1)
 			{
 				var mono = new float[shorts.Length];
 				for (var i = 0; i < shorts.Length; i++)

@@ -8,6 +8,7 @@
  * returns 0, or returns 1 if startup threw.
  */
 using System;
+using System.Linq;
 using System.Runtime;
 using System.Threading;
 using System.Threading.Tasks;
@@ -17,9 +18,6 @@ using OneOf.Core.Helpers;
 using Windows.Storage;
 using CommunicationApi;
 using MM2000Module;
-using MM2000Module.Interfaces;
-using MM2000Module.MM2000Bases;
-using MM2000Module.Natives;
 using MM2000Module.Services;
 using NAudio.CoreAudioApi;
 using OneOf.BackgroundProcess.Native;
@@ -62,6 +60,11 @@ namespace OneOf.BackgroundProcess
         {
             get;
             set;
+        }
+
+        public static Task<int> Main(string[] args)
+        {
+            return new Application { IsVerbose = args.Contains("Verbose") }.Run();
         }
 
         public async Task<int> Run()
@@ -168,6 +171,11 @@ namespace OneOf.BackgroundProcess
             }
 
             return new Channel(connection);
+        }
+
+        private void Connection_RequestReceived(AppServiceConnection sender, AppServiceRequestReceivedEventArgs args)
+        {
+            this._logger.Trace("Request received from the application");
         }
 
         private void Connection_ServiceClosed(AppServiceConnection sender, AppServiceClosedEventArgs args)

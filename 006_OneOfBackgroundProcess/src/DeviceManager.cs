@@ -106,7 +106,7 @@ namespace OneOf.BackgroundProcess
             dev.SetMM2000Tesla(10);
             dev.SetMM2000Temperature(11);
             dev.SetMM2000PowerOn(true);
-            dev.SetMM2000State(MagnetizerStates.Magnetizing);
+            dev.SetMM2000State(MagnetizerStates.RampUp);
         }
 
         public bool IsStandaloneModeEnabled { get; set; }
@@ -174,7 +174,7 @@ namespace OneOf.BackgroundProcess
                 if (packet is PacketDeselectDevice)
                 {
                     PacketDeselectDevice psd = packet as PacketDeselectDevice;
-                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.WindowsDeviceId == psd.SerialNumber);
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == psd.SerialNumber);
                     if (device != null)
                         device.DeSelectWatch(scheduler);
                 }
@@ -182,18 +182,21 @@ namespace OneOf.BackgroundProcess
                 if (packet is PacketSelectDevice)
                 {
                     PacketSelectDevice psd = packet as PacketSelectDevice;
-                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.WindowsDeviceId == psd.SerialNumber);
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == psd.SerialNumber);
                     if (device != null)
                         device.SelectWatch(scheduler);
                 }
 
-                if (packet is PacketStartScript)
+                if (packet is PacketRunScript)
                 {
-                    PacketStartScript pss = packet as PacketStartScript;
-                    Script script = new Script(pss.Instructions);
-                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.WindowsDeviceId == pss.SerialNumber);
+                    PacketRunScript pss = packet as PacketRunScript;
+                    Script script = new Script(pss.Value);
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == pss.SerialNumber);
                     if (device != null)
+                    {
+                        device._mm2000Device = _mm2000Device;
                         device.StartScript(scheduler, script);
+                    }
                 }
 
                 if (packet is PacketPosition)
@@ -213,7 +216,7 @@ namespace OneOf.BackgroundProcess
                     Task.Run(() => {
                         try
                         {
-                            device.SetMode(MovementMode.Execution);
+                            device.SetMode(MovementMode.Standard);
                             device.MoveTo((short)pos.Alpha, (short)pos.Beta);
                         }
                         catch (Exception e)
@@ -223,10 +226,10 @@ namespace OneOf.BackgroundProcess
                     });
                 }
 
-                if (packet is PacketSetEscapement)
+                if (packet is PacketEscapement)
                 {
-                    PacketSetEscapement pse = packet as PacketSetEscapement;
-                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.WindowsDeviceId == pse.SerialNumber);
+                    PacketEscapement pse = packet as PacketEscapement;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == pse.SerialNumber);
                     device.EscapementType = pse.Escapement;
                     _logger.Trace($"[{device.SerialNumber}] Setting Escapement to {pse.Escapement}");
                 }
@@ -234,7 +237,7 @@ namespace OneOf.BackgroundProcess
                 if (packet is PacketSetBaseBeatrate)
                 {
                     PacketSetBaseBeatrate psb = packet as PacketSetBaseBeatrate;
-                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.WindowsDeviceId == psb.SerialNumber);
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == psb.SerialNumber);
                     device.BaseBeatrate = psb.Value;
                     _logger.Trace($"[{device.SerialNumber}] Setting base beatrate to {psb.Value}");
                 }
@@ -242,7 +245,7 @@ namespace OneOf.BackgroundProcess
                 if (packet is PacketSetBalanceFrequency)
                 {
                     PacketSetBalanceFrequency psb = packet as PacketSetBalanceFrequency;
-                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.WindowsDeviceId == psb.SerialNumber);
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == psb.SerialNumber);
                     device.BalanceFrequency = psb.Value;
                     _logger.Trace($"[{device.SerialNumber}] Setting balance frequency to {psb.Value}");
                 }
@@ -258,22 +261,22 @@ namespace OneOf.BackgroundProcess
                 if (packet is PacketSetExecutionMode)
                 {
                     PacketSetExecutionMode psm = packet as PacketSetExecutionMode;
-                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.WindowsDeviceId == psm.SerialNumber);
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == psm.SerialNumber);
                     device.ExecutionMode = (MovementMode)psm.Mode;
                     _logger.Trace($"[{device.SerialNumber}] Setting mode to {psm.Mode}");
                 }
 
-                if (packet is PacketStartDevice)
+                if (packet is PacketInitialize)
                 {
-                    PacketStartDevice psd = packet as PacketStartDevice;
-                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.WindowsDeviceId == psd.SerialNumber);
-                    device.Start(psd.Escapement, psd.BaseBeatrate, psd.AlphaAbs, psd.AlphaMax, psd.AlphaAmplitude, psd.RandomBeatrate, psd.BalanceFrequency, psd.RandomFrequency, psd.BalanceAmplitude);
+                    PacketInitialize psd = packet as PacketInitialize;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == psd.SerialNumber);
+                    device.Start(psd.EscapementType, psd.LiftAngle, psd.StabilisationTime, psd.StabilisationTimeHV, psd.IntegrationTime, psd.FrequencyIsAuto, psd.Frequency, psd.GainIsAuto, psd.Gain);
                 }
 
-                if (packet is PacketStopDevice)
+                if (packet is PacketMeasurementStop)
                 {
-                    PacketStopDevice psd = packet as PacketStopDevice;
-                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.WindowsDeviceId == psd.SerialNumber);
+                    PacketMeasurementStop psd = packet as PacketMeasurementStop;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == psd.SerialNumber);
                     device.DeSelectWatch(scheduler);
                     device.KillScript(scheduler);
                     device.Stop();
@@ -281,18 +284,106 @@ namespace OneOf.BackgroundProcess
 
                 
 
-                if (packet is PacketRecordingStart)
+                if (packet is PacketStartRecording)
                 {
-                    PacketRecordingStart prs = packet as PacketRecordingStart;
-                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.WindowsDeviceId == prs.SerialNumber);
-                    device.StartRecording(prs.Title);
+                    PacketStartRecording prs = packet as PacketStartRecording;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == prs.SerialNumber);
+                    device.StartRecording();
                 }
 
-                if (packet is PacketRecordingStop)
+                if (packet is PacketStopRecording)
                 {
-                    PacketRecordingStop prs = packet as PacketRecordingStop;
-                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.WindowsDeviceId == prs.SerialNumber);
-                    device.StopRecording();
+                    PacketStopRecording prs = packet as PacketStopRecording;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == prs.SerialNumber);
+                    if (device != null)
+                        device.StopRecording();
+                    else
+                        StopRecordingAll();
+                }
+
+                if (packet is PacketFrequency)
+                {
+                    PacketFrequency pf = packet as PacketFrequency;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == pf.SerialNumber);
+                    if (pf.IsAuto)
+                        device.AutoFrequency = true;
+                    else
+                        device.Frequency = pf.Frequency;
+                }
+
+                if (packet is PacketGain)
+                {
+                    PacketGain pg = packet as PacketGain;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == pg.SerialNumber);
+                    device.AutoGain = pg.IsAuto;
+                    if (!pg.IsAuto)
+                        device.Gain = pg.Gain;
+                }
+
+                if (packet is PacketIntegrationTime)
+                {
+                    PacketIntegrationTime pit = packet as PacketIntegrationTime;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == pit.SerialNumber);
+                    device.IntegrationTime = (int)pit.Value;
+                }
+
+                if (packet is PacketStabilisationTime)
+                {
+                    PacketStabilisationTime pst = packet as PacketStabilisationTime;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == pst.SerialNumber);
+                    if (pst.IsHvTime)
+                        device.HVStabilisationTime = (int)pst.Value;
+                    else
+                        device.StabilisationTime = (int)pst.Value;
+                }
+
+                if (packet is PacketLiftAngle)
+                {
+                    PacketLiftAngle pla = packet as PacketLiftAngle;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == pla.SerialNumber);
+                    device.UpdateLiftAngle((int)pla.Value);
+                }
+
+                if (packet is PacketMeasurementConfig)
+                {
+                    PacketMeasurementConfig pmc = packet as PacketMeasurementConfig;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == pmc.SerialNumber);
+                    device.MeasurementTime = pmc.Value;
+                    device.IsInfiniteMeasurement = pmc.IsInfinite;
+                }
+
+                if (packet is PacketKillScript)
+                {
+                    PacketKillScript pks = packet as PacketKillScript;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == pks.SerialNumber);
+                    device.KillScript(scheduler);
+                }
+
+                if (packet is PacketMeasurementStart)
+                {
+                    PacketMeasurementStart pms = packet as PacketMeasurementStart;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == pms.SerialNumber);
+                    device.Start();
+                }
+
+                if (packet is PacketMeasurementPause)
+                {
+                    PacketMeasurementPause pmp = packet as PacketMeasurementPause;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == pmp.SerialNumber);
+                    device.Pause(pmp.Value);
+                }
+
+                if (packet is PacketDemag)
+                {
+                    PacketDemag pd = packet as PacketDemag;
+                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == pd.SerialNumber);
+                    device.Demag();
+                }
+
+                if (packet is PacketSelectAudioRender)
+                {
+                    PacketSelectAudioRender psar = packet as PacketSelectAudioRender;
+                    await SelectAudioOutput(psar.SelectedAudioRender);
                 }
 
                 if (packet is PacketShowAudioDevice)
@@ -452,8 +543,8 @@ namespace OneOf.BackgroundProcess
             PacketPosition packet = new PacketPosition
             {
                 SerialNumber = device.SerialNumber,
-                Alpha = (byte)e.Alpha,
-                Beta = (byte)e.Beta,
+                Alpha = e.Alpha,
+                Beta = e.Beta,
                 Position = e.Pos,
                 StandardPosChange = e.StandardPosChange,
             };
@@ -470,7 +561,7 @@ namespace OneOf.BackgroundProcess
             PacketMeasurementUpdate packetMeasurement = new PacketMeasurementUpdate
             {
                 SerialNumber = device.SerialNumber,
-                Increment = e.Increment - 1,
+                Increment = e.Increment > 0 ? e.Increment - 1 : 0,
                 Accuracy = e.Accuracy,
                 Amplitude = e.Amplitude,
                 BeatError = e.BeatError,
@@ -515,19 +606,22 @@ namespace OneOf.BackgroundProcess
 
         private async void Sched_ScriptStepped(object sender, ScriptSteppedArgs e)
         {
-            PacketScriptStep pss = new PacketScriptStep { SerialNumber = e.Device.SerialNumber };
+            Device device = sender as Device;
+            PacketScriptStep pss = new PacketScriptStep { SerialNumber = device.SerialNumber, Value = Convert.ToInt32(e.StepId.Get()) };
             await _channel.SendAsync(pss);
         }
 
         private async void Scheduler_ScriptFailed(object sender, EventArgs e)
         {
-            PacketScriptError pse = new PacketScriptError();
+            Device device = sender as Device;
+            PacketScriptFail pse = new PacketScriptFail { SerialNumber = device.SerialNumber, Value = "" };
             await _channel.SendAsync(pse);
         }
 
         private async void Scheduler_ScriptSucceeded(object sender, ScriptSucceededArgs e)
         {
-            PacketScriptFinished psf = new PacketScriptFinished { SerialNumber = e.Device.SerialNumber };
+            Device device = sender as Device;
+            PacketScriptSuccess psf = new PacketScriptSuccess { SerialNumber = device.SerialNumber };
             await _channel.SendAsync(psf);
         }
 

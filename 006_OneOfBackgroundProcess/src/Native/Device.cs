@@ -1,5 +1,6 @@
 using System;
 using CommunicationApi.Enums;
+using MM2000Module;
 using EscapementType = CommunicationApi.Enums.EscapementType;
 
 namespace OneOf.BackgroundProcess.Native
@@ -345,6 +346,38 @@ namespace OneOf.BackgroundProcess.Native
         public void SetMM2000State(MagnetizerStates state)
         {
             TorterenAudio.CheckResult(TorterenAudio.SetMM2000State(Handle, state));
+        }
+
+        /// <summary>
+        /// The magnetizer hardware of an MM2000 device; its readings are what the engine is given.
+        /// </summary>
+        public MM2000 Module { get; set; }
+
+        public void MeasureMM2000Tesla()
+        {
+            SetMM2000Tesla(Module.TeslaProbe.Tesla * 1000);
+        }
+
+        public void ReadMM2000Tesla()
+        {
+            SetMM2000Tesla(Module.TeslaValue);
+        }
+
+        public void MeasureMM2000Temperature()
+        {
+            SetMM2000Temperature(Module.GetTemperature());
+        }
+
+        public void ReadMM2000Temperature()
+        {
+            SetMM2000Temperature(Module.Temperature);
+        }
+
+        public bool IsPluginVisible { get; private set; }
+
+        public void ShowPlugin()
+        {
+            IsPluginVisible = true;
         }
 
         public void Demag()

@@ -376,7 +376,7 @@ namespace OneOf.BackgroundProcess.Native
             // values of 20 or less, including negatives, are not changed here.
             if (pos > 20)
             {
-                pos = (int) DevicePosition.Unknown;
+                pos = (int) DevicePosition.NotStandard;
             }
 
             // StandardPosChange is true only when the native flag is exactly 1, so 0, 2 or -1 all

@@ -14,6 +14,14 @@ namespace OneOf.BackgroundProcess.Native
 
         [FieldOffset(8)] private readonly Type type;
 
+        private enum Type
+        {
+            Int,
+            Float,
+            Bool,
+            Str
+        }
+
         public object Get()
         {
             switch (type)
