@@ -179,6 +179,24 @@ namespace MM2000Module
         }
 
         /// <summary>
+        /// Plays on ao0 one buffer of a sine whose amplitude falls linearly to zero over the given
+        /// cycles; the task's Done ends the wave through DemagTaskDone.
+        /// </summary>
+        public void StartDemagWave(double frequency, double cycles, double amplitude)
+        {
+            DemagTask = new Task();
+            DemagTask.AOChannels.CreateVoltageChannel(NIDevice.DeviceID + "/ao0", "Demag Output",
+                    -CONSIGN_MAX, CONSIGN_MAX, AOVoltageUnits.Volts);
+            var generator = new FunctionGenerator(DemagTask.Timing, frequency, cycles * 50, cycles,
+                    WaveformType.LinSineWaveNB, amplitude, 0);
+            DemagTask.Timing.ConfigureSampleClock("", generator.ResultingSampleClockRate,
+                    SampleClockActiveEdge.Rising, SampleQuantityMode.FiniteSamples, generator.Data.Length);
+            DemagTask.Done += DemagTaskDone;
+            new AnalogSingleChannelWriter(DemagTask.Stream).WriteMultiSample(false, generator.Data);
+            DemagTask.Start();
+        }
+
+        /// <summary>
         /// Any exception here is swallowed, and DemagFinished is then skipped, so
         /// DemagTaskDoneEvent is not raised.
         /// </summary>

@@ -43,5 +43,11 @@ namespace NationalInstruments.DAQmx
             if (channel.Device == null) throw new DaqException("The task has no channel");
             channel.Device.Terminals[channel.Terminal] = data;
         }
+
+        // The output keeps the last sample of the buffer.
+        public void WriteMultiSample(bool autoStart, double[] data)
+        {
+            WriteSingleSample(autoStart, data[data.Length - 1]);
+        }
     }
 }

@@ -29,10 +29,19 @@ namespace NationalInstruments.DAQmx
 
         internal List<(Device Device, string Terminal)> Channels { get; } = new List<(Device, string)>();
 
+        public event TaskDoneEventHandler Done;
+
         internal void AddChannel(string physicalChannel)
         {
             var parts = physicalChannel.Split('/');
             Channels.Add((DaqSystem.Local.LoadDevice(parts[0]), parts[1]));
+        }
+
+        // A generation of finite samples ends at once: Done is raised.
+        public void Start()
+        {
+            if (_disposed) throw new ObjectDisposedException(nameof(Task));
+            Done?.Invoke(this, new TaskDoneEventArgs());
         }
 
         public void Stop()
@@ -88,11 +97,19 @@ namespace NationalInstruments.DAQmx
         public SampleTimingType SampleTimingType { get; set; } = SampleTimingType.OnDemand;
 
         public double SampleClockRate { get; set; }
+
+        public void ConfigureSampleClock(string signalSource, double rate, SampleClockActiveEdge activeEdge, SampleQuantityMode sampleMode, int samplesPerChannel)
+        {
+            SampleTimingType = SampleTimingType.SampleClock;
+            SampleClockRate = rate;
+        }
     }
 
     public class TaskDoneEventArgs : EventArgs
     {
     }
+
+    public delegate void TaskDoneEventHandler(object sender, TaskDoneEventArgs e);
 
     public class DaqException : Exception
     {
@@ -110,4 +127,8 @@ namespace NationalInstruments.DAQmx
     public enum ChannelLineGrouping { OneChannelForAllLines }
 
     public enum SampleTimingType { OnDemand, SampleClock }
+
+    public enum SampleClockActiveEdge { Rising }
+
+    public enum SampleQuantityMode { FiniteSamples }
 }
