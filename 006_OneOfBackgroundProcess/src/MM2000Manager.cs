@@ -1,9 +1,9 @@
 /*
  * Runs the MM2000 magnetizer for the background host over 002's MM2000. DetectDevice looks for the
  * licensed NI DAQ device and opens its temperature and power-on inputs, DetectHall opens the Hall
- * probe, and both tell the application what they found. RegisterToEvents creates the engine's
- * MM2000 device, passes it each new reading, forwards the readings to the application and takes
- * the magnetize and demagnetize orders of the engine's scripts. StartRegulationLoop then drives the
+ * probe, and both tell the application what they found; each new reading goes to the application
+ * and, once RegisterToEvents has created the engine's MM2000 device, to the engine, whose scripts'
+ * magnetize and demagnetize orders it then takes. StartRegulationLoop then drives the
  * output voltage in the background: it ramps the field to the setpoint, holds it for the
  * magnetization duration, brings it back to zero and reports the state at every tick. The MM2000
  * packets of the application start and stop the same jobs.
@@ -60,6 +60,8 @@ namespace MM2000Module.Services
         {
             _logger = LoggerService.GetInstance();
             _mm2000 = new MM2000();
+            _mm2000.PropertyChanged += MM2000_PropertyChanged;
+            _mm2000.DemagTaskDoneEvent += MM2000_DemagTaskDoneEvent;
             _channel = channel;
             _channel.PacketReceived += Channel_PacketReceived;
         }
@@ -101,9 +103,6 @@ namespace MM2000Module.Services
 
         public void RegisterToEvents()
         {
-            _mm2000.PropertyChanged += MM2000_PropertyChanged;
-            _mm2000.DemagTaskDoneEvent += MM2000_DemagTaskDoneEvent;
-
             _mm2000Device = Device.FromMM2000();
             _mm2000Device.Module = _mm2000;
             _listener = new EventListener();
@@ -327,15 +326,15 @@ namespace MM2000Module.Services
                 switch (e.PropertyName)
                 {
                     case nameof(MM2000.TeslaValue):
-                        _mm2000Device.SetMM2000Tesla(_mm2000.TeslaValue);
+                        _mm2000Device?.SetMM2000Tesla(_mm2000.TeslaValue);
                         await _channel.SendAsync(new MM2000PacketTeslaValue { TeslaValue = _mm2000.TeslaValue });
                         break;
                     case nameof(MM2000.Temperature):
-                        _mm2000Device.SetMM2000Temperature(_mm2000.Temperature);
+                        _mm2000Device?.SetMM2000Temperature(_mm2000.Temperature);
                         await _channel.SendAsync(new MM2000PacketTemperature { Temperature = _mm2000.Temperature });
                         break;
                     case nameof(MM2000.IsPowerOn):
-                        _mm2000Device.SetMM2000PowerOn(_mm2000.IsPowerOn);
+                        _mm2000Device?.SetMM2000PowerOn(_mm2000.IsPowerOn);
                         break;
                     case nameof(MM2000.OutputVoltageValue):
                         await _channel.SendAsync(new MM2000PacketVoltage { Voltage = _mm2000.OutputVoltageValue });
