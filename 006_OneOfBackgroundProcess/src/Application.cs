@@ -21,7 +21,6 @@ using MM2000Module;
 using MM2000Module.Services;
 using NAudio.CoreAudioApi;
 using OneOf.BackgroundProcess.Native;
-using OneOf.Core.Enums;
 
 namespace OneOf.BackgroundProcess
 {
