@@ -1,0 +1,29 @@
+// Stand-in for Win2D (Microsoft.Graphics.Canvas): CanvasRenderTarget and CanvasBitmapFileFormat, as
+// RadarChart draws offscreen and saves the result as PNG. Nothing is drawn and nothing is written.
+using System.Threading.Tasks;
+using Windows.Storage.Streams;
+
+namespace Microsoft.Graphics.Canvas
+{
+    public sealed class CanvasRenderTarget
+    {
+        public CanvasRenderTarget(CanvasDevice device, float width, float height, float dpi)
+        {
+        }
+
+        public CanvasDrawingSession CreateDrawingSession()
+        {
+            return new CanvasDrawingSession();
+        }
+
+        public Task SaveAsync(IRandomAccessStream stream, CanvasBitmapFileFormat fileFormat)
+        {
+            return Task.CompletedTask;
+        }
+    }
+
+    public enum CanvasBitmapFileFormat
+    {
+        Png
+    }
+}
