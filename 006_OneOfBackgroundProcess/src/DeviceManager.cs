@@ -187,6 +187,12 @@ namespace OneOf.BackgroundProcess
                         device.SelectWatch(scheduler);
                 }
 
+                if (packet is PacketNegociation)
+                {
+                    PacketNegociation pn = packet as PacketNegociation;
+                    IsStandaloneModeEnabled = pn.Value;
+                }
+
                 if (packet is PacketRunScript)
                 {
                     PacketRunScript pss = packet as PacketRunScript;
