@@ -14,7 +14,7 @@ using Windows.UI.Popups;
 using Windows.UI.ViewManagement;
 using Windows.UI.Xaml;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.DependencyInjection;
 using OneOf.Core.Database;
 using OneOf.Core.Helpers;
 using OneOf.Core.Services;
@@ -22,7 +22,7 @@ using OneOf.Helpers;
 using OneOf.Services;
 using OneOf.Views;
 using OneOf.AdminRightManager;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.UI.Xaml.Controls;
 

@@ -5,8 +5,8 @@
  * value to the settings service. That service is resolved from the default Ioc container when the
  * instance is created, so the container must be configured before Instance is first read.
  */
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.Input;
 using OneOf.Core.Helpers;
 using OneOf.Core.Services;
 using OneOf.Helpers;

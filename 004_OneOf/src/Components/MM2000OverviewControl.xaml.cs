@@ -7,7 +7,7 @@
  * FlipView drive selection of the tile's item in the GridView that contains it.
  */
 using CommunicationApi.Interfaces;
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.DependencyInjection;
 using Microsoft.Toolkit.Uwp.UI;
 using Microsoft.Toolkit.Uwp.UI.Controls;
 using OneOf.Core.Models;

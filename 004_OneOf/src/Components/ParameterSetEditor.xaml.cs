@@ -9,7 +9,7 @@
  * device types in Devices, limits which sequences are offered and accepted.
  */
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using OneOf.Core.Enums;
 using OneOf.Core.Models;
 using System;

@@ -5,7 +5,7 @@
  * known label and returns the number as written, with no conversion between units.
  */
 using CommunicationApi.Enums;
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.DependencyInjection;
 using OneOf.Core.Helpers;
 using OneOf.Core.Services;
 using System;

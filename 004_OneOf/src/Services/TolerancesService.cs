@@ -1,4 +1,4 @@
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 using OneOf.Core.Database;
 using OneOf.Core.Services;
 using System;

@@ -7,7 +7,7 @@ using CommunicationApi.Dtos.Responses;
 using CommunicationApi.Enums;
 using CommunicationSDK.Enums;
 using Microsoft.EntityFrameworkCore;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 using NLog;
 using OneOf.Core.Extensions;
 using OneOf.Core.Models;

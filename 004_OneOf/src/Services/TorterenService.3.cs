@@ -1,6 +1,6 @@
 using CommunicationApi.Enums;
 using CommunicationApi.Packets;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 using OneOf.Core.Helpers;
 using OneOf.Core.Models;
 using OneOf.Core.Services;

@@ -1,7 +1,7 @@
 using CommunicationApi.Enums;
 using CommunicationApi.Packets;
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.Messaging;
 using OneOf.Core.Database;
 using OneOf.Core.Extensions;
 using OneOf.Core.Helpers;

@@ -7,9 +7,9 @@
  * the list's FilterText and then reload through LoadDataAsync.
  */
 using Microsoft.Toolkit.Uwp.UI.Controls;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.Input;
 using OneOf.Core.Database;
 using OneOf.Core.Models;
 using OneOf.Core.Services;

@@ -10,8 +10,8 @@
 using CommunicationApi.Enums;
 
 using Microsoft.Graphics.Canvas;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
 
 using OneOf.Core.Helpers;
 using OneOf.Core.Models;

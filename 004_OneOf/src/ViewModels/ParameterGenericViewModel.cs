@@ -4,8 +4,8 @@
  * read-only scope and awaits each loader in turn. Each loader refills its collection in place
  * rather than replacing it.
  */
-using Microsoft.Toolkit.Mvvm.ComponentModel;
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.DependencyInjection;
 using OneOf.Core.Models;
 using OneOf.Core.Services;
 using System.Collections.ObjectModel;

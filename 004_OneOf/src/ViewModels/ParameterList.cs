@@ -9,7 +9,7 @@ using OneOf.Core.DTO;
 using OneOf.Core.Models;
 using OneOf.Core.Services;
 using OneOf.Dialogs;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 using System.Threading;
 using OneOf.Helpers;
 using OneOf.Core.Exceptions;

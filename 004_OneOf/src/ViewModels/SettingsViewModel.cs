@@ -4,10 +4,10 @@ namespace OneOf.ViewModels
     using System.Linq;
     using System.Threading.Tasks;
     using CommunicationApi.Enums;
-    using Microsoft.Toolkit.Mvvm.ComponentModel;
-    using Microsoft.Toolkit.Mvvm.DependencyInjection;
-    using Microsoft.Toolkit.Mvvm.Input;
-    using Microsoft.Toolkit.Mvvm.Messaging;
+    using CommunityToolkit.Mvvm.ComponentModel;
+    using CommunityToolkit.Mvvm.DependencyInjection;
+    using CommunityToolkit.Mvvm.Input;
+    using CommunityToolkit.Mvvm.Messaging;
     using Microsoft.UI.Xaml.Controls;
     using OneOf.Core.Database;
     using OneOf.Core.Helpers;

@@ -17,7 +17,7 @@ using System.Threading.Tasks;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using CommunicationApi.Enums;
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.DependencyInjection;
 using OneOf.Components;
 using OneOf.Core.Models;
 using OneOf.Helpers;

@@ -18,7 +18,7 @@ using Windows.Devices.Enumeration;
 using Windows.Graphics.Printing;
 using Windows.UI.Core;
 using Windows.UI.ViewManagement;
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.DependencyInjection;
 using OneOf.Core.Database;
 using OneOf.Core.Helpers;
 using OneOf.Core.Models;

@@ -4,7 +4,7 @@
  * watch from its own measurement's parameter set. Measurements and Watch raise PropertyChanged
  * through Set, which skips values equal to the stored one.
  */
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using OneOf.Core.Models;
 using OneOf.ViewModels.Printing;
 using System.Collections.Generic;

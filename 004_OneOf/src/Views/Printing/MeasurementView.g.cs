@@ -34,8 +34,8 @@ namespace OneOf.Views.Printing
         {
             if(null != Measurement)
             {
-                var repo = Microsoft.Toolkit.Mvvm.DependencyInjection.Ioc.Default.GetRequiredService<OneOf.Core.Database.IMeasurementRepository>();
-                var scopeFactory = Microsoft.Toolkit.Mvvm.DependencyInjection.Ioc.Default.GetRequiredService<OneOf.Core.Database.IDbContextScopeFactory>();
+                var repo = CommunityToolkit.Mvvm.DependencyInjection.Ioc.Default.GetRequiredService<OneOf.Core.Database.IMeasurementRepository>();
+                var scopeFactory = CommunityToolkit.Mvvm.DependencyInjection.Ioc.Default.GetRequiredService<OneOf.Core.Database.IDbContextScopeFactory>();
                 using var scope = scopeFactory.CreateReadOnly();
                 foreach (var orientedMeasurement in Measurement.OrientedMeasurements)
                 {
