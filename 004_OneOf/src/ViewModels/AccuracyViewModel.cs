@@ -58,7 +58,6 @@ using System.Text;
 using Windows.Devices.Enumeration;
 using ESC_POS_USB_NET.Printer;
 using OneOf.Core.Models.Sequences;
-using OneOf.Views.Parameters;
 using InfoBarSeverity = Microsoft.UI.Xaml.Controls.InfoBarSeverity;
 
 namespace OneOf.ViewModels

@@ -21,7 +21,6 @@ using CommunityToolkit.Mvvm.DependencyInjection;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using OneOf.Core.Database;
-using OneOf.Core.Extensions;
 using OneOf.Core.Helpers;
 using OneOf.Core.Models;
 using OneOf.Core.Models.Sequences;

@@ -15,7 +15,6 @@ using CommunityToolkit.Mvvm.Input;
 
 using OneOf.Core.Helpers;
 using OneOf.Core.Models;
-using OneOf.Extensions;
 using OneOf.Helpers;
 using OneOf.Services;
 using OneOf.Views;

@@ -4,16 +4,11 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 using OneOf.Core.Database;
-using OneOf.Core.Dialogs;
-using OneOf.Core.DTO;
 using OneOf.Core.Models;
 using OneOf.Core.Services;
-using OneOf.Dialogs;
 using CommunityToolkit.Mvvm.Messaging;
 using System.Threading;
 using OneOf.Helpers;
-using OneOf.Core.Exceptions;
-using OneOf.Core.Internal;
 
 #nullable enable
 

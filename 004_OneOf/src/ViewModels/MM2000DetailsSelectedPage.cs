@@ -1,0 +1,6 @@
+namespace OneOf.ViewModels
+{
+    public enum MM2000DetailsSelectedPage
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace OneOf.ViewModels
+{
+    public static class ViewModelSingleton
+    {
+        public static DisplayParametersDetailViewModel DisplayParametersDetailViewModel { get; } = new DisplayParametersDetailViewModel();
+    }
+}
