@@ -22,6 +22,10 @@ namespace CommunicationApi.Enums
 
         Frozen = 9,
 
-        Moving = 10
+        Moving = 10,
+
+        Downloading = 11,
+
+        Delete = 12
     }
 }

@@ -375,7 +375,7 @@ namespace OneOf.ViewModels
                 sequenceStartable |= !(d.IsSequenceRunning || parameterSetHasNoSequence);
                 sequenceStoppable |= d.IsSequenceRunning && !parameterSetHasNoSequence;
 
-                demag |= d.DemagCapability == DemagCapability.DemagWithOrientation;
+                demag |= d.DemagCapability == DemagCapability.Present;
             }
 
             // The MM2000 rules are applied only when a module is attached to MM2000ViewModel and
@@ -387,7 +387,7 @@ namespace OneOf.ViewModels
                     // The module can start a sequence when its parameter set names one, its
                     // current measurement is not running (or it has none) and its state is
                     // Connected.
-                    sequenceStartable |= MM2000ViewModel.MM2000Module.CurrentParameterSet?.Sequence != null && MM2000ViewModel.MM2000Module.CurrentMeasurement?.IsRunning != true && MM2000ViewModel?.MM2000Module?.State == MagnetizerStates.Connected;
+                    sequenceStartable |= MM2000ViewModel.MM2000Module.CurrentParameterSet?.Sequence != null && MM2000ViewModel.MM2000Module.CurrentMeasurement?.IsRunning != true && MM2000ViewModel?.MM2000Module?.State == MagnetizerStates.Ready;
 
                     sequenceStoppable |= MM2000ViewModel.MM2000Module.CurrentMeasurement?.IsRunning ?? false;
                 }
@@ -416,15 +416,15 @@ namespace OneOf.ViewModels
         public async Task MoveTo(DevicePosition pos)
         {
             List<BasePacket> beta = new();
-            foreach (AccousticDevice d in GetDeviceSelection(d => d.MovementCapability != MovementCapability.DialUp && !d.IsSequenceRunning))
+            foreach (AccousticDevice d in GetDeviceSelection(d => d.MovementCapability != MovementCapability.Detection && !d.IsSequenceRunning))
             {
                 MovementCapability capa = d.MovementCapability;
                 switch (capa)
                 {
-                    case MovementCapability.TopOrTop180:
+                    case MovementCapability.None:
                         beta.Add(new PacketMeasurementPause { SerialNumber = d.SerialNumber, Value = true });
                         break;
-                    case MovementCapability.FullPosition:
+                    case MovementCapability.Full:
                         // For a watch mounted dial up the requested position is used as given;
                         // otherwise it is first mapped through GetInvertedDialUpPosition. When
                         // either angle resolves to null, no packet is added and that device keeps
@@ -455,12 +455,12 @@ namespace OneOf.ViewModels
 
             // The list is reused for the second pass only after the first batch has been awaited.
             beta.Clear();
-            foreach (AccousticDevice d in GetDeviceSelection(d => d.MovementCapability != MovementCapability.FullPosition && !d.IsSequenceRunning))
+            foreach (AccousticDevice d in GetDeviceSelection(d => d.MovementCapability != MovementCapability.Full && !d.IsSequenceRunning))
             {
                 MovementCapability capa = d.MovementCapability;
                 switch (capa)
                 {
-                    case MovementCapability.TopOrTop180:
+                    case MovementCapability.None:
                         // These flags mark the device as waiting for the user to move it and
                         // confirm, and MoveToText supplies the localized position for the status
                         // bar.
@@ -472,7 +472,7 @@ namespace OneOf.ViewModels
                         d.MoveToText = string.Format(ResourceExtensions.GetLocalized("DeviceOverviewControl_StatusBar_MoveTo"), formattedPos);
                         break;
 
-                    case MovementCapability.DialUp:
+                    case MovementCapability.Detection:
                         {
                             // Awaited inside the loop, so DialUp devices are prompted one after
                             // another: the next dialog opens only after the previous device
@@ -716,7 +716,7 @@ namespace OneOf.ViewModels
         {
             List<BasePacket> packets = new();
 
-            foreach (AccousticDevice device in GetDeviceSelection(d => d.DemagCapability == DemagCapability.DemagWithOrientation))
+            foreach (AccousticDevice device in GetDeviceSelection(d => d.DemagCapability == DemagCapability.Present))
             {
                 packets.Add(new PacketDemag { SerialNumber = device.SerialNumber });
             }
@@ -752,7 +752,7 @@ namespace OneOf.ViewModels
                     // All three conditions come from the module: not running, a sequence in its
                     // parameter set, and the Connected state. Otherwise the module part is skipped
                     // without a message.
-                    if (MM2000ViewModel?.MM2000Module?.IsRunning == false && MM2000ViewModel?.MM2000Module?.CurrentParameterSet?.Sequence != null && MM2000ViewModel?.MM2000Module?.State == MagnetizerStates.Connected)
+                    if (MM2000ViewModel?.MM2000Module?.IsRunning == false && MM2000ViewModel?.MM2000Module?.CurrentParameterSet?.Sequence != null && MM2000ViewModel?.MM2000Module?.State == MagnetizerStates.Ready)
                     {
                         await MM2000ViewModel.StartSequence();
                         UpdateButtons();
@@ -902,7 +902,7 @@ namespace OneOf.ViewModels
                 _logger.Info("Stopping measurement on " + device.SerialNumber);
                 await _nativeService.SendMeasurementStop(device.SerialNumber);
                 device.StopMeasurement();
-                await _nativeService.RequestGoToDefaultPosition(device);
+                await _nativeService.RequestGoToDefaultPosition(device, false);
             }
         }
 
@@ -1132,7 +1132,7 @@ namespace OneOf.ViewModels
 
                     //Print the arrays
 
-                    IEnumerable<IEnumerable<Measurement>> arrayOfArrays = measurements.SplitIntoArrays(LabelMultiple.MeasurementByPage);
+                    IEnumerable<IEnumerable<Measurement>> arrayOfArrays = ParametersViewModel.SplitIntoArrays(measurements, LabelMultiple.MeasurementByPage);
 
                     _printHelper.PreparePrintContent(arrayOfArrays.Select(p => new LabelMultiple(p)));
                     await _printHelper.ShowPrintUIAsync();

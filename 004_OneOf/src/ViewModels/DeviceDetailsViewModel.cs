@@ -399,11 +399,11 @@ namespace OneOf.ViewModels
         /// </summary>
         public async Task MoveTo(DevicePosition pos)
         {
-            if (SelectedDevice.MovementCapability == MovementCapability.WATCH_WRIST)
+            if (SelectedDevice.MovementCapability == MovementCapability.Detection)
             {
                 await AskMoveDevice(SelectedDevice, pos);
             }
-            else if (SelectedDevice.MovementCapability == MovementCapability.WATCH)
+            else if (SelectedDevice.MovementCapability == MovementCapability.None)
             {
                 await _nativeService.SendMeasurementPause(
                         SelectedDevice.SerialNumber,
@@ -417,7 +417,7 @@ namespace OneOf.ViewModels
                                 false
                             );
             }
-            else if (SelectedDevice.MovementCapability == MovementCapability.NONE)
+            else if (SelectedDevice.MovementCapability == MovementCapability.Full)
             {
                 await _nativeService.SendMoveToCommand(SelectedDevice.SerialNumber, pos);
             }
@@ -483,7 +483,7 @@ namespace OneOf.ViewModels
                 if (SelectedDevice.CurrentOperation is MM2000Demag || SelectedDevice.CurrentOperation is MM2000Magnetization
                     || SelectedDevice.CurrentOperation is MM2000MagnetizedMeasure)
                 {
-                    if (AccuracyVm is not null && AccuracyVm.MM2000ViewModel?.MM2000Module?.State == MagnetizerStates.MANUAL)
+                    if (AccuracyVm is not null && AccuracyVm.MM2000ViewModel?.MM2000Module?.State == MagnetizerStates.Manual)
                     {
                         return;
                     }
@@ -530,7 +530,7 @@ namespace OneOf.ViewModels
                 if (SelectedDevice?.CurrentOperation is MM2000Demag || SelectedDevice?.CurrentOperation is MM2000Magnetization
                     || SelectedDevice?.CurrentOperation is MM2000MagnetizedMeasure)
                 {
-                    if (this.AccuracyVm?.MM2000ViewModel?.MM2000Module?.State != MagnetizerStates.MANUAL)
+                    if (this.AccuracyVm?.MM2000ViewModel?.MM2000Module?.State != MagnetizerStates.Manual)
                     {
                         return SelectedDevice?.RequiresWatchPlacement ?? false;
                     }

@@ -260,7 +260,7 @@ namespace OneOf.ViewModels
 
             await dlg.ShowAsync();
 
-            if (dlg.SelectedType == DeviceType.None)
+            if (dlg.SelectedType == DeviceType.Invalid)
                 return;
 
             var durationDialog = new SequenceDurationDialog();
@@ -314,11 +314,11 @@ namespace OneOf.ViewModels
         {
             var operation = new StaticOperation()
             {
-                PositionMode = PosMode.Predefined,
+                PositionMode = PosMode.Standard,
                 StandardPosition = position,
                 Duration = duration,
             };
-            sequence.AddChild(operation, InsertPosition.After);
+            sequence.AddChild(operation, InsertPosition.Last);
         }
     }
 }

@@ -132,53 +132,53 @@ namespace OneOf.ViewModels
         /// </summary>
         public bool ShowNineUp45
         {
-            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.NineSeventeenUp] ?? false; 
-            set => SetOrientationProperty(DisplayOrientation.NineSeventeenUp, value);
+            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.NineUp45] ?? false; 
+            set => SetOrientationProperty(DisplayOrientation.NineUp45, value);
         }
         public bool ShowSixUp45
         {
-            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.Six45Up] ?? false; 
-            set => SetOrientationProperty(DisplayOrientation.Six45Up, value);
+            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.SixUp45] ?? false; 
+            set => SetOrientationProperty(DisplayOrientation.SixUp45, value);
         }
         public bool ShowSixUpMinus45
         {
-            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.Six45Down] ?? false; 
-            set => SetOrientationProperty(DisplayOrientation.Six45Down, value);
+            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.SixUpMinus45] ?? false; 
+            set => SetOrientationProperty(DisplayOrientation.SixUpMinus45, value);
         }
         public bool ShowThreeUp45
         {
-            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.ThreeThirtyUp] ?? false; 
-            set => SetOrientationProperty(DisplayOrientation.ThreeThirtyUp, value);
+            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.ThreeUp45] ?? false; 
+            set => SetOrientationProperty(DisplayOrientation.ThreeUp45, value);
         }
         public bool ShowTwelveUp45
         {
-            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.TwelveTwentyTwoUp] ?? false; 
-            set => SetOrientationProperty(DisplayOrientation.TwelveTwentyTwoUp, value);
+            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.TwelveUp45] ?? false; 
+            set => SetOrientationProperty(DisplayOrientation.TwelveUp45, value);
         }
         public bool ShowTwelveUpMinus45
         {
-            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.TwelveTwentyTwoDown] ?? false; 
-            set => SetOrientationProperty(DisplayOrientation.TwelveTwentyTwoDown, value);
+            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.TwelveUpMinus45] ?? false; 
+            set => SetOrientationProperty(DisplayOrientation.TwelveUpMinus45, value);
         }
         public bool ShowSevenThirtyUp45
         {
-            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.SevenFortyOneUp] ?? false; 
-            set => SetOrientationProperty(DisplayOrientation.SevenFortyOneUp, value);
+            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.SevenThirtyUp45] ?? false; 
+            set => SetOrientationProperty(DisplayOrientation.SevenThirtyUp45, value);
         }
         public bool ShowFourThirtyUp45
         {
-            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.FourThirtyEightUp] ?? false; 
-            set => SetOrientationProperty(DisplayOrientation.FourThirtyEightUp, value);
+            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.FourThirtyUp45] ?? false; 
+            set => SetOrientationProperty(DisplayOrientation.FourThirtyUp45, value);
         }
         public bool ShowOneThirtyUp45
         {
-            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.OneFiftyFiveUp] ?? false; 
-            set => SetOrientationProperty(DisplayOrientation.OneFiftyFiveUp, value);
+            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.OneThirtyUp45] ?? false; 
+            set => SetOrientationProperty(DisplayOrientation.OneThirtyUp45, value);
         }
         public bool ShowTenThirtyUp45 
         {
-            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.TenSeventeenUp] ?? false;
-            set => SetOrientationProperty(DisplayOrientation.TenSeventeenUp, value);
+            get => ResultMeasurement.ParameterSet?.DisplayParameterSet?.OrientationDisplayList[DisplayOrientation.TenThirtyUp45] ?? false;
+            set => SetOrientationProperty(DisplayOrientation.TenThirtyUp45, value);
         }
         /// <summary>
         /// True when the IsAll extension reports the full selection. It has no setter, so the view

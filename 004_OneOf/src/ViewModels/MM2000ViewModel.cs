@@ -100,7 +100,7 @@ namespace OneOf.ViewModels
 
         private async Task Demag()
         {
-            if (MM2000Module == null || MM2000Module.State != MagnetizerStates.stIDLE)
+            if (MM2000Module == null || MM2000Module.State != MagnetizerStates.Ready)
             {
                 return;
             }
@@ -120,7 +120,7 @@ namespace OneOf.ViewModels
 
         private async Task StartRegulation()
         {
-            if (MM2000Module != null && MM2000Module.State == MagnetizerStates.stREGULATION)
+            if (MM2000Module != null && MM2000Module.State == MagnetizerStates.Stabilized)
             {
                 return;
             }

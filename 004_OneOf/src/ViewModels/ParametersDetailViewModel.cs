@@ -114,7 +114,7 @@ namespace OneOf.ViewModels
                 {
                     try
                     {
-                        await _parametersRepository.UpdateAsync(SelectedParameterSet, shouldInclude: false);
+                        await _parametersRepository.UpdateAsync(SelectedParameterSet, acceptChanges: false);
                         await dbContextScope.SaveChangesAsync();
                     }
                     catch (Exception exception)

@@ -121,7 +121,7 @@ namespace OneOf.ViewModels
         public async Task MoveOperation(Operation operation)
         {
             var newPos = Operations.IndexOf(operation) + 1;
-            var order = newPos > operation.Index ? InsertOrder.After : InsertOrder.Before;
+            var order = newPos > operation.Index ? InsertOrder.Next : InsertOrder.Previous;
             await MoveAt(operation, newPos, order);
             // Moving a group also moves its children in the tree, but the flat list only moved the
             // group row, so the list is rebuilt.
@@ -134,7 +134,7 @@ namespace OneOf.ViewModels
         /// the target is a direct child of the moving operation, the tree is left as it is and the
         /// list is rebuilt, which puts the dragged row back.
         /// </summary>
-        private async Task MoveAt(Operation operation, int index, InsertOrder order = InsertOrder.After)
+        private async Task MoveAt(Operation operation, int index, InsertOrder order = InsertOrder.Next)
         {
             _logger.Debug($"Moving op from {operation.Index} -> {index} ({order})");
             var atIndex = SelectedSequence.TraverseDepthFirst().FirstOrDefault(n => n.Index == index); 
@@ -146,7 +146,7 @@ namespace OneOf.ViewModels
                     operation.Cut();
                     // Dropping "after" a group makes the operation the group's first child. The
                     // early return skips the loop question and the empty-group trimming below.
-                    if (order == InsertOrder.After && atIndex is OperationGroup og)
+                    if (order == InsertOrder.Next && atIndex is OperationGroup og)
                     {
                         og.AddChild(operation, InsertPosition.First);
                         return;
@@ -178,7 +178,7 @@ namespace OneOf.ViewModels
                     if (await AskLoop() == ContentDialogResult.Secondary) // outside 
                     {
                         operation.Cut();
-                        sourceParent!.AddSibling(operation, InsertOrder.After);
+                        sourceParent!.AddSibling(operation, InsertOrder.Next);
                     }
                 }
 
@@ -400,7 +400,7 @@ namespace OneOf.ViewModels
             }
             else
             {
-                SelectedOperation.AddSibling(op, InsertOrder.After);
+                SelectedOperation.AddSibling(op, InsertOrder.Next);
             }
 
             // Treats the renumbered Index as the 1-based depth-first position. For example, a
@@ -433,7 +433,7 @@ namespace OneOf.ViewModels
             }
             else
             {
-                SelectedOperation.AddSibling(op, InsertOrder.After);
+                SelectedOperation.AddSibling(op, InsertOrder.Next);
             }
 
             Operations.Insert(op.Index - 1, op);
@@ -456,7 +456,7 @@ namespace OneOf.ViewModels
         {
             var op = new Loop();
 
-            SelectedOperation.AddSibling(op, InsertOrder.After);
+            SelectedOperation.AddSibling(op, InsertOrder.Next);
 
 
             // Collects selected operations that have an ancestor loop which is also selected. They

@@ -171,7 +171,7 @@ namespace OneOf.ViewModels
 
             DeviceType selectedType = dialog.SelectedType;
             // A None result ends Add with nothing created or saved.
-            if (selectedType == DeviceType.None)
+            if (selectedType == DeviceType.Invalid)
             {
                 return;
             }

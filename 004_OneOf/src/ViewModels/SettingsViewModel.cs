@@ -1,5 +1,6 @@
 namespace OneOf.ViewModels
 {
+    using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
@@ -138,11 +139,11 @@ namespace OneOf.ViewModels
         public List<DevicePosition> DevicePositions { get; set; } =
             EnumUtils
                 .Values<DevicePosition>()
-                .Where(p => p != DevicePosition.NotRecognized)
+                .Where(p => p != DevicePosition.NotStandard)
                 .ToList();
 
         public List<PosMode> PositionModes { get; set; } =
-            EnumUtils.Values<PosMode>().Where(p => p != PosMode.CarouselSensor).ToList();
+            EnumUtils.Values<PosMode>().Where(p => p != PosMode.Random).ToList();
 
         public List<MagneticUnit> MagneticUnits { get; set; } =
             EnumUtils.Values<MagneticUnit>().ToList();
@@ -286,7 +287,7 @@ namespace OneOf.ViewModels
                 SetProperty(ref _parkPosition, value);
                 _settings.SetAsync(SettingsItems.ParkPosition, value);
 
-                if (PosMode == PosMode.Manual)
+                if (PosMode == PosMode.Standard)
                 {
                     AlphaParkPosition = PositionUtils.GetAlpha(value).Value;
                     BetaParkPosition = PositionUtils.GetBeta(value).Value;
@@ -402,9 +403,9 @@ namespace OneOf.ViewModels
             IsParkPositionEnabled = await _settings.GetOrAsync(SettingsItems.IsParkPositionEnabled, true);
             AlphaParkPosition = await _settings.GetOrAsync(SettingsItems.AlphaParkPosition, 0);
             BetaParkPosition = await _settings.GetOrAsync(SettingsItems.BetaParkPosition, 0);
-            PosMode = await _settings.GetOrNonNullableAsync(SettingsItems.PosMode, PosMode.Manual);
-            ParkPosition = await _settings.GetOrAsync(SettingsItems.ParkPosition, DevicePosition.AlphaZeroBetaZero);
-            MagneticUnit = await _settings.GetOrAsync(SettingsItems.MagneticUnit, MagneticUnit.Degree);
+            PosMode = await _settings.GetOrNonNullableAsync(SettingsItems.PosMode, PosMode.Standard);
+            ParkPosition = await _settings.GetOrAsync(SettingsItems.ParkPosition, DevicePosition.DialUp);
+            MagneticUnit = await _settings.GetOrAsync(SettingsItems.MagneticUnit, MagneticUnit.mTesla);
             var selectedAudioOutput = _nativeService.GetDefaultAudioOutputDeviceName();
             var storedValue = await _settings.GetOrAsync(SettingsItems.SelectedAudioOutput, "");
             _localChange = true;

@@ -321,7 +321,7 @@ public class WatchesDetailViewModel : ObservableRecipient, IRecipient<PropertyCh
         {
             using (var _dbContextScope = _dbContextScopeFactory.Create())
             {
-                await _watchRepository.UpdateAsync(SelectedWatch, creating: true);
+                await _watchRepository.UpdateAsync(SelectedWatch, acceptChanges: true);
                 await _dbContextScope.SaveChangesAsync();
             }
 

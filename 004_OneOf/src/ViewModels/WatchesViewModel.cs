@@ -574,22 +574,22 @@ namespace OneOf.ViewModels
             {
                 for (int i = 0; i < 250; i++)
                 {
-                    var sequence = new Sequence(DeviceType.Avionic, i.ToString());
+                    var sequence = new Sequence(DeviceType.Accuracy2, i.ToString());
                     await _sequenceRepository.CreateAsync(sequence);
                 }
                 for (int i = 0; i < 250; i++)
                 {
-                    var sequence = new Sequence(DeviceType.XLevelTM, i.ToString());
+                    var sequence = new Sequence(DeviceType.Boutique, i.ToString());
                     await _sequenceRepository.CreateAsync(sequence);
                 }
                 for (int i = 0; i < 250; i++)
                 {
-                    var sequence = new Sequence(DeviceType.Micro, i.ToString());
+                    var sequence = new Sequence(DeviceType.Pro, i.ToString());
                     await _sequenceRepository.CreateAsync(sequence);
                 }
                 for (int i = 0; i < 250; i++)
                 {
-                    var sequence = new Sequence(DeviceType.Timegrapher, i.ToString());
+                    var sequence = new Sequence(DeviceType.Motion, i.ToString());
                     await _sequenceRepository.CreateAsync(sequence);
                 }
 
