@@ -287,6 +287,7 @@ namespace OneOf.ViewModels
                     Content = e,
                     CloseButtonText = "Dialog_Ok".GetLocalized()
                 };
+                await cd.ShowAsync();
                 // The exception is rethrown, so the failure propagates to whoever awaits the
                 // command.
                 throw;

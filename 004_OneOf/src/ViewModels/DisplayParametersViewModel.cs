@@ -57,9 +57,9 @@ namespace OneOf.ViewModels
             {
                 // These calls come after the value is stored, so the CanExecute checks of Remove
                 // and Duplicate see the new selection.
-                SetProperty(ref _selected, value);
-                _removeCommand.NotifyCanExecuteChanged();
-                _duplicateCommand.NotifyCanExecuteChanged();
+                SetProperty(ref _selected, value, true);
+                _removeCommand?.NotifyCanExecuteChanged();
+                _duplicateCommand?.NotifyCanExecuteChanged();
             }
         }
 

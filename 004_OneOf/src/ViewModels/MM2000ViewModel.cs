@@ -191,6 +191,7 @@ namespace OneOf.ViewModels
                             Content = err,
                             CloseButtonText = ResourceExtensions.GetLocalized("Dialog_Ok")
                         };
+                        await dialog.ShowAsync();
                         throw;
                     }
                 }

@@ -24,7 +24,7 @@ namespace OneOf.ViewModels
         private Measurement _selectedMeasurement;
         private MeasurementDetailsSelectedPage _selectedPageIndex;
         private RelayCommand _closeDetailCommand;
-        private RelayCommand<MeasurementDetailsSelectedPage> _changePageCommand;
+        private RelayCommand<string> _changePageCommand;
 
         #endregion 
 
@@ -42,9 +42,9 @@ namespace OneOf.ViewModels
         public ICommand CloseDetailsCommand => _closeDetailCommand ?? (_closeDetailCommand = new RelayCommand(Close));
         /// <summary>
         /// Created on first access and cached like the close command; the command parameter must be
-        /// a MeasurementDetailsSelectedPage.
+        /// the name of a MeasurementDetailsSelectedPage, as the page markup passes it.
         /// </summary>
-        public ICommand ChangePageCommand => _changePageCommand ?? (_changePageCommand = new RelayCommand<MeasurementDetailsSelectedPage>(ChangePage));
+        public ICommand ChangePageCommand => _changePageCommand ?? (_changePageCommand = new RelayCommand<string>(idx => ChangePage(System.Enum.Parse<MeasurementDetailsSelectedPage>(idx))));
         #endregion
 
         #region private methods

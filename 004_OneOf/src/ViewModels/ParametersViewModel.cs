@@ -63,9 +63,9 @@ namespace OneOf.ViewModels
             {
                 // Bound buttons re-check "Selected is not null" only when notified, so both
                 // commands are told after every change of selection.
-                SetProperty(ref _selected, value);
-                _removeCommand.NotifyCanExecuteChanged();
-                _duplicateCommand.NotifyCanExecuteChanged();
+                SetProperty(ref _selected, value, true);
+                _removeCommand?.NotifyCanExecuteChanged();
+                _duplicateCommand?.NotifyCanExecuteChanged();
             }
         }
 

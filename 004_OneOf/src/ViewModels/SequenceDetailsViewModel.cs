@@ -229,8 +229,8 @@ namespace OneOf.ViewModels
         /// With nothing selected this falls back to the sequence itself, so add commands target the
         /// sequence root. It is null only when no sequence is loaded. The setter fires
         /// CollectionChanged twice, once for Clear and once for Add. _duplicateCommand is created
-        /// only when DuplicateCommand is first read, so that must happen before this setter or
-        /// UpdateButtons runs.
+        /// only when DuplicateCommand is first read; before that, this setter and UpdateButtons
+        /// have no command to notify.
         /// </summary>
         public Operation SelectedOperation
         {
@@ -239,13 +239,13 @@ namespace OneOf.ViewModels
             {
                 SelectedOperations.Clear();
                 SelectedOperations.Add(value);
-                _duplicateCommand.NotifyCanExecuteChanged();
+                _duplicateCommand?.NotifyCanExecuteChanged();
             }
         }
 
         public void UpdateButtons()
         {
-            _duplicateCommand.NotifyCanExecuteChanged();
+            _duplicateCommand?.NotifyCanExecuteChanged();
         }
 
         /// <summary>

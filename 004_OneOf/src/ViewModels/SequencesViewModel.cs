@@ -74,9 +74,9 @@ namespace OneOf.ViewModels
             {
                 // Both commands' CanExecute checks test Selected for null, so they must be
                 // re-evaluated whenever the selection changes.
-                SetProperty(ref _selected, value);
-                _removeCommand.NotifyCanExecuteChanged();
-                _duplicateCommand.NotifyCanExecuteChanged();
+                SetProperty(ref _selected, value, true);
+                _removeCommand?.NotifyCanExecuteChanged();
+                _duplicateCommand?.NotifyCanExecuteChanged();
             }
         }
 

@@ -364,7 +364,7 @@ namespace OneOf.ViewModels
         public IAsyncRelayCommand SwitchThemeCommand
         {
             get => _switchThemeCommand ??=
-                new AsyncRelayCommand<ElementTheme>(SwitchTheme);
+                new AsyncRelayCommand<string>(theme => SwitchTheme(Enum.Parse<ElementTheme>(theme)));
         }
 
         public IAsyncRelayCommand TestConnectionCommand

@@ -68,10 +68,10 @@ namespace OneOf.ViewModels
         private bool _searched;
 
         /// <summary>
-        /// Starts as an empty list. Search replaces it with the date-filtered ids, or with null
+        /// Starts as null (no id filter). Search replaces it with the date-filtered ids, or with null
         /// when neither date is set, and LoadDataAsync passes it unchanged to the watch repository.
         /// </summary>
-        private List<int> _watchIds = new List<int>();
+        private List<int> _watchIds;
 
         private AsyncRelayCommand _generateDataCommand;
 
@@ -97,8 +97,8 @@ namespace OneOf.ViewModels
             set
             {
                 SetProperty(ref _selected, value, true);
-                _removeCommand.NotifyCanExecuteChanged();
-                _duplicateCommand.NotifyCanExecuteChanged();
+                _removeCommand?.NotifyCanExecuteChanged();
+                _duplicateCommand?.NotifyCanExecuteChanged();
             }
         }
 
