@@ -11,19 +11,19 @@ namespace OneOf.Helpers
 
         public RunningState State { get; }
 
-        public static MeasurementStateChangedMessage Started(AccousticDevice device)
+        public static SequenceStateChangedMessage Started(AccousticDevice device)
         {
-            return new MeasurementStateChangedMessage(device, RunningState.Started);
+            return new SequenceStateChangedMessage(device, RunningState.Started);
         }
 
-        public static MeasurementStateChangedMessage Stopped(AccousticDevice device)
+        public static SequenceStateChangedMessage Stopped(AccousticDevice device)
         {
-            return new MeasurementStateChangedMessage(device, RunningState.Stopped);
+            return new SequenceStateChangedMessage(device, RunningState.Stopped);
         }
 
-        public static MeasurementStateChangedMessage Stepped(AccousticDevice device)
+        public static SequenceStateChangedMessage Stepped(AccousticDevice device)
         {
-            return new MeasurementStateChangedMessage(device, RunningState.Stepped);
+            return new SequenceStateChangedMessage(device, RunningState.Stepped);
         }
     }
 }

@@ -1,0 +1,8 @@
+namespace OneOf.Helpers
+{
+    public enum DeviceConnectionState
+    {
+        Connected,
+        Unplugged
+    }
+}

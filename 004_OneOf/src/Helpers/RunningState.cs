@@ -1,0 +1,9 @@
+namespace OneOf.Helpers
+{
+    public enum RunningState
+    {
+        Started,
+        Stopped,
+        Stepped
+    }
+}
