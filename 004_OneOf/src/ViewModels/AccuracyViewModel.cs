@@ -578,7 +578,7 @@ namespace OneOf.ViewModels
         /// </summary>
         public async void Receive(DeviceConnectionChangedMessage message)
         {
-            if (message.State == ConnectionState.Connected)
+            if (message.State == DeviceConnectionState.Connected)
             {
                 message.Device.NeedOpenCheck = true;
                 await InsertDeviceAtRightPosition(message.Device);
