@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using CommunicationApi.Enums;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using System.Text.Json.Serialization;
+using Newtonsoft.Json;
 using OneOf.Core.Database;
 using OneOf.Helpers;
 

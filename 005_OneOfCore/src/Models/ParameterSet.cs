@@ -64,16 +64,19 @@ namespace OneOf.Core.Models
         public int? DisplayParameterSetId { get; set; }
 
         private DisplayParameterSet _displayParameterSet;
+        [JsonIgnore]
         public DisplayParameterSet DisplayParameterSet { get => _displayParameterSet; set => SetTracked(ref _displayParameterSet, value); }
 
         public int? SequenceId { get; set; }
 
         private Sequence _sequence;
+        [JsonIgnore]
         public Sequence Sequence { get => _sequence; set => SetTracked(ref _sequence, value); }
 
         public int? WatchId { get; set; }
 
         private Watch _watch;
+        [JsonIgnore]
         public Watch Watch { get => _watch; set => SetTracked(ref _watch, value); }
 
         private EscapementType _escapementType;
