@@ -122,6 +122,15 @@ namespace OneOf.Services
             }
         }
 
+        private static void UnregisterFrameEvents()
+        {
+            if (_frame != null)
+            {
+                _frame.Navigated -= Frame_Navigated;
+                _frame.NavigationFailed -= Frame_NavigationFailed;
+            }
+        }
+
         private static void Frame_NavigationFailed(object sender, NavigationFailedEventArgs e)
         {
             // The delegate is copied first so a handler removed between the null check and the

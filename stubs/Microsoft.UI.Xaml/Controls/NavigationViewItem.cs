@@ -1,10 +1,8 @@
 // Stand-in for WinUI 2 (Microsoft.UI.Xaml): NavigationViewItem, which NavHelper's attached property
 // is read from and written to.
-using Windows.UI.Xaml.Controls;
-
 namespace Microsoft.UI.Xaml.Controls
 {
-    public class NavigationViewItem : ContentControl
+    public class NavigationViewItem : NavigationViewItemBase
     {
     }
 }
