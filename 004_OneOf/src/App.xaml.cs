@@ -16,6 +16,9 @@ using Windows.UI.Xaml;
 using Microsoft.Extensions.DependencyInjection;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using OneOf.Core.Database;
+using OneOf.Core.Database.Repositories;
+using OneOf.Core.Repositories;
+using OneOf.Core.Repositories.Interfaces;
 using OneOf.Core.Helpers;
 using OneOf.Core.Services;
 using OneOf.Helpers;
@@ -114,6 +117,7 @@ namespace OneOf
 
         protected override async void OnActivated(IActivatedEventArgs args)
         {
+            ConfigureServices();
             await ActivationService.ActivateAsync(args);
         }
 
@@ -179,6 +183,12 @@ namespace OneOf
 
         private void ConfigureServices()
         {
+            // The container is built once per process; a later launch reuses it.
+            if (_logger != null)
+            {
+                return;
+            }
+
             // setup services
             var services = new ServiceCollection();
 
@@ -188,6 +198,9 @@ namespace OneOf
             services.AddSingleton<IMeasurementService, MeasurementService>();
             services.AddSingleton<IFileService, FileService>();
             services.AddSingleton<IToastNotificationService, ToastNotificationsService>();
+            services.AddSingleton<ISequenceService, SequenceService>();
+            services.AddSingleton<IParametersService, ParametersService>();
+            services.AddSingleton<ITolerancesService, TolerancesService>();
 
             services.AddSingleton<IDbContextFactory, DbContextFactory>();
             services.AddSingleton<IDbContextScopeFactory, DbContextScopeFactory>();
@@ -199,6 +212,8 @@ namespace OneOf
             services.AddScoped<IDisplayParameterRepository, DisplayParameterRepository>();
             services.AddScoped<IMeasurementRepository, MeasurementRepository>();
             services.AddScoped<ISequenceRepository, SequenceRepository>();
+            services.AddScoped<IDeviceAnnotationsRepository, DeviceAnnotationsRepository>();
+            services.AddScoped<IMeasurementAnnotationResultRepository, MeasurementAnnotationResultRepository>();
 
             Ioc.Default.ConfigureServices(services.BuildServiceProvider());
 

@@ -11,6 +11,7 @@ using OneOf.Core.Helpers;
 using OneOf.Core.Services;
 using OneOf.Helpers;
 using OneOf.Services;
+using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Security.Principal;

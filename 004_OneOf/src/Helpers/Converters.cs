@@ -37,20 +37,19 @@ namespace OneOf.Helpers
             if (value is MagnetizerStates state)
                 switch (state)
                 {
-                    case MagnetizerStates.PausedState:
+                    case MagnetizerStates.OverTemperature:
                         return PausedColor;
                     case MagnetizerStates.Ready:
                         return ReadyColor;
-                    case MagnetizerStates.WarmingUp:
-                    case MagnetizerStates.Measuring:
-                    case MagnetizerStates.Measurement_Finished:
-                    case MagnetizerStates.WarmingDown:
-                    case MagnetizerStates.Started:
+                    case MagnetizerStates.RampUp:
+                    case MagnetizerStates.Stabilized:
+                    case MagnetizerStates.Demag:
+                    case MagnetizerStates.RampDown:
+                    case MagnetizerStates.StartDemag:
                         return WorkingColor;
                     case MagnetizerStates.Error:
-                    case MagnetizerStates.TestCompleted:
+                    case MagnetizerStates.PoweredOff:
                         return ErrorColor;
-                    case MagnetizerStates.Connected:
                     default:
                         return ReadyColor;
                 }
@@ -84,14 +83,14 @@ namespace OneOf.Helpers
                     {
                         if (property == "Accuracy")
                         {
-                            if (!metroDevice.CurrentMeasurement.IsAccuracyInTol(MeasurementValueType.OverAll, metroDevice.CurrentParameterSet.DisplayParameterSet))
+                            if (!metroDevice.CurrentMeasurement.IsAccuracyInTol(MeasurementValueType.Live, metroDevice.CurrentParameterSet.DisplayParameterSet))
                             {
                                 return ErrorColor;
                             }
                         }
                         else if (property == "Amplitude")
                         {
-                            if (!metroDevice.CurrentMeasurement.IsAmplitudeInTol(MeasurementValueType.OverAll, metroDevice.CurrentParameterSet.DisplayParameterSet))
+                            if (!metroDevice.CurrentMeasurement.IsAmplitudeInTol(MeasurementValueType.Live, metroDevice.CurrentParameterSet.DisplayParameterSet))
                             {
                                 return ErrorColor;
                             }
@@ -99,7 +98,7 @@ namespace OneOf.Helpers
                         }
                         else if (property == "Beat")
                         {
-                            return !metroDevice.CurrentMeasurement.IsBeatErrorInTol(MeasurementValueType.OverAll, metroDevice.CurrentParameterSet.DisplayParameterSet)
+                            return !metroDevice.CurrentMeasurement.IsBeatErrorInTol(MeasurementValueType.Live, metroDevice.CurrentParameterSet.DisplayParameterSet)
                                 ? ErrorColor
                                 : (object)DefaultColor;
                         }

@@ -47,7 +47,7 @@ namespace OneOf.Helpers
                    measurement.AverageBeatError.ToString("N1"), SecondsToDHMSConverter.Convert(measurement.AverageDuration), measurement, MeasurementValueType.Average);
 
                 FormatLineSummary(printer, "Dev", measurement.DeviationAccuracy.ToString("N1"), measurement.DeviationAmplitude.ToString("N0"),
-                   measurement.DeviationBeatError.ToString("N1"), SecondsToDHMSConverter.Convert(measurement.DeviationDuration), measurement, MeasurementValueType.Deviation);
+                   measurement.DeviationBeatError.ToString("N1"), SecondsToDHMSConverter.Convert(measurement.DeviationDuration), measurement, MeasurementValueType.StandardDeviation);
 
                 FormatLineSummary(printer, "Del", measurement.DeltaAccuracy.ToString("N1"), measurement.DeltaAmplitude.ToString("N0"),
                    measurement.DeltaBeatError.ToString("N1"), SecondsToDHMSConverter.Convert(measurement.DeltaDuration), measurement, MeasurementValueType.Delta);

@@ -18,15 +18,15 @@ namespace OneOf.Helpers
                 result = operation.Speed.GetLocalized();
                 switch (operation.PositionMode)
                 {
-                    case PosMode.AbsolutePosition:
+                    case PosMode.Angles:
                         result = $"{result}, {"Sequence_StaticOperation_MovingTo".GetLocalized()} ({operation.Alpha}°, {operation.Beta}°)";
                         break;
 
-                    case PosMode.StandardPosition:
+                    case PosMode.Standard:
                         result = $"{result}, {"Sequence_StaticOperation_MovingTo".GetLocalized()} {operation.StandardPosition.GetLocalized()}";
                         break;
 
-                    case PosMode.RandomPosition:
+                    case PosMode.Random:
                         result = $"{result}, {"Sequence_StaticOperation_MovingToRand".GetLocalized()}";
                         break;
                 }
@@ -42,7 +42,7 @@ namespace OneOf.Helpers
                     result = $"{"Sequence_ContinuousOperation_MovingAt".GetLocalized()} {operationcontinuous.Speed}°/{"Sequence_ContinuousOperation_Sec".GetLocalized()}";
                     result = $"{result}, {"Sequence_ContinuousOperation_AlphaIs".GetLocalized()} {operationcontinuous.Mode.GetLocalized()}";
 
-                    if (operationcontinuous.Mode == AlphaMode.Absolute)
+                    if (operationcontinuous.Mode == AlphaMode.Fixed)
                     {
                         result = $"{result} {"Sequence_ContinuousOperation_At".GetLocalized()} {operationcontinuous.Alpha}";
                     }

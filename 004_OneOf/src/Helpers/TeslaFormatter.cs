@@ -30,16 +30,16 @@ namespace OneOf.Helpers
             // Resolved per call, so a unit change in settings shows up on the next format without
             // recreating this formatter; this throws if the service is not registered.
             var settings = Ioc.Default.GetRequiredService<ISettingsService>();
-            var prefMagnUnit = settings.GetOr<MagneticUnit>(SettingsItems.MagneticUnit, MagneticUnit.MilliTesla);
+            var prefMagnUnit = settings.GetOr<MagneticUnit>(SettingsItems.MagneticUnit, MagneticUnit.mTesla);
             switch (prefMagnUnit)
             {
-                case MagneticUnit.MilliTesla:
+                case MagneticUnit.mTesla:
                     // n1 gives one decimal with group separators in the current culture, e.g.
                     // 1234.56 shows as "1,234.6 mT" in English (US).
                     return $"{value:n1} mT";
-                case MagneticUnit.Gaus:
+                case MagneticUnit.Gauss:
                     return $"{value:n1} Gs";
-                case MagneticUnit.AmperesPerMeter:
+                case MagneticUnit.Ampere_Meter:
                     return $"{value:n1} A/m";
                 // Any other enum value falls back to the millitesla label.
                 default:

@@ -147,7 +147,7 @@ namespace OneOf.Services
         {
             if (device.IsRunning) return;
             if (device.CurrentParameterSet?.Sequence is null) return;
-            if (device.State != CommunicationApi.Enums.MagnetizerStates.Idle) return;
+            if (device.State != CommunicationApi.Enums.MagnetizerStates.Ready) return;
   
             using (var context = _dbContextScopeFactory.Create())
             {

@@ -3,6 +3,7 @@
  * work runs on the main view's UI dispatcher, and a static flag set before any await keeps repeat
  * calls from opening a second dialog.
  */
+using System;
 using System.IO;
 using System.Threading.Tasks;
 using OneOf.Views;
