@@ -18,6 +18,8 @@ namespace CommunicationApi.Enums
 
         Demag = 7,
 
-        Error = 8
+        Error = 8,
+
+        WaitingPlacement = 9
     }
 }

@@ -11,9 +11,10 @@ namespace OneOf.Helpers
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static async Task DispatchToUIAsync(Action action, CoreDispatcherPriority priority = CoreDispatcherPriority.Normal)
         {
-            var dispatcher = CoreApplication.MainView.CoreWindow.Dispatcher;
+            // Without a Windows host (the tests) there is no UI thread: the action runs inline
+            var dispatcher = OperatingSystem.IsWindows() ? CoreApplication.MainView.CoreWindow.Dispatcher : null;
 
-            if (dispatcher.HasThreadAccess)
+            if (dispatcher == null || dispatcher.HasThreadAccess)
             {
                 action();
             }

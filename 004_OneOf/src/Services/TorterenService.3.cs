@@ -32,7 +32,7 @@ namespace OneOf.Services
 		private async Task StopProcessOnDevice(AccousticDevice device, string serialNumber)
 		{
 			((Device)device).StopMeasurement();
-			device.ProcessState = ProcessState.etFailed;
+			device.ProcessState = ProcessState.Failed;
 			ShowFail(serialNumber);
 
 			_messenger.Send(SequenceStateChangedMessage.Stopped(device));
@@ -49,7 +49,7 @@ namespace OneOf.Services
 		private async Task SendStopProcessOnDevice(AccousticDevice device, string serialNumber, bool wasMagnetizing)
 		{
 			((Device)device).StopMeasurement();
-			device.ProcessState = ProcessState.etSucceeded;
+			device.ProcessState = ProcessState.Finished;
 			ShowSuccess(serialNumber);
 
 			_messenger.Send(SequenceStateChangedMessage.Stopped(device));
@@ -124,7 +124,7 @@ namespace OneOf.Services
 
 		private async Task OnReceiveCurrentStep(AccousticDevice device, PacketScriptStep packet)
 		{
-			await SetCurrentStep(packet);
+			await SetCurrentStepAsync(packet);
 			_messenger.Send(SequenceStateChangedMessage.Stepped(device));
 		}
 	}

@@ -3,7 +3,6 @@ using CommunicationApi.Packets;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using CommunityToolkit.Mvvm.Messaging;
 using OneOf.Core.Database;
-using OneOf.Core.Extensions;
 using OneOf.Core.Helpers;
 using OneOf.Core.Models;
 using OneOf.Core.Services;
@@ -69,6 +68,10 @@ namespace OneOf.Services
             device.FlipViewIndex = index;
 
             _devices.Add(device);
+            await OneOfUtils.DispatchToUIAsync(() =>
+            {
+                _messenger.Send(DeviceConnectionChangedMessage.Connected(device));
+            });
 
             await SendDeviceInitializationCommand(device.SerialNumber,
                 parameters.EscapementType,
@@ -98,7 +101,7 @@ namespace OneOf.Services
                 await OneOfUtils.DispatchToUIAsync(() =>
                 {
                     // Notify the user that his device does not support audio
-                    Ioc.Default.GetRequiredService<IToastNotificationService>().ShowUnsupportedDevice(device);
+                    Ioc.Default.GetRequiredService<IToastNotificationService>().ShowMessageNotification(device.Name, "Unsupported audio output, the tic tac cannot be played on the selected audio output");
                 });
             }
 

@@ -1,22 +1,16 @@
 using CommunicationApi;
 using CommunicationApi.Enums;
-using CommunicationApi.Exceptions;
-using CommunicationApi.Extensions;
 using CommunicationApi.Packets;
-using CommunicationApi.Packets.HV100;
 using CommunicationApi.Packets.MM2000;
-using CommunicationApi.Packets.OFA100;
 using Microsoft.Extensions.DependencyInjection;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using CommunityToolkit.Mvvm.Messaging;
 using NLog;
-using OneOf.Core.Extensions;
 using OneOf.Core.Helpers;
 using OneOf.Core.Models;
 using OneOf.Core.Services;
 using OneOf.Helpers;
-using OneOf.MarkdownSupport;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,7 +26,7 @@ namespace OneOf.Services
         /// Stops many.
         /// </summary>
         /// <returns></returns>
-        public async Task StopMany()
+        public async Task DisableAllTicToc()
         {
             foreach (var d in GetDevices())
             {
@@ -48,7 +42,7 @@ namespace OneOf.Services
         /// </summary>
         /// <param name="deviceToEnable">The device to enable.</param>
         /// <returns></returns>
-        public async Task StartMany(Device deviceToEnable)
+        public async Task EnableTicToc(Device deviceToEnable)
         {
             foreach (var device in GetDevices())
             {
@@ -66,7 +60,7 @@ namespace OneOf.Services
         /// Gets the audio output device from settings.
         /// </summary>
         /// <returns></returns>
-        public async Task<string> GetAudioOutputDeviceFromSettings()
+        public async Task<string> GetPreferedAudioOutputDeviceName()
         {
             var settingsService = Ioc.Default.GetRequiredService<ISettingsService>();
             var storedDevice = await settingsService.GetOrAsync(SettingsItems.SelectedAudioOutput, "");
@@ -130,7 +124,7 @@ namespace OneOf.Services
         /// Moves to park.
         /// </summary>
         /// <param name="device">The device.</param>
-        public async Task MoveToPark(AccousticDevice device)
+        public async Task RequestGoToDefaultPosition(AccousticDevice device, bool isSequenceMode)
         {
             if (device.MovementCapability != MovementCapability.Full) return;
 
@@ -149,7 +143,7 @@ namespace OneOf.Services
         /// </summary>
         /// <param name="packets">The packets.</param>
         /// <returns></returns>
-        public async Task SetPackets(IEnumerable<BasePacket> packets)
+        public async Task SendBatch(IEnumerable<BasePacket> packets)
         {
             await _channel.SendAsync(packets.ToList());
         }
@@ -168,7 +162,7 @@ namespace OneOf.Services
         /// <param name="gainIsAuto">if set to <c>true</c> [gain is automatic].</param>
         /// <param name="gain">The gain.</param>
         /// <returns></returns>
-        public async Task CommandInitializedDevice(string serialNumber, EscapementType escapementType, int liftAngle, int stabilisationTime, int stabilisationTimeHV, int integrationTime, bool frequencyIsAuto, double frequency, bool gainIsAuto, double gain)
+        public async Task SendDeviceInitializationCommand(string serialNumber, EscapementType escapementType, int liftAngle, int stabilisationTime, int stabilisationTimeHV, int integrationTime, bool frequencyIsAuto, double frequency, bool gainIsAuto, double gain)
         {
             var packet = new PacketInitialize()
             {
@@ -197,7 +191,7 @@ namespace OneOf.Services
         }
 
 
-        public async Task SetFrequency(string serialNumber, double frequency, bool auto) 
+        public async Task SendFrequencyUpdate(string serialNumber, double frequency, bool auto) 
         { 
             var packet = new PacketFrequency()
             {
@@ -215,7 +209,7 @@ namespace OneOf.Services
         /// <param name="serialNumber">The serial number.</param>
         /// <param name="gain">The gain.</param>
         /// <param name="auto">if set to <c>true</c> [automatic].</param>
-        public async Task SetGain(string serialNumber, double gain, bool auto)
+        public async Task SendGainUpdate(string serialNumber, double gain, bool auto)
         {
             var packet = new PacketGain()
             {
@@ -232,7 +226,7 @@ namespace OneOf.Services
         /// </summary>
         /// <param name="serialNumber">The serial number.</param>
         /// <param name="integrationTime">The integration time.</param>
-        public async Task SetIntegrationTime(string serialNumber, int integrationTime)
+        public async Task SendIntegrationTimeUpdate(string serialNumber, int integrationTime)
         {
             var packet = new PacketIntegrationTime { SerialNumber = serialNumber, Value = integrationTime };
             await _channel.SendAsync(packet);
@@ -242,25 +236,9 @@ namespace OneOf.Services
         /// <summary>
         /// Sends the kill sequence.
         /// </summary>
-        public async Task SendKillSequence()
+        public async Task SendKillMM2000Sequence()
         {
             var packet = new MM2000PacketKillSequence();
-            await _channel.SendAsync(packet);
-        }
-
-
-        /// <summary>
-        /// Sends the move to command.
-        /// </summary>
-        /// <param name="serialNumber">The serial number.</param>
-        /// <param name="angle">The angle.</param>
-        public async Task SendMoveToCommand(string serialNumber, double angle)
-        {
-            var packet = new MM2000MoveToPacket
-            {
-                SerialNumber = serialNumber,
-                Angle = angle
-            };
             await _channel.SendAsync(packet);
         }
     }

@@ -16,7 +16,7 @@ namespace OneOf.Services
 {
     public partial class TorterenService : IH2iService, IRecipient<WatchDeletionMessage>
     {
-        public async Task SendLiftAngle(string serialNumber, double angle)
+        public async Task SendLiftAngleUpdate(string serialNumber, double angle)
         {
             PacketLiftAngle packet = new PacketLiftAngle
             {
@@ -26,19 +26,19 @@ namespace OneOf.Services
             await _channel.SendAsync(packet);
         }
 
-        public async Task StartDemag()
+        public async Task SendMM2000Demag()
         {
             MM2000PacketStartDemag packet = new MM2000PacketStartDemag();
             await _channel.SendAsync(packet);
         }
 
-        public async Task ActivateZeroRegulation()
+        public async Task SendMM2000ForceZero()
         {
             MM2000PacketActivateZeroRegulation packet = new MM2000PacketActivateZeroRegulation();
             await _channel.SendAsync(packet);
         }
 
-        public async Task UpdateMagDuration()
+        public async Task SendMM2000MagDurationUpdate()
         {
             MM2000PacketMagDurationUpdate packet = new MM2000PacketMagDurationUpdate
             {
@@ -47,7 +47,7 @@ namespace OneOf.Services
             await _channel.SendAsync(packet);
         }
 
-        public async Task UpdateMagField()
+        public async Task SendMM2000MagFieldUpdate()
         {
             MM2000PacketMagFieldUpdate packet = new MM2000PacketMagFieldUpdate
             {
@@ -56,7 +56,7 @@ namespace OneOf.Services
             await _channel.SendAsync(packet);
         }
 
-        public async Task SendOperation(string serialNumber, string serializedOperation)
+        public async Task SendMM2000Operation(string serializedOperation, string serialNumber)
         {
             await _channel.SendAsync(new MM2000PacketSendOperation
             {
@@ -65,7 +65,7 @@ namespace OneOf.Services
             });
         }
 
-        public async Task SendSequence(string serializedSequence)
+        public async Task SendMM2000Sequence(string serializedSequence)
         {
             await _channel.SendAsync(new MM2000PacketSendSequence
             {
@@ -73,13 +73,13 @@ namespace OneOf.Services
             });
         }
 
-        public async Task ValidateSequenceStep()
+        public async Task SendMM2000SequenceUserValidation()
         {
             MM2000Module?.ValidateCurrentOperation();
             await _channel.SendAsync(new MM2000PacketSequenceUserValidation());
         }
 
-        public async Task StartRegulation()
+        public async Task SendMM2000StartRegulation()
         {
             MM2000PacketStartRegulation packet = new MM2000PacketStartRegulation
             {
@@ -102,7 +102,7 @@ namespace OneOf.Services
             await _channel.SendAsync(packet);
         }
 
-        public async Task RestartMeasurement(AccousticDevice device, bool restart)
+        public async Task SendMeasurementRestart(AccousticDevice device, bool restart)
         {
             await KillScript(device.SerialNumber);
             await SendMeasurementStop(device.SerialNumber);

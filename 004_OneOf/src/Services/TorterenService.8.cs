@@ -1,7 +1,6 @@
 using CommunicationApi.Enums;
 using CommunicationApi.Packets;
 using CommunicationApi.Packets.MM2000;
-using CommunicationApi.Packets.ScriptsSubPackets;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using CommunityToolkit.Mvvm.Messaging;
 using NLog;
@@ -11,7 +10,6 @@ using OneOf.Core.Models;
 using OneOf.Core.Models.MM2000;
 using OneOf.Core.Models.Sequences.MM2000;
 using OneOf.Core.Services;
-using OneOf.Frames;
 using OneOf.Helpers;
 using System;
 using System.Linq;
@@ -31,7 +29,7 @@ namespace OneOf.Services
 
         public async Task SendPositioningAsync(string serialNumber, int alpha, int beta)=>await _channel.SendAsync(new PacketPosition() { SerialNumber = serialNumber, Alpha = alpha, Beta = beta });
 
-        public async Task SetDevicePostionAsync(string serialNumber, DevicePosition position)
+        public async Task SendMoveToCommand(string serialNumber, DevicePosition position)
         {
             if (PositionUtils.GetAlpha(position) is int alpha
                 && PositionUtils.GetBeta(position) is int beta)
@@ -40,7 +38,7 @@ namespace OneOf.Services
             }
         }
 
-        public async Task LoadParametersToDeviceAsync(AccousticDevice device, ParameterSet newParameterSet, bool differential)
+        public async Task SendParameterSet(AccousticDevice device, ParameterSet newParameterSet, bool differential)
         {
             var packets = differential ? newParameterSet.ToPacketsDiff(device.SerialNumber) : newParameterSet.ToPackets(device.SerialNumber);
             foreach (var packet in packets)
@@ -49,11 +47,11 @@ namespace OneOf.Services
             }
         }
 
-        public async Task SendRunScript(string serialNumber, string source)=> await _channel.SendAsync(new PacketRunScript() { SerialNumber = serialNumber, Value = source });
+        public async Task SendScript(string serialNumber, string source)=> await _channel.SendAsync(new PacketRunScript() { SerialNumber = serialNumber, Value = source });
 
         public async Task SendMoveToCommand(string serialNumber, int alpha, int beta)=> await _channel.SendAsync(new PacketPosition() { SerialNumber = serialNumber, Alpha = alpha, Beta = beta });
 
-        public async Task SelectAudioRenderAsync(string deviceName)
+        public async Task SendSelectedAudioOutput(string deviceName)
         {
             if (deviceName != null)
             {
@@ -62,7 +60,7 @@ namespace OneOf.Services
             }
         }
 
-        public async Task SetStabilisationTimeAsync(string serialNumber, int stabilisationTime, bool isHvTime)
+        public async Task SendStabilisationTimeUpdate(string serialNumber, int stabilisationTime, bool isHvTime = false)
         {
             var packetStabilisationTime = new PacketStabilisationTime()
             {
@@ -73,7 +71,7 @@ namespace OneOf.Services
             await _channel.SendAsync(packetStabilisationTime);
         }
 
-        public async Task SendSetDemagAsync() => await _channel.SendAsync(new MM2000PacketVoltage() { Voltage = _mm2000Module.Voltage });
+        public async Task SendVoltage() => await _channel.SendAsync(new MM2000PacketVoltage() { Voltage = _mm2000Module.Voltage });
 
         #endregion
 
@@ -99,13 +97,13 @@ namespace OneOf.Services
                     sequence = await Ioc.Default.GetRequiredService<ISequenceRepository>().GetFullByIdAsync(device.CurrentParameterSet.Sequence.Id);
                 }
 
-                device.CurrentOperation = sequence.TraverseDepthFirst().FirstOrDefault(x => x.Id == packet.OperationId);
-                if (device.MovementCapability != MovementCapability.Motorised)
+                device.CurrentOperation = sequence.TraverseDepthFirst().FirstOrDefault(x => x.Index == packet.Value);
+                if (device.MovementCapability != MovementCapability.Full)
                 {
                     if (device.CurrentOperation is StaticOperation staticOperation)
                     {
-                        device.RequiresUserValidation = device.MovementCapability == MovementCapability.Manual;
-                        if (device.MovementCapability == MovementCapability.Semiautomatic)
+                        device.RequiresUserValidation = device.MovementCapability == MovementCapability.None;
+                        if (device.MovementCapability == MovementCapability.Detection)
                         {
                             device.RequiresPositionChange = device.Orientation.DevicePosition != staticOperation.StandardPosition;
                         }
@@ -165,7 +163,7 @@ namespace OneOf.Services
                     sequence = await Ioc.Default.GetRequiredService<ISequenceRepository>().GetFullByIdAsync(module.SequenceId);
                 }
 
-                module.CurrentOperation = sequence.TraverseDepthFirst().FirstOrDefault(x => x.Id == packet.OperationId);
+                module.CurrentOperation = sequence.TraverseDepthFirst().FirstOrDefault(x => x.Index == packet.Index);
                 SetMM2000Text(module);
             }
             catch (Exception exception)

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel.DataAnnotations.Schema;
 using CommunicationApi.Enums;
 using OneOf.Core.Helpers;
@@ -202,6 +203,27 @@ namespace OneOf.Core.Models
         {
             StabilizationTime = stabilizationTime;
             ElapsedStabilizationTime = elapsedTime;
+        }
+
+        private float[] _scope;
+        /// <summary>
+        ///     Last frame of the watch's sound, for the scope view
+        /// </summary>
+        [NotMapped]
+        public float[] Scope
+        {
+            get => _scope;
+            set => Set(ref _scope, value);
+        }
+
+        /// <summary>
+        ///     Raised with each tic-tac value the device reports, for the tic-tac view
+        /// </summary>
+        public event EventHandler<double> TicTacAdded;
+
+        public void AddTicTac(double value)
+        {
+            TicTacAdded?.Invoke(this, value);
         }
     }
 }

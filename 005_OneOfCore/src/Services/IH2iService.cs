@@ -58,5 +58,6 @@ namespace OneOf.Core.Services
         public string GetDefaultAudioOutputDeviceName();
         public Task<string> GetPreferedAudioOutputDeviceName();
         public Task SendSelectedAudioOutput(string deviceName);
+        public Task SendParameterSet(AccousticDevice device, ParameterSet newParameterSet, bool differential);
     }
 }
