@@ -20,6 +20,8 @@ namespace CommunicationApi.Enums
 
         Error = 8,
 
-        WaitingPlacement = 9
+        Manual = 9,
+
+        WaitingPlacement = 10
     }
 }

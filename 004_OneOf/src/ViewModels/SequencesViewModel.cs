@@ -74,9 +74,9 @@ namespace OneOf.ViewModels
             {
                 // Both commands' CanExecute checks test Selected for null, so they must be
                 // re-evaluated whenever the selection changes.
-                SetProperty(ref _selected, value);
-                _removeCommand.NotifyCanExecuteChanged();
-                _duplicateCommand.NotifyCanExecuteChanged();
+                SetProperty(ref _selected, value, true);
+                _removeCommand?.NotifyCanExecuteChanged();
+                _duplicateCommand?.NotifyCanExecuteChanged();
             }
         }
 
@@ -171,7 +171,7 @@ namespace OneOf.ViewModels
 
             DeviceType selectedType = dialog.SelectedType;
             // A None result ends Add with nothing created or saved.
-            if (selectedType == DeviceType.None)
+            if (selectedType == DeviceType.Invalid)
             {
                 return;
             }
