@@ -18,6 +18,10 @@ namespace CommunicationApi.Enums
 
         Demag = 7,
 
-        Error = 8
+        Error = 8,
+
+        Manual = 9,
+
+        WaitingPlacement = 10
     }
 }

@@ -19,18 +19,15 @@ using Windows.UI.Xaml.Controls;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using OneOf.Core;
 using OneOf.Core.Database;
-using OneOf.Core.Generators;
 using OneOf.Core.Helpers;
 using OneOf.Core.Models;
 using OneOf.Core.Services;
 using OneOf.Helpers;
 using OneOf.Services;
-using OneOf.Views.Dialogs;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
-using OneOf.Helpers.UI;
 using Microsoft.Toolkit.Uwp.UI.Controls;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.EntityFrameworkCore.Internal;
@@ -71,10 +68,10 @@ namespace OneOf.ViewModels
         private bool _searched;
 
         /// <summary>
-        /// Starts as an empty list. Search replaces it with the date-filtered ids, or with null
+        /// Starts as null (no id filter). Search replaces it with the date-filtered ids, or with null
         /// when neither date is set, and LoadDataAsync passes it unchanged to the watch repository.
         /// </summary>
-        private List<int> _watchIds = new List<int>();
+        private List<int> _watchIds;
 
         private AsyncRelayCommand _generateDataCommand;
 
@@ -100,8 +97,8 @@ namespace OneOf.ViewModels
             set
             {
                 SetProperty(ref _selected, value, true);
-                _removeCommand.NotifyCanExecuteChanged();
-                _duplicateCommand.NotifyCanExecuteChanged();
+                _removeCommand?.NotifyCanExecuteChanged();
+                _duplicateCommand?.NotifyCanExecuteChanged();
             }
         }
 
@@ -577,22 +574,22 @@ namespace OneOf.ViewModels
             {
                 for (int i = 0; i < 250; i++)
                 {
-                    var sequence = new Sequence(DeviceType.Avionic, i.ToString());
+                    var sequence = new Sequence(DeviceType.Accuracy2, i.ToString());
                     await _sequenceRepository.CreateAsync(sequence);
                 }
                 for (int i = 0; i < 250; i++)
                 {
-                    var sequence = new Sequence(DeviceType.XLevelTM, i.ToString());
+                    var sequence = new Sequence(DeviceType.Boutique, i.ToString());
                     await _sequenceRepository.CreateAsync(sequence);
                 }
                 for (int i = 0; i < 250; i++)
                 {
-                    var sequence = new Sequence(DeviceType.Micro, i.ToString());
+                    var sequence = new Sequence(DeviceType.Pro, i.ToString());
                     await _sequenceRepository.CreateAsync(sequence);
                 }
                 for (int i = 0; i < 250; i++)
                 {
-                    var sequence = new Sequence(DeviceType.Timegrapher, i.ToString());
+                    var sequence = new Sequence(DeviceType.Motion, i.ToString());
                     await _sequenceRepository.CreateAsync(sequence);
                 }
 
