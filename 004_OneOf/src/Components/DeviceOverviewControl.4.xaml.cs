@@ -4,8 +4,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
 using OneOf.Controls;
-using OneOf.ConverterParameters;
-using OneOf.Converters;
 using OneOf.Core.Models;
 using OneOf.Views;
 
@@ -32,16 +30,14 @@ using Windows.UI.Xaml.Data;
 using OneOf.ViewModels;
 
 using OneOf.Services;
-using OneOf.Processors;
 using NLog;
-using OneOf.Views.Pages;
 using Windows.UI.Xaml.Markup;
 
 #pragma warning restore CS0105 // using directive appeared previously in this namespace
 
 namespace OneOf.Components
 {
-    public sealed partial class DeviceOverviewControl : UserControl, INotifyPropertyChanged, IComponentConnector, IComponentConnector2
+    public sealed partial class DeviceOverviewControl : UserControl, INotifyPropertyChanged
     {
         /// <summary>
         /// Group of elements that shows the magnetization, beat error, amplitude and accuracy of a device.

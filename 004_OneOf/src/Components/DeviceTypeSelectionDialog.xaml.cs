@@ -14,7 +14,6 @@ using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Navigation;
 using CommunicationApi.Enums;
 using OneOf.Core;
-using OneOf.LocalResources;
 
 namespace OneOf.Components
 {
@@ -42,7 +41,7 @@ namespace OneOf.Components
         /// Only Set writes this, so it stays Unknown if the dialog closes without a device button
         /// being clicked.
         /// </summary>
-        public DeviceType SelectedType { get; private set; } = DeviceType.Unknown;
+        public DeviceType SelectedType { get; private set; } = DeviceType.Invalid;
 
         private void Set(DeviceType type)
         {
@@ -51,13 +50,13 @@ namespace OneOf.Components
             Hide();
         }
 
-        private void ButtonAcc2_Click(object sender, RoutedEventArgs e) => Set(DeviceType.AccII);
+        private void ButtonAcc2_Click(object sender, RoutedEventArgs e) => Set(DeviceType.Accuracy2);
 
-        private void ButtonAccb_Click(object sender, RoutedEventArgs e) => Set(DeviceType.AccbIII);
+        private void ButtonAccb_Click(object sender, RoutedEventArgs e) => Set(DeviceType.Boutique);
 
-        private void ButtonAccp_Click(object sender, RoutedEventArgs e) => Set(DeviceType.AccpIII);
+        private void ButtonAccp_Click(object sender, RoutedEventArgs e) => Set(DeviceType.Pro);
 
-        private void ButtonAccm_Click(object sender, RoutedEventArgs e) => Set(DeviceType.AccmV);
+        private void ButtonAccm_Click(object sender, RoutedEventArgs e) => Set(DeviceType.Motion);
 
         private void ButtonMM2000_Click(object sender, RoutedEventArgs e) => Set(DeviceType.MM2000);
     }

@@ -6,12 +6,10 @@
  * in new window" shows the same page but leaves the dashboard as it is. Touch and pen taps on the
  * FlipView drive selection of the tile's item in the GridView that contains it.
  */
-using CommunicationApi.Interfaces;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using Microsoft.Toolkit.Uwp.UI;
 using Microsoft.Toolkit.Uwp.UI.Controls;
 using OneOf.Core.Models;
-using OneOf.Core.Models.Torteren;
 using OneOf.Core.Models.MM2000;
 using OneOf.Core.Services;
 using OneOf.ViewModels;
@@ -42,7 +40,7 @@ namespace OneOf.Components
         private Device _flyingDevice;
 
         public static readonly DependencyProperty AccuracyVmProperty =
-       DependencyProperty.Register("AccuracyVmProperty", typeof(AccuracyViewModel), typeof(DeviceOverviewControl), new PropertyMetadata(null));
+       DependencyProperty.Register("AccuracyVm", typeof(AccuracyViewModel), typeof(MM2000OverviewControl), new PropertyMetadata(null));
         /// <summary>
         /// Dashboard view model that owns the Devices list; when it is null, both window handlers
         /// leave the list alone.
@@ -54,6 +52,13 @@ namespace OneOf.Components
         }
 
         public MM2000ViewModel ViewModel { get; private set; }
+
+        public MM2000OverviewControl()
+        {
+            _nativeService = Ioc.Default.GetRequiredService<IH2iService>();
+            ViewModel = new MM2000ViewModel();
+            InitializeComponent();
+        }
 
         /// <summary>
         /// Each load attaches the menu handlers, then runs RegisterData synchronously before the

@@ -10,7 +10,6 @@
  */
 using Microsoft.Extensions.DependencyInjection;
 using CommunityToolkit.Mvvm.Input;
-using OneOf.Core.Enums;
 using OneOf.Core.Models;
 using System;
 using System.Collections.Generic;

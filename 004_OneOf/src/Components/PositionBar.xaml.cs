@@ -73,6 +73,7 @@ namespace OneOf.Components
         // ReSharper disable once EmptyConstructor
         public PositionBar()
         {
+            InitializeComponent();
         }
 
         ~PositionBar()
@@ -89,6 +90,21 @@ namespace OneOf.Components
 
         private void PositionBar_Unloaded(object sender, RoutedEventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Starts the timer that keeps the enabled state and the check marks up to date; the page that
+        /// hosts the bar calls it once loaded.
+        /// </summary>
+        public void RegisterLoad()
+        {
+            if (_timer == null)
+            {
+                _timerInterval = TimeSpan.FromSeconds(1);
+                _timer = new DispatcherTimer { Interval = _timerInterval };
+                _timer.Tick += Timer_Tick;
+            }
+            _timer.Start();
         }
 
         /// <summary>
@@ -213,20 +229,20 @@ namespace OneOf.Components
 
             // Menu flyout items have no IsChecked state, so these positions are shown by setting
             // or clearing an icon instead.
-            CheckMenuFlyoutPosition(SixUp45Button, DevicePosition.SixUp_45);
-            CheckMenuFlyoutPosition(SixUpMinus45Button, DevicePosition.SixUpMinus_45);
-            CheckMenuFlyoutPosition(TwelveUpMinus45Button, DevicePosition.TwelveUpMinus_45);
-            CheckMenuFlyoutPosition(TwelveUp45Button, DevicePosition.TwelveUp_45);
-            CheckMenuFlyoutPosition(OneThirtyButton, DevicePosition.OneThirty);
-            CheckMenuFlyoutPosition(TenThirtyButton, DevicePosition.TenThirty);
-            CheckMenuFlyoutPosition(SevenThirtyButton, DevicePosition.SevenThirty);
-            CheckMenuFlyoutPosition(FourThirtyButton, DevicePosition.FourThirty);
-            CheckMenuFlyoutPosition(ThreeUp45Button, DevicePosition.ThreeUp_45);
-            CheckMenuFlyoutPosition(OneThirtyUp45Button, DevicePosition.OneThirtyUp_45);
-            CheckMenuFlyoutPosition(TenThirtyUp45Button, DevicePosition.TenThirtyUp_45);
-            CheckMenuFlyoutPosition(NineUp45Button, DevicePosition.NineUp_45);
-            CheckMenuFlyoutPosition(SevenThirtyUp45Button, DevicePosition.SevenThirtyUp_45);
-            CheckMenuFlyoutPosition(FourThirtyUp45Button, DevicePosition.FourThirtyUp_45);
+            CheckMenuFlyoutPosition(SixUp45Button, DevicePosition.SixUp45);
+            CheckMenuFlyoutPosition(SixUpMinus45Button, DevicePosition.SixUpMinus45);
+            CheckMenuFlyoutPosition(TwelveUpMinus45Button, DevicePosition.TwelveUpMinus45);
+            CheckMenuFlyoutPosition(TwelveUp45Button, DevicePosition.TwelveUp45);
+            CheckMenuFlyoutPosition(OneThirtyButton, DevicePosition.OneThirtyUp);
+            CheckMenuFlyoutPosition(TenThirtyButton, DevicePosition.TenThirtyUp);
+            CheckMenuFlyoutPosition(SevenThirtyButton, DevicePosition.SevenThirtyUp);
+            CheckMenuFlyoutPosition(FourThirtyButton, DevicePosition.FourThirtyUp);
+            CheckMenuFlyoutPosition(ThreeUp45Button, DevicePosition.ThreeUp45);
+            CheckMenuFlyoutPosition(OneThirtyUp45Button, DevicePosition.OneThirtyUp45);
+            CheckMenuFlyoutPosition(TenThirtyUp45Button, DevicePosition.TenThirtyUp45);
+            CheckMenuFlyoutPosition(NineUp45Button, DevicePosition.NineUp45);
+            CheckMenuFlyoutPosition(SevenThirtyUp45Button, DevicePosition.SevenThirtyUp45);
+            CheckMenuFlyoutPosition(FourThirtyUp45Button, DevicePosition.FourThirtyUp45);
         }
 
         /// <summary>
@@ -278,22 +294,22 @@ namespace OneOf.Components
 
         private void TenThirtyButton_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.TenThirty));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.TenThirtyUp));
         }
 
         private void OneThirtyButton_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.OneThirty));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.OneThirtyUp));
         }
 
         private void FourThirtyButton_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.FourThirty));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.FourThirtyUp));
         }
 
         private void SevenThirtyButton_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.SevenThirty));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.SevenThirtyUp));
         }
 
         /// <summary>
@@ -302,52 +318,52 @@ namespace OneOf.Components
         /// </summary>
         private void NineUp45Button_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.NineUp_45));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.NineUp45));
         }
 
         private void SixUp45Button_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.SixUp_45));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.SixUp45));
         }
 
         private void SixUpMinus45Button_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.SixUpMinus_45));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.SixUpMinus45));
         }
 
         private void ThreeUp45Button_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.ThreeUp_45));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.ThreeUp45));
         }
 
         private void TwelveUp45Button_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.TwelveUp_45));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.TwelveUp45));
         }
 
         private void TwelveUpMinus45Button_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.TwelveUpMinus_45));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.TwelveUpMinus45));
         }
 
         private void SevenThirtyUp45Button_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.SevenThirtyUp_45));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.SevenThirtyUp45));
         }
 
         private void FourThirtyUp45Button_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.FourThirtyUp_45));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.FourThirtyUp45));
         }
 
         private void OneThirtyUp45Button_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.OneThirtyUp_45));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.OneThirtyUp45));
         }
 
         private void TenThirtyUp45Button_Click(object sender, RoutedEventArgs e)
         {
-            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.TenThirtyUp_45));
+            PositionClick?.Invoke(this, new PositionClickEventArgs(DevicePosition.TenThirtyUp45));
         }
 
         private void ThreeUpButton_Click(object sender, RoutedEventArgs e)

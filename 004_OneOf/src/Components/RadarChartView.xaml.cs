@@ -12,7 +12,6 @@ using Windows.UI;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Markup;
-using Microsoft.Graphics.Canvas.Brushes;
 using Microsoft.Graphics.Canvas.Geometry;
 using Windows.UI.Xaml.Media;
 using OneOf.Core.Models;
@@ -25,6 +24,12 @@ namespace OneOf.Components
         public static readonly DependencyProperty MeasurementProperty =
             DependencyProperty.Register("Measurement", typeof(Measurement), typeof(RadarChartView), new PropertyMetadata(null, OneMeasurementChange));
 
+
+        public RadarChartView()
+        {
+            _chart = new RadarChart();
+            InitializeComponent();
+        }
 
         ~RadarChartView()
         {

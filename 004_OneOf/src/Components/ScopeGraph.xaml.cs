@@ -54,9 +54,41 @@ namespace OneOf.Components
         public static readonly DependencyProperty DataProperty =
             DependencyProperty.Register("Data", typeof(float[]), typeof(ScopeGraph), new PropertyMetadata(null, OnDataChanged));
 
+        /// <summary>
+        /// Frames are shown at once and the bars glide to each new frame in 200 ms.
+        /// </summary>
+        public ScopeGraph()
+        {
+            _data = new float[0];
+            _targetPositions = new float[0];
+            _sourcePositions = new float[0];
+            _nextPositions = new float[0];
+            _animationTime = 200;
+            _acceptRefresh = true;
+            _foreground = ScopeForeground;
+            InitializeComponent();
+        }
+
         ~ScopeGraph()
         {
             
+        }
+
+        bool _canvasEventsRegistered;
+
+        /// <summary>
+        /// Hooks the canvas loop once, from whichever comes first of the load and the device.
+        /// </summary>
+        private void RegisterCanvasEvent()
+        {
+            if (_canvasEventsRegistered || canvas == null)
+            {
+                return;
+            }
+            canvas.Draw += CanvasAnimatedControl_Draw;
+            canvas.Update += Canvas_Update;
+            canvas.Paused = !_acceptRefresh;
+            _canvasEventsRegistered = true;
         }
 
 

@@ -11,6 +11,11 @@ namespace OneOf.Components
 {
     public sealed partial class SequenceEditor: UserControl
     {
+        public SequenceEditor()
+        {
+            InitializeComponent();
+        }
+
         ~SequenceEditor()
         {
         }

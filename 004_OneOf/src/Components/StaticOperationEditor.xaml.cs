@@ -11,6 +11,7 @@ using Microsoft.UI.Xaml.Controls;
 using OneOf.Core;
 using OneOf.Core.Models;
 
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -40,6 +41,14 @@ public sealed partial class StaticOperationEditor : UserControl
     public List<MovementSpeed> MovementSpeeds { get; set; }
     public List<PosMode> PositionModes { get; set; }
     public List<DevicePosition> DevicePositions { get; set; }
+    public StaticOperationEditor()
+    {
+        MovementSpeeds = Enum.GetValues(typeof(MovementSpeed)).Cast<MovementSpeed>().ToList();
+        PositionModes = Enum.GetValues(typeof(PosMode)).Cast<PosMode>().ToList();
+        DevicePositions = Enum.GetValues(typeof(DevicePosition)).Cast<DevicePosition>().ToList();
+        InitializeComponent();
+    }
+
     ~StaticOperationEditor()
     {
     }
@@ -68,7 +77,7 @@ public sealed partial class StaticOperationEditor : UserControl
                         StdPosInput.Visibility = Visibility.Collapsed;
                         break;
                     }
-                case PosMode.StandardPosition:
+                case PosMode.Standard:
                     {
                         AnglesInput.Visibility = Visibility.Collapsed;
                         StdPosInput.Visibility = Visibility.Visible;
@@ -76,7 +85,7 @@ public sealed partial class StaticOperationEditor : UserControl
                     }
                 // There is no default case, so any other PosMode value also leaves both inputs as
                 // they were.
-                case PosMode.Undefined:
+                case PosMode.Random:
                     {
                         AnglesInput.Visibility = Visibility.Collapsed;
                         StdPosInput.Visibility = Visibility.Collapsed;

@@ -25,6 +25,13 @@ namespace OneOf.Components
     /// </summary>
     public sealed class TabularControlRow : Control
     {
+        public TabularControlRow()
+        {
+            DefaultStyleKey = typeof(TabularControlRow);
+            Loaded += TabularControlRow_Loaded;
+            DataContextChanged += TabularControlRow_DataContextChanged;
+        }
+
         /// <summary>
         /// Copies the column visibility flags and live mode from the enclosing table so the row
         /// follows the table's settings, then resets and recomputes the states. With no

@@ -29,6 +29,12 @@ namespace OneOf.Components
         /// </summary>
         private ItemsRepeater itemsRepeater;
 
+        public TabularControl()
+        {
+            DefaultStyleKey = typeof(TabularControl);
+            Loaded += TabularControl_Loaded;
+        }
+
         /// <summary>
         /// Searches the visual tree below this control by exact type and name, so the template must
         /// already be applied when this runs.

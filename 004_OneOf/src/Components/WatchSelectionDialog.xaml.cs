@@ -4,11 +4,13 @@
  * three buttons. New switches to the entry form with an empty NewWatch. Save stores that watch
  * before hiding the dialog. Cancel clears both choices. Properties notify bindings through Set.
  */
+using CommunityToolkit.Mvvm.DependencyInjection;
 using Microsoft.Xaml.Interactivity;
 using OneOf.Core.Database;
 using OneOf.Core.Models;
 using OneOf.Core.Services;
 using OneOf.Helpers;
+using OneOf.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -51,6 +53,15 @@ namespace OneOf.Components
 		{
 			get;
 			private set;
+		}
+
+		public WatchSelectionDialog()
+		{
+			_logger = Ioc.Default.GetRequiredService<ILoggerService>();
+			_watchRepository = Ioc.Default.GetRequiredService<IWatchRepository>();
+			_dbContextScopeFactory = Ioc.Default.GetRequiredService<IDbContextScopeFactory>();
+			Watches = new WatchList(_dbContextScopeFactory, _watchRepository, _logger);
+			InitializeComponent();
 		}
 
 		public Watch NewWatch

@@ -1,5 +1,4 @@
 using System;
-using DeviceCommunicationFramework;
 using Microsoft.Toolkit.Uwp.Notifications;
 using Microsoft.Toolkit.Uwp.UI.Controls;
 using Microsoft.UI.Xaml.Controls;

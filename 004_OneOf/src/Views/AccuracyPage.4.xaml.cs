@@ -4,7 +4,6 @@ using OneOf.Components;
 using OneOf.Core;
 using OneOf.Core.Helpers;
 using OneOf.Core.Models;
-using OneOf.ServiceContracts;
 using Windows.Foundation;
 using Windows.Graphics.Printing;
 using Windows.UI;
@@ -33,10 +32,8 @@ namespace OneOf.Views
 
             ViewModel.SetPrinterHelper(ShellPage.PrintHelper);
 
-            Window.Current.Dispatcher.AcceleratorKeyActivated += Dispatcher_AcceleratorKeyActivated;
-
             PositionBar.RegisterLoad();
-            PositionBar.PositionClick += PositionBar_PositionClick;
+            PositionBar.PositionClick += PositionControl_PositionClick;
 
             DevicesScrollViewer.GotFocus += ScrollView_GotFocus;
 
@@ -46,7 +43,7 @@ namespace OneOf.Views
 
             DeviceGrid.DragItemsCompleted += DeviceGrid_DragItemsCompleted;
             DeviceGrid.DragItemsStarting += DeviceGrid_DragItemsStarting;
-            ViewModel.Devices.CollectionChanged += Devices_CollectionChanged;
+            ViewModel.Devices.CollectionChanged += DeviceGrid_ItemsSourceChanged;
 
             ViewModel.IsActive = true;
             await TrySetDevice();

@@ -18,7 +18,6 @@ using Microsoft.Toolkit.Uwp.UI.Extensions;
 using OneOf.Components;
 using OneOf.Core.Models;
 using OneOf.Core.Services;
-using OneOf.Helper;
 using OneOf.ViewModels;
 using Windows.System;
 using Windows.UI.Core;
@@ -89,14 +88,18 @@ namespace OneOf.Views
             }
         }
 
+        /// <summary>
+        /// The first selected device of the given kind: the acoustic devices are the audio ones, and no video
+        /// device is connected here.
+        /// </summary>
+        private Device FindDevice(DropDownButtons.Types type)
+        {
+            return type == DropDownButtons.Types.AudioDevice ? ViewModel.SelectedDevices.OfType<AccousticDevice>().FirstOrDefault() : null;
+        }
+
         private async void Devices_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             await TrySetDevice();
-        }
-
-        private async void DeviceGrid_DragItemsCompleted(ListViewBase sender, DragItemsCompletedEventArgs args)
-        {
-            foreach (var device in ViewModel.Devices) device.IsDragging = false;
         }
 
         private void Dispatcher_AcceleratorKeyActivated(CoreDispatcher sender, AcceleratorKeyEventArgs args)
@@ -178,11 +181,6 @@ namespace OneOf.Views
             ViewModel.ParametersBarViewModel.SelectedDevices = list.OfType<AccousticDevice>().ToList();
         }
 
-
-        private async void PositionBar_PositionClick(object sender, PositionClickEventArgs e)
-        {
-            await ViewModel.PositionBarClickCallback(e.Devices, e.Position);
-        }
 
         private void ScrollView_GotFocus(object sender, RoutedEventArgs e)
         {

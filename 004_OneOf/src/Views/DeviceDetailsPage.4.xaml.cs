@@ -16,6 +16,7 @@ using Windows.UI.Xaml.Controls.Primitives;
 using Windows.UI.Xaml.Data;
 using Windows.UI.Xaml.Documents;
 using Windows.UI.Xaml.Media;
+using Windows.UI.Xaml.Navigation;
 using OneOf.Components;
 using OneOf.Core.Models;
 using OneOf.ViewModels;
@@ -31,13 +32,20 @@ namespace OneOf.Views
         /// Assigned once in the constructor and never replaced, so every binding built with Source
         /// = this finds the same root object behind the "ViewModel." prefix of its path.
         /// </summary>
-        public DeviceDetailsPageViewModel ViewModel { get; }
+        public DeviceDetailsViewModel ViewModel { get; }
+
+        /// <summary>
+        /// Used by Frame.Navigate, which needs a constructor without parameters.
+        /// </summary>
+        public DeviceDetailsPage() : this(new DeviceDetailsViewModel())
+        {
+        }
 
         /// <summary>
         /// Constructeur.
         /// </summary>
         /// <param name="viewModel">ViewModel de la page.</param>
-        public DeviceDetailsPage(DeviceDetailsPageViewModel viewModel)
+        public DeviceDetailsPage(DeviceDetailsViewModel viewModel)
         {
             // Must be set before BuildLayout runs, because each SetBinding reads its path at once
             // and a null root would leave every control on its fallback or default value.
@@ -47,6 +55,27 @@ namespace OneOf.Views
             // visual content the XAML set.
             InitializeComponent();
             BuildLayout();
+        }
+
+        /// <summary>
+        /// The accuracy page navigates here with the device and its own view model.
+        /// </summary>
+        protected override void OnNavigatedTo(NavigationEventArgs e)
+        {
+            if (e.Parameter is object[] parameters && parameters.Length >= 2)
+            {
+                ViewModel.SelectedDevice = parameters[0] as AccousticDevice;
+                ViewModel.AccuracyVm = parameters[1] as AccuracyViewModel;
+            }
+            ViewModel.IsActive = true;
+            base.OnNavigatedTo(e);
+        }
+
+        protected override void OnNavigatedFrom(NavigationEventArgs e)
+        {
+            ViewModel.IsActive = false;
+            ViewModel.Cleanup();
+            base.OnNavigatedFrom(e);
         }
 
         /// <summary>

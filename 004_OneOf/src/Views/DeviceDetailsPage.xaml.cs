@@ -1,10 +1,7 @@
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
-using Microsoft.UI.Xaml.Media;
 using OneOf.Components;
-using OneOf.Contracts;
 using OneOf.Core.Models.Sequences.MM2000;
-using OneOf.TemplateSelectors;
 using OxyPlot;
 using System;
 using System.Linq;
@@ -41,19 +38,19 @@ namespace OneOf.Views
         /// <summary>
         /// Template for a <see cref="MM2000Magnetization"/> step.
         /// </summary>
-        private readonly DataTemplate magnetizationTemplate = CreateOperationTemplate(SelfDescription);
+        private readonly DataTemplate magnetizationTemplate = CreateDescribedOperationTemplate(SelfDescription);
 
         /// <summary>
         /// Template for a <see cref="MM2000Demag"/> step.
         /// </summary>
-        private readonly DataTemplate demagTemplate = CreateOperationTemplate(SelfDescription);
+        private readonly DataTemplate demagTemplate = CreateDescribedOperationTemplate(SelfDescription);
 
         /// <summary>
         /// Template for a <see cref="MM2000WatchPlacement"/> step.
         /// </summary>
-        private readonly DataTemplate watchPlacementTemplate = CreateOperationTemplate(OperationDescription);
+        private readonly DataTemplate watchPlacementTemplate = CreateDescribedOperationTemplate(OperationDescription);
 
-        private static DataTemplate CreateOperationTemplate(string description)
+        private static DataTemplate CreateDescribedOperationTemplate(string description)
         {
             return (DataTemplate)XamlReader.Load(OperationTemplateStart + description + OperationTemplateEnd);
         }

@@ -9,7 +9,6 @@ using System;
 using System.Runtime.CompilerServices;
 using OneOf.Controls;
 using OneOf.AdminRightManager;
-using OneOf.Resources;
 using OneOf.Utilities;
 using OneOf.ViewModels;
 using Microsoft.Toolkit.Uwp.Notifications;
@@ -28,6 +27,11 @@ namespace OneOf.Views
     {
         public DisplayParametersDetailViewModel ViewModel { get; } = ViewModelSingleton.DisplayParametersDetailViewModel;
         
+        public DisplayParametersDetailControl()
+        {
+            InitializeComponent();
+        }
+
         ~DisplayParametersDetailControl()
         {
         }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using OneOf.Core.Models;
-using OneOf.Core.Models.CustomAttributes;
 using OneOf.ViewModels;
 using Windows.Foundation;
 using Windows.UI.Xaml;
@@ -13,6 +12,11 @@ namespace OneOf.Views
 {
     public sealed partial class H0H24Control : Page
     {
+        public H0H24Control()
+        {
+            InitializeComponent();
+        }
+
         private async void DisplayParametersDetailControl_Unloaded(object sender, RoutedEventArgs e)
         {
         }

@@ -59,6 +59,11 @@ namespace OneOf.Views
         private int _factor;
         private PlotController _plotController;
 
+        public HistoryControl()
+        {
+            InitializeComponent();
+        }
+
         ~HistoryControl()
         {
         }
@@ -197,7 +202,7 @@ namespace OneOf.Views
 
                     // ClassicMU devices switch on DisplayOnlyMag, which the XAML binds to collapse
                     // the accuracy and amplitude plots.
-                    if (historyControl.Measurement?.Device?.Type == CommunicationApi.Enums.DeviceType.ClassicMU)
+                    if (historyControl.Measurement?.Device?.Type == CommunicationApi.Enums.DeviceType.MM2000)
                     {
                         historyControl.DisplayOnlyMag = true;
                     }

@@ -2,6 +2,11 @@ namespace OneOf.Views
 {
     public sealed partial class MeasurementDetailsPage : global::Windows.UI.Xaml.Controls.Page
     {
+        public MeasurementDetailsPage()
+        {
+            InitializeComponent();
+        }
+
         ~MeasurementDetailsPage()
         {
         }

@@ -17,6 +17,12 @@ public sealed partial class ParametersDetailControl : UserControl
     {
         get;
     }
+    public ParametersDetailControl()
+    {
+        ViewModel = new ParametersDetailViewModel();
+        InitializeComponent();
+    }
+
     ~ParametersDetailControl()
     {
     }

@@ -15,6 +15,11 @@ namespace OneOf.Views;
 
 public sealed partial class ParametersPage : Page
 {
+    public ParametersPage()
+    {
+        InitializeComponent();
+    }
+
     private void ParametersPage_Loaded(object sender, RoutedEventArgs e)
     {
         searchBox.KeyDown += searchBox_KeyDown;

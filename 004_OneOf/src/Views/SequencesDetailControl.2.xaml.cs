@@ -1,5 +1,5 @@
 using OneOf.Core.Models;
-using OneOf.Provider;
+using OneOf.ViewModels;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 
@@ -21,10 +21,23 @@ namespace OneOf.Views
         public static readonly DependencyProperty SelectedOperationProperty =
             DependencyProperty.Register("SelectedOperation", typeof(Operation), typeof(SequencesDetailControl), new PropertyMetadata(null, HandlePropertyChanged));
 
+        public SequenceDetailsViewModel ViewModel { get; }
+
         public SequencesDetailControl()
         {
+            ViewModel = new SequenceDetailsViewModel();
             InitializeComponent();
             
+        }
+
+        private void SequencesDetailControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            ViewModel.IsActive = true;
+        }
+
+        private void SequencesDetailControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            ViewModel.IsActive = false;
         }
 
         private static void HandlePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

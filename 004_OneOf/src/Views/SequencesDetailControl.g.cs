@@ -32,11 +32,6 @@ namespace OneOf.Views
             DescriptionTextBlock.DataContextChanged += LoopDescriptionTextBlock_DataContextChanged;
         }
 
-        private IValueConverter FindConverter(string key)
-        {
-            return (IValueConverter)(Resources.ContainsKey(key) ? Resources[key] : Application.Current.Resources[key]);
-        }
-
         private void ContinuousOperationElement_DataContextChanged(FrameworkElement sender, DataContextChangedEventArgs args)
         {
             Track(sender, args.NewValue as ContinuousOperation, ApplyContinuousOperation);

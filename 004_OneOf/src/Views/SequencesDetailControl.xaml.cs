@@ -5,6 +5,8 @@
  * Only Value and Increment pass through a converter, which is looked up first in this control's
  * resources and then in the application's.
  */
+using System.Linq;
+using OneOf.Core.Models;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Controls.Primitives;
@@ -86,6 +88,19 @@ namespace OneOf.Views
                 Mode = mode,
                 Converter = converter
             };
+        }
+
+        /// <summary>
+        ///     Handle the drag completed event to reorder the details sequence
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="args"></param>
+        private async void OnDragItemsCompleted(ListViewBase sender, DragItemsCompletedEventArgs args)
+        {
+            foreach (var operation in args.Items.OfType<Operation>())
+            {
+                await ViewModel.MoveOperation(operation);
+            }
         }
 
         private IValueConverter FindConverter(string key)

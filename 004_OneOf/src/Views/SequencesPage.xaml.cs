@@ -23,6 +23,7 @@ namespace OneOf.Views
     {
         public SequencesPage()
         {
+            InitializeComponent();
         }
 
         private void SequencesPage_Loaded(object sender, RoutedEventArgs e)

@@ -16,6 +16,12 @@ namespace OneOf.Views
     {
         public SettingsViewModel ViewModel { get; }
 
+        public SettingsPage()
+        {
+            ViewModel = new SettingsViewModel();
+            InitializeComponent();
+        }
+
         ~SettingsPage()
         {
         }

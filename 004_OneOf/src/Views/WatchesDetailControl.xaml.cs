@@ -50,6 +50,14 @@ namespace OneOf.Views
             get;
         }
 
+        public WatchesDetailControl()
+        {
+            ViewModel = new WatchesDetailViewModel();
+            _dbContextScopeFactory = Ioc.Default.GetRequiredService<IDbContextScopeFactory>();
+            _measurementRepository = Ioc.Default.GetRequiredService<IMeasurementRepository>();
+            InitializeComponent();
+        }
+
         ~WatchesDetailControl()
         {
         }
@@ -183,7 +191,7 @@ namespace OneOf.Views
             {
                 // Each chunk returned for LabelMultiple.MeasurementByPage becomes one
                 // LabelMultiple page through CreateLabelPage.
-                var measurementsP = SelectedMeasurements.SplitIntoArrays(LabelMultiple.MeasurementByPage);
+                var measurementsP = ParametersViewModel.SplitIntoArrays(SelectedMeasurements, LabelMultiple.MeasurementByPage);
                 _printHelper.ClearPages();                
                 _printHelper.PreparePrintContent(measurementsP.Select(CreateLabelPage));
                 await _printHelper.ShowPrintUIAsync();

@@ -17,6 +17,11 @@ namespace OneOf.Views
     public sealed partial class WatchesPage : Page
     {
         
+        public WatchesPage()
+        {
+            InitializeComponent();
+        }
+
         #region Destructor
 
         ~WatchesPage()

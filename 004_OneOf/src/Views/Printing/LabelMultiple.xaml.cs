@@ -6,7 +6,6 @@
  */
 using CommunityToolkit.Mvvm.ComponentModel;
 using OneOf.Core.Models;
-using OneOf.ViewModels.Printing;
 using System.Collections.Generic;
 using System.Linq;
 using Windows.UI.Xaml;
@@ -20,6 +19,20 @@ namespace OneOf.Views.Printing
         public LabelMultiple()
         {
             this.InitializeComponent();
+        }
+
+        public LabelMultiple(IEnumerable<Measurement> measurements) : this(measurements, null, false)
+        {
+        }
+
+        /// <summary>
+        /// needLoadFromFb: the measurements come from the database without their points, which each cell loads.
+        /// </summary>
+        public LabelMultiple(IEnumerable<Measurement> measurements, Watch watch, bool needLoadFromFb) : this()
+        {
+            NeedLoadFromFb = needLoadFromFb;
+            Measurements = measurements;
+            Watch = watch;
         }
         public bool NeedLoadFromFb { get; set; }
         private void LabelMultiple_Loaded(object sender, RoutedEventArgs e)
