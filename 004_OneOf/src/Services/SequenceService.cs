@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 
 namespace OneOf.Services
 {
+    using CommunityToolkit.Mvvm.Messaging;
     using OneOf.Core.Database;
     using OneOf.Core.Helpers;
     using OneOf.Core.Models;
@@ -166,6 +167,7 @@ namespace OneOf.Services
                             sequence.DeviceType),
                         Microsoft.UI.Xaml.Controls.InfoBarSeverity.Error,
                         5);
+                    WeakReferenceMessenger.Default.Send(message);
                     return;
                 }
 
@@ -229,6 +231,7 @@ namespace OneOf.Services
                                 sequence.DeviceType),
                             Microsoft.UI.Xaml.Controls.InfoBarSeverity.Error,
                             5);
+                        WeakReferenceMessenger.Default.Send(message);
                         continue;
                     }
                     if (!VersionHelper.IsMM2000 && sequence.ContainsMM2000Operation())
@@ -238,6 +241,7 @@ namespace OneOf.Services
                             "InfoBar_Impossible_Start_MM2000_Sequence_Message".GetLocalized(),
                             Microsoft.UI.Xaml.Controls.InfoBarSeverity.Error,
                             5);
+                        WeakReferenceMessenger.Default.Send(message);
                         continue;
                     }
                 }
