@@ -58,6 +58,9 @@ namespace OneOf.Helpers
 
         private void RegisterForPrinting()
         {
+            // A job whose dialog never completed still holds the print manager's one handler.
+            UnregisterForPrinting();
+
             _printDocument = new PrintDocument();
             _printDocumentSource = _printDocument.DocumentSource;
             _printDocument.Paginate += PrintDocument_Paginate;
