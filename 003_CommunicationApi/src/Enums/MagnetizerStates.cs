@@ -20,6 +20,8 @@ namespace CommunicationApi.Enums
 
         Error = 8,
 
-        Manual = 9
+        Manual = 9,
+
+        WaitingPlacement = 10
     }
 }
