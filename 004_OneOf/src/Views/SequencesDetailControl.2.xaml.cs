@@ -1,3 +1,4 @@
+using System.Linq;
 using OneOf.Core.Models;
 using OneOf.ViewModels;
 using Windows.UI.Xaml;
@@ -27,6 +28,7 @@ namespace OneOf.Views
         {
             ViewModel = new SequenceDetailsViewModel();
             InitializeComponent();
+            SetUpBindings();
             
         }
 
@@ -38,6 +40,21 @@ namespace OneOf.Views
         private void SequencesDetailControl_Unloaded(object sender, RoutedEventArgs e)
         {
             ViewModel.IsActive = false;
+        }
+
+        /// <summary>
+        /// The view model acts on the operations selected in the list.
+        /// </summary>
+        private void ListView_Operations_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            foreach (var operation in e.RemovedItems.OfType<Operation>())
+            {
+                ViewModel.SelectedOperations.Remove(operation);
+            }
+            foreach (var operation in e.AddedItems.OfType<Operation>())
+            {
+                ViewModel.SelectedOperations.Add(operation);
+            }
         }
 
         private static void HandlePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
