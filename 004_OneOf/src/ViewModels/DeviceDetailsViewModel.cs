@@ -21,7 +21,6 @@ using CommunityToolkit.Mvvm.DependencyInjection;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using OneOf.Core.Database;
-using OneOf.Core.Extensions;
 using OneOf.Core.Helpers;
 using OneOf.Core.Models;
 using OneOf.Core.Models.Sequences;
@@ -288,6 +287,7 @@ namespace OneOf.ViewModels
                     Content = e,
                     CloseButtonText = "Dialog_Ok".GetLocalized()
                 };
+                await cd.ShowAsync();
                 // The exception is rethrown, so the failure propagates to whoever awaits the
                 // command.
                 throw;
@@ -400,11 +400,11 @@ namespace OneOf.ViewModels
         /// </summary>
         public async Task MoveTo(DevicePosition pos)
         {
-            if (SelectedDevice.MovementCapability == MovementCapability.WATCH_WRIST)
+            if (SelectedDevice.MovementCapability == MovementCapability.Detection)
             {
                 await AskMoveDevice(SelectedDevice, pos);
             }
-            else if (SelectedDevice.MovementCapability == MovementCapability.WATCH)
+            else if (SelectedDevice.MovementCapability == MovementCapability.None)
             {
                 await _nativeService.SendMeasurementPause(
                         SelectedDevice.SerialNumber,
@@ -418,7 +418,7 @@ namespace OneOf.ViewModels
                                 false
                             );
             }
-            else if (SelectedDevice.MovementCapability == MovementCapability.NONE)
+            else if (SelectedDevice.MovementCapability == MovementCapability.Full)
             {
                 await _nativeService.SendMoveToCommand(SelectedDevice.SerialNumber, pos);
             }
@@ -484,7 +484,7 @@ namespace OneOf.ViewModels
                 if (SelectedDevice.CurrentOperation is MM2000Demag || SelectedDevice.CurrentOperation is MM2000Magnetization
                     || SelectedDevice.CurrentOperation is MM2000MagnetizedMeasure)
                 {
-                    if (AccuracyVm is not null && AccuracyVm.MM2000ViewModel?.MM2000Module?.State == MagnetizerStates.MANUAL)
+                    if (AccuracyVm is not null && AccuracyVm.MM2000ViewModel?.MM2000Module?.State == MagnetizerStates.Manual)
                     {
                         return;
                     }
@@ -531,7 +531,7 @@ namespace OneOf.ViewModels
                 if (SelectedDevice?.CurrentOperation is MM2000Demag || SelectedDevice?.CurrentOperation is MM2000Magnetization
                     || SelectedDevice?.CurrentOperation is MM2000MagnetizedMeasure)
                 {
-                    if (this.AccuracyVm?.MM2000ViewModel?.MM2000Module?.State != MagnetizerStates.MANUAL)
+                    if (this.AccuracyVm?.MM2000ViewModel?.MM2000Module?.State != MagnetizerStates.Manual)
                     {
                         return SelectedDevice?.RequiresWatchPlacement ?? false;
                     }
