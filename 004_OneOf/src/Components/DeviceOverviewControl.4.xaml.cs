@@ -46,11 +46,11 @@ namespace OneOf.Components
         {
             public readonly StackPanel MissingMagnetizationPanel = new StackPanel();
             public readonly StackPanel MagnetizationPanel = new StackPanel();
-            public readonly Run MagnetizationRun = new Run();
-            public readonly Run BeatErrorRun = new Run();
+            public readonly TextBlock MagnetizationRun = new TextBlock();
+            public readonly TextBlock BeatErrorRun = new TextBlock();
             public readonly Run BeatErrorUnitRun = new Run();
-            public readonly Run AmplitudeRun = new Run();
-            public readonly Run AccuracyRun = new Run();
+            public readonly TextBlock AmplitudeRun = new TextBlock();
+            public readonly TextBlock AccuracyRun = new TextBlock();
             public readonly Run AccuracyUnitRun = new Run();
         }
 
@@ -133,17 +133,17 @@ namespace OneOf.Components
         {
             Bind(view.MissingMagnetizationPanel, UIElement.VisibilityProperty, "Device.MagnetizationField", BindingMode.OneWay, "NullInvertToVisibilityConverter");
             Bind(view.MagnetizationPanel, UIElement.VisibilityProperty, "Device.MagnetizationField", BindingMode.OneWay, "NullToVisibilityConverter");
-            Bind(view.MagnetizationRun, Run.TextProperty, "Device.MagnetizationField", BindingMode.OneWay, "NullableStringFormatConverter", "{0:0.0}");
+            Bind(view.MagnetizationRun, TextBlock.TextProperty, "Device.MagnetizationField", BindingMode.OneWay, "NullableStringFormatConverter", "{0:0.0}");
 
-            Bind(view.BeatErrorRun, Run.TextProperty, "Device.BeatError", BindingMode.OneWay, "NullableStringFormatConverter", "{0:0.0}");
-            Bind(view.BeatErrorRun, TextElement.ForegroundProperty, "Device.MySelf", BindingMode.OneWay, "LastValueToForegroundConverter", "Beat");
+            Bind(view.BeatErrorRun, TextBlock.TextProperty, "Device.BeatError", BindingMode.OneWay, "NullableStringFormatConverter", "{0:0.0}");
+            Bind(view.BeatErrorRun, TextBlock.ForegroundProperty, "Device.MySelf", BindingMode.OneWay, "LastValueToForegroundConverter", "Beat");
             Bind(view.BeatErrorUnitRun, TextElement.ForegroundProperty, "Device.MySelf", BindingMode.OneWay, "LastValueToForegroundConverter", "Beat");
 
-            Bind(view.AmplitudeRun, Run.TextProperty, "Device.Amplitude", BindingMode.OneWay, "NullableStringFormatConverter", "{0:0°}");
-            Bind(view.AmplitudeRun, TextElement.ForegroundProperty, "Device.MySelf", BindingMode.OneWay, "LastValueToForegroundConverter", "Amplitude");
+            Bind(view.AmplitudeRun, TextBlock.TextProperty, "Device.Amplitude", BindingMode.OneWay, "NullableStringFormatConverter", "{0:0°}");
+            Bind(view.AmplitudeRun, TextBlock.ForegroundProperty, "Device.MySelf", BindingMode.OneWay, "LastValueToForegroundConverter", "Amplitude");
 
-            Bind(view.AccuracyRun, Run.TextProperty, "Device.Accuracy", BindingMode.OneWay, "NullableStringFormatConverter", "{0:0.0}");
-            Bind(view.AccuracyRun, TextElement.ForegroundProperty, "Device.MySelf", BindingMode.OneWay, "LastValueToForegroundConverter", "Accuracy");
+            Bind(view.AccuracyRun, TextBlock.TextProperty, "Device.Accuracy", BindingMode.OneWay, "NullableStringFormatConverter", "{0:0.0}");
+            Bind(view.AccuracyRun, TextBlock.ForegroundProperty, "Device.MySelf", BindingMode.OneWay, "LastValueToForegroundConverter", "Accuracy");
             Bind(view.AccuracyUnitRun, TextElement.ForegroundProperty, "Device.MySelf", BindingMode.OneWay, "LastValueToForegroundConverter", "Accuracy");
         }
 

@@ -152,7 +152,7 @@ namespace OneOf.Components
                 if (Device?.CurrentOperation is MM2000Demag || Device?.CurrentOperation is MM2000Magnetization
                     || Device?.CurrentOperation is MM2000MagnetizedMeasure)
                 {
-                    if (AccuracyVm?.MM2000ViewModel?.MM2000Module?.State != MagnetizerStates.MANUAL)
+                    if (AccuracyVm?.MM2000ViewModel?.MM2000Module?.State != MagnetizerStates.Manual)
                     {
                         return Device?.RequiresWatchPlacement ?? false;
                     }
@@ -195,7 +195,7 @@ namespace OneOf.Components
 
             if (device.RequiresUserValidation
                 && (device.CurrentOperation is MM2000Demag || device.CurrentOperation is MM2000Magnetization || device.CurrentOperation is MM2000MagnetizedMeasure)
-                && AccuracyVm?.MM2000ViewModel?.MM2000Module?.State == MagnetizerStates.MANUAL)
+                && AccuracyVm?.MM2000ViewModel?.MM2000Module?.State == MagnetizerStates.Manual)
             {
                 return;
             }
@@ -250,7 +250,7 @@ namespace OneOf.Components
                     var infos = await Json.ToObjectWithTypeNameHandlingAsync<AppWindowInfos>(await settings.GetOrAsync(key, ""));
                     if (infos != null)
                     {
-                        newWindow.RequestMoveRelativeToDisplayRegion(newWindow.GetPlacement().DisplayRegion, new Point(infos.X, infos.Y));
+                        newWindow.RequestMoveRelativeToDisplayRegion(newWindow.GetPlacement().DisplayRegion, new Windows.Foundation.Point(infos.X, infos.Y));
                         newWindow.RequestSize(new Size(infos.Width, infos.Height));
                     }
                 }

@@ -361,10 +361,10 @@ namespace OneOf.Components
             };
             // Text and line colour is SystemBaseHighColor, replaced by SystemChromeBlackHighColor
             // when the control's actual theme is Light.
-            var colorText = ColorHelper.ToOxyColor((Color)Application.Current.Resources["SystemBaseHighColor"]);
+            var colorText = OneOf.Helpers.ColorHelper.ToOxyColor((Color)Application.Current.Resources["SystemBaseHighColor"]);
             if (ActualTheme == ElementTheme.Light)
             {
-                colorText = ColorHelper.ToOxyColor((Color)Application.Current.Resources["SystemChromeBlackHighColor"]);
+                colorText = OneOf.Helpers.ColorHelper.ToOxyColor((Color)Application.Current.Resources["SystemChromeBlackHighColor"]);
             }
             // X axis, added first so that it is Axes[XAxis]. AbsoluteMinimum 0 stops panning or
             // zooming below 0, and tick values are truncated to int before SecondsToDHMSConverter
@@ -420,29 +420,30 @@ namespace OneOf.Components
             {
                 var plotColors = new Dictionary<DevicePosition, OxyColor>
                 {
-                    { DevicePosition.Center, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["DialDownColor"]).Color) },
-                    { DevicePosition.North, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["DialUpColor"]).Color) },
+                    { DevicePosition.DialDown, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["DialDownColor"]).Color) },
+                    { DevicePosition.DialUp, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["DialUpColor"]).Color) },
 
-                    { DevicePosition.NorthEast, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["TwelveUpColor"]).Color) },
-                    { DevicePosition.East, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ThreeUpColor"]).Color) },
-                    { DevicePosition.SouthEast, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["SixUpColor"]).Color) },
-                    { DevicePosition.South, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NineUpColor"]).Color) },
-                    { DevicePosition.NotStandard , ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
+                    { DevicePosition.TwelveUp, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["TwelveUpColor"]).Color) },
+                    { DevicePosition.ThreeUp, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ThreeUpColor"]).Color) },
+                    { DevicePosition.SixUp, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["SixUpColor"]).Color) },
+                    { DevicePosition.NineUp, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NineUpColor"]).Color) },
+                    { DevicePosition.NotStandard , OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
 
-                    { DevicePosition.SouthWest,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["SevenThirtyUpColor"]).Color) },
-                    { DevicePosition.West, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["TenThirtyUpColor"]).Color) },
-                    { DevicePosition.NorthWest,   ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["FourThirtyUpColor"]).Color)},
-                    { DevicePosition.OneThirty,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["OneThirtyUpColor"]).Color) },
-                    { DevicePosition.Reserved_11,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
-                    { DevicePosition.Reserved_12,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
-                    { DevicePosition.Reserved_13,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
-                    { DevicePosition.Reserved_14,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
-                    { DevicePosition.Reserved_15,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
-                    { DevicePosition.Reserved_16,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
-                    { DevicePosition.Reserved_17,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
-                    { DevicePosition.Reserved_18,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
-                    { DevicePosition.Reserved_19,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
-                    { DevicePosition.Reserved_20,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) }
+                    { DevicePosition.SevenThirtyUp,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["SevenThirtyUpColor"]).Color) },
+                    { DevicePosition.TenThirtyUp, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["TenThirtyUpColor"]).Color) },
+                    { DevicePosition.FourThirtyUp,   OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["FourThirtyUpColor"]).Color)},
+                    { DevicePosition.OneThirtyUp,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["OneThirtyUpColor"]).Color) },
+                    { DevicePosition.NineUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
+                    { DevicePosition.SixUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
+                    { DevicePosition.SixUpMinus45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
+                    { DevicePosition.ThreeUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
+                    { DevicePosition.TwelveUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
+                    { DevicePosition.TwelveUpMinus45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
+                    { DevicePosition.SevenThirtyUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
+                    { DevicePosition.FourThirtyUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
+                    { DevicePosition.OneThirtyUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
+                    { DevicePosition.TenThirtyUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) },
+                    { DevicePosition.Charging,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["NotStandardColor"]).Color) }
                 };
 
                 // Adds one series per enum value in Enum.GetValues order, which is ascending by
@@ -462,29 +463,30 @@ namespace OneOf.Components
                 // position, so point routing and line joining work the same way.
                 var plotColors = new Dictionary<DevicePosition, OxyColor>
                 {
-                    { DevicePosition.Center, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.North, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.DialDown, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.DialUp, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
 
-                    { DevicePosition.NorthEast, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.East, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.SouthEast, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.South, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.NotStandard , ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.TwelveUp, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.ThreeUp, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.SixUp, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.NineUp, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.NotStandard , OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
 
-                    { DevicePosition.SouthWest,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.West, ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.NorthWest,   ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color)},
-                    { DevicePosition.OneThirty,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.Reserved_11,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.Reserved_12,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.Reserved_13,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.Reserved_14,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.Reserved_15,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.Reserved_16,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.Reserved_17,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.Reserved_18,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.Reserved_19,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
-                    { DevicePosition.Reserved_20,  ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) }
+                    { DevicePosition.SevenThirtyUp,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.TenThirtyUp, OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.FourThirtyUp,   OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color)},
+                    { DevicePosition.OneThirtyUp,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.NineUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.SixUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.SixUpMinus45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.ThreeUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.TwelveUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.TwelveUpMinus45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.SevenThirtyUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.FourThirtyUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.OneThirtyUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.TenThirtyUp45,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) },
+                    { DevicePosition.Charging,  OneOf.Helpers.ColorHelper.ToOxyColor(((SolidColorBrush)Application.Current.Resources["ErrorColor"]).Color) }
                 };
 
                 foreach (var rank in (DevicePosition[])Enum.GetValues(typeof(DevicePosition)))

@@ -10,7 +10,6 @@ using OneOf.Core.Database;
 using OneOf.Core.Models;
 using OneOf.Core.Services;
 using OneOf.Helpers;
-using OneOf.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -49,7 +49,7 @@ namespace OneOf.Views
                         deviceControl.Device.NeedOpenCheck = false;
                         var jsonObject = await _settings.GetOrAsync($"{SettingsItems.DeviceAppWindowInfos}_{deviceControl.Device.SerialNumber}", "");
                         if (string.IsNullOrEmpty(jsonObject)) continue;
-                        var d = await Json.ToObjectWithTypeNameHandlingAsync<AppWindowInfos>(jsonObject);
+                        var d = await jsonObject.ToObjectWithTypeNameHandlingAsync<AppWindowInfos>();
                         if (d?.AutoClosed == true)
                         {
                             await deviceControl.TryOpenAndRestorePosition(true);

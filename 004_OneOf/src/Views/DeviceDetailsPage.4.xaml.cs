@@ -176,48 +176,48 @@ namespace OneOf.Views
             Bind(positionBorder, Border.BackgroundProperty, "ViewModel.SelectedDevice.MySelf", converterKey: "StatusToColorConverter");
 
             // Mesures
-            var magnetizationRun = new Run();
+            var magnetizationRun = new TextBlock();
             // The parameter is a .NET composite format string; formatted that way, 12.345 becomes
             // "12.3". The surrounding panel's visibility follows the same MagnetizationField value
             // through the null converter.
-            Bind(magnetizationRun, Run.TextProperty, "ViewModel.SelectedDevice.MagnetizationField", converterKey: "NullableStringFormatConverter", converterParameter: "{0:0.0}");
-            var magnetizationText = new TextBlock();
-            magnetizationText.Inlines.Add(magnetizationRun);
+            Bind(magnetizationRun, TextBlock.TextProperty, "ViewModel.SelectedDevice.MagnetizationField", converterKey: "NullableStringFormatConverter", converterParameter: "{0:0.0}");
+            var magnetizationText = new StackPanel();
+            magnetizationText.Children.Add(magnetizationRun);
             var magnetizationPanel = new StackPanel();
             magnetizationPanel.Children.Add(magnetizationText);
             Bind(magnetizationPanel, UIElement.VisibilityProperty, "ViewModel.SelectedDevice.MagnetizationField", converterKey: "NullToVisibilityConverter");
 
-            var beatErrorRun = new Run();
-            Bind(beatErrorRun, Run.TextProperty, "ViewModel.SelectedDevice.BeatError", converterKey: "NullableStringFormatConverter", converterParameter: "{0:0.0}");
+            var beatErrorRun = new TextBlock();
+            Bind(beatErrorRun, TextBlock.TextProperty, "ViewModel.SelectedDevice.BeatError", converterKey: "NullableStringFormatConverter", converterParameter: "{0:0.0}");
             // The parameter "Beat" tells the shared converter which reading to colour. The value
             // run and its unit run carry the same parameter, so the number and its unit stay the
             // same colour.
-            Bind(beatErrorRun, TextElement.ForegroundProperty, "ViewModel.SelectedDevice.MySelf", converterKey: "LastValueToForegroundConverter", converterParameter: "Beat");
+            Bind(beatErrorRun, TextBlock.ForegroundProperty, "ViewModel.SelectedDevice.MySelf", converterKey: "LastValueToForegroundConverter", converterParameter: "Beat");
 
-            var beatErrorUnitRun = new Run();
-            Bind(beatErrorUnitRun, TextElement.ForegroundProperty, "ViewModel.SelectedDevice.MySelf", converterKey: "LastValueToForegroundConverter", converterParameter: "Beat");
+            var beatErrorUnitRun = new TextBlock();
+            Bind(beatErrorUnitRun, TextBlock.ForegroundProperty, "ViewModel.SelectedDevice.MySelf", converterKey: "LastValueToForegroundConverter", converterParameter: "Beat");
 
-            var amplitudeRun = new Run();
+            var amplitudeRun = new TextBlock();
             // With the "{0:0°}" format the amplitude is rounded to a whole number and given a
             // degree sign, so 271.6 shows as "272°".
-            Bind(amplitudeRun, Run.TextProperty, "ViewModel.SelectedDevice.Amplitude", converterKey: "NullableStringFormatConverter", converterParameter: "{0:0°}");
-            Bind(amplitudeRun, TextElement.ForegroundProperty, "ViewModel.SelectedDevice.MySelf", converterKey: "LastValueToForegroundConverter", converterParameter: "Amplitude");
+            Bind(amplitudeRun, TextBlock.TextProperty, "ViewModel.SelectedDevice.Amplitude", converterKey: "NullableStringFormatConverter", converterParameter: "{0:0°}");
+            Bind(amplitudeRun, TextBlock.ForegroundProperty, "ViewModel.SelectedDevice.MySelf", converterKey: "LastValueToForegroundConverter", converterParameter: "Amplitude");
 
-            var accuracyRun = new Run();
-            Bind(accuracyRun, Run.TextProperty, "ViewModel.SelectedDevice.Accuracy", converterKey: "NullableStringFormatConverter", converterParameter: "{0:0.0}");
+            var accuracyRun = new TextBlock();
+            Bind(accuracyRun, TextBlock.TextProperty, "ViewModel.SelectedDevice.Accuracy", converterKey: "NullableStringFormatConverter", converterParameter: "{0:0.0}");
             // Accuracy uses the same pattern as beat error: a value run plus a unit run, both
             // coloured from MySelf with the "Accuracy" parameter.
-            Bind(accuracyRun, TextElement.ForegroundProperty, "ViewModel.SelectedDevice.MySelf", converterKey: "LastValueToForegroundConverter", converterParameter: "Accuracy");
+            Bind(accuracyRun, TextBlock.ForegroundProperty, "ViewModel.SelectedDevice.MySelf", converterKey: "LastValueToForegroundConverter", converterParameter: "Accuracy");
 
-            var accuracyUnitRun = new Run();
-            Bind(accuracyUnitRun, TextElement.ForegroundProperty, "ViewModel.SelectedDevice.MySelf", converterKey: "LastValueToForegroundConverter", converterParameter: "Accuracy");
+            var accuracyUnitRun = new TextBlock();
+            Bind(accuracyUnitRun, TextBlock.ForegroundProperty, "ViewModel.SelectedDevice.MySelf", converterKey: "LastValueToForegroundConverter", converterParameter: "Accuracy");
 
-            var measuresText = new TextBlock();
-            measuresText.Inlines.Add(beatErrorRun);
-            measuresText.Inlines.Add(beatErrorUnitRun);
-            measuresText.Inlines.Add(amplitudeRun);
-            measuresText.Inlines.Add(accuracyRun);
-            measuresText.Inlines.Add(accuracyUnitRun);
+            var measuresText = new StackPanel { Orientation = Orientation.Horizontal };
+            measuresText.Children.Add(beatErrorRun);
+            measuresText.Children.Add(beatErrorUnitRun);
+            measuresText.Children.Add(amplitudeRun);
+            measuresText.Children.Add(accuracyRun);
+            measuresText.Children.Add(accuracyUnitRun);
 
             // Pages
             var isochronismItems = new ItemsControl();

@@ -9,7 +9,6 @@ using System;
 using System.Runtime.CompilerServices;
 using OneOf.Controls;
 using OneOf.AdminRightManager;
-using OneOf.Utilities;
 using OneOf.ViewModels;
 using Microsoft.Toolkit.Uwp.Notifications;
 using Windows.UI.Notifications;
