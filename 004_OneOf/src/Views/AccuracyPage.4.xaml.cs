@@ -43,6 +43,7 @@ namespace OneOf.Views
 
             DeviceGrid.DragItemsCompleted += DeviceGrid_DragItemsCompleted;
             DeviceGrid.DragItemsStarting += DeviceGrid_DragItemsStarting;
+            ViewModel.Devices.CollectionChanged += Devices_CollectionChanged;
             ViewModel.Devices.CollectionChanged += DeviceGrid_ItemsSourceChanged;
 
             ViewModel.IsActive = true;
