@@ -13,6 +13,9 @@ namespace OneOf.Helpers
 
         public static string GetLocalized(this string resourceKey)
         {
+            // Without a Windows host (the tests) there are no app resources: the key stands for the text
+            if (!OperatingSystem.IsWindows())
+                return resourceKey;
             // View-independent, so services may call it from any thread.
             _resourceLoader ??= ResourceLoader.GetForViewIndependentUse();
             return _resourceLoader.GetString(resourceKey);

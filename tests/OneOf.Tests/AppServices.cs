@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using CommunityToolkit.Mvvm.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection;
+using OneOf.Core.Database;
+using OneOf.Core.Services;
+
+namespace OneOf.Tests
+{
+    /// <summary>
+    /// The services the app code resolves through Ioc.Default, which can be configured once per
+    /// process: in-memory settings, and a logger and toasts that keep what they are told.
+    /// </summary>
+    internal static class AppServices
+    {
+        private static readonly Lazy<bool> Configured = new Lazy<bool>(() =>
+        {
+            Ioc.Default.ConfigureServices(new ServiceCollection()
+                .AddSingleton<ISettingsService, Settings>()
+                .AddSingleton<ILoggerService>(Logger)
+                .AddSingleton<IToastNotificationService>(Toasts)
+                .AddSingleton<ISequenceRepository>(new SequenceRepository(new AmbientDbContextLocator()))
+                .BuildServiceProvider());
+            return true;
+        });
+
+        public static Log Logger { get; } = new Log();
+
+        public static ToastList Toasts { get; } = new ToastList();
+
+        public static void Configure() => _ = Configured.Value;
+
+        public class Log : ILoggerService
+        {
+            public List<string> Errors { get; } = new List<string>();
+            public string LogPath => "";
+            public void Trace(string message) { }
+            public void Trace(string message, Exception ex) { }
+            public void TraceIf(bool condition, string message) { }
+            public void Warning(string message) { }
+            public void Warning(string message, Exception ex) { }
+            public void Error(string message) { lock (Errors) Errors.Add(message); }
+            public void Error(string message, Exception ex) => Error($"{message}: {ex.GetType().Name}");
+            public void FatalError(string message) => Error(message);
+            public void FatalError(string message, Exception ex) => Error(message, ex);
+            public void Info(string message) { }
+            public void Info(string message, Exception ex) { }
+            public void Debug(string message) { }
+            public void Debug(string message, Exception ex) { }
+        }
+
+        public class ToastList : List<(string Title, string Message)>, IToastNotificationService
+        {
+            public void ShowMessageNotification(string title, string message)
+            {
+                lock (this) Add((title, message));
+            }
+        }
+
+        private class Settings : ISettingsService
+        {
+            private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+
+            public T Get<T>(string key) => GetOr(key, default(T));
+            public Task<T> GetAsync<T>(string key) => Task.FromResult(Get<T>(key));
+            public T GetOr<T>(string key, T defaultValue) => _values.TryGetValue(key, out var value) ? (T)value : defaultValue;
+            public bool GetOr(string key, bool defaultValue) => GetOr<bool>(key, defaultValue);
+            public Task<T> GetOrAsync<T>(string key, T defaultValue) => Task.FromResult(GetOr(key, defaultValue));
+            public Task<bool> GetOrAsync(string key, bool defaultValue) => Task.FromResult(GetOr(key, defaultValue));
+            public T GetOrNonNullable<T>(string key, T defaultValue) => GetOr(key, defaultValue);
+            public Task<T> GetOrNonNullableAsync<T>(string key, T defaultValue) => GetOrAsync(key, defaultValue);
+            public Task SetAsync<T>(string key, T value)
+            {
+                _values[key] = value;
+                return Task.CompletedTask;
+            }
+            public string GetDataPath() => "";
+        }
+    }
+}

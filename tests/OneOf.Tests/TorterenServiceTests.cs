@@ -1,0 +1,197 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using CommunicationApi;
+using CommunicationApi.Enums;
+using CommunicationApi.Packets;
+using CommunicationApi.Packets.MM2000;
+using CommunityToolkit.Mvvm.Messaging;
+using OneOf.Core.Models;
+using OneOf.Core.Tests;
+using OneOf.Helpers;
+using OneOf.Services;
+using Xunit;
+
+namespace OneOf.Tests
+{
+    /// <summary>
+    /// TorterenService over a channel that carries the 003 packets in their wire form, with the
+    /// core's repositories on a migrated SQLite file. Without a Windows host the UI dispatch runs
+    /// inline and localized texts are their keys.
+    /// </summary>
+    public class TorterenServiceTests : IDisposable
+    {
+        private readonly Database _db;
+        private readonly TestChannel _channel = new TestChannel();
+        private readonly TorterenService _service;
+        private readonly List<object> _messages = new List<object>();
+
+        public TorterenServiceTests()
+        {
+            AppServices.Configure();
+            _db = new Database();
+            _service = new TorterenService(AppServices.Logger, _db.Scopes, _db.Devices, _db.Parameters, _db.DisplayParameters, _db.Sequences);
+            _service.Connect(_channel);
+            WeakReferenceMessenger.Default.Register<DeviceConnectionChangedMessage>(this, (r, m) => _messages.Add(m));
+            WeakReferenceMessenger.Default.Register<MM2000DetectedMessage>(this, (r, m) => _messages.Add(m));
+        }
+
+        public void Dispose()
+        {
+            WeakReferenceMessenger.Default.UnregisterAll(this);
+            _db.Dispose();
+        }
+
+        [Fact]
+        public async Task PluggedDeviceIsListedWithItsTypeAndSerialAndInitializedThenUnpluggedItGoes()
+        {
+            _channel.Receive(new PacketDevicePlugged { SerialNumber = "AC2-17", Name = "Accuracy", DeviceType = DeviceType.Accuracy2, AudioSupported = true });
+            await Until(() => _channel.Sent.OfType<PacketInitialize>().Any());
+
+            var device = Assert.Single(_service.GetDevices());
+            Assert.Equal((DeviceType.Accuracy2, "AC2-17", "Accuracy"), (device.Type, device.SerialNumber, device.Name));
+            Assert.Equal("AC2-17", _channel.Sent.OfType<PacketInitialize>().Single().SerialNumber);
+            Assert.Contains(("Notification_NewDevice_Title", "Notification_NewDevice_Part1 Accuracy Notification_NewDevice_Part2"), AppServices.Toasts);
+            var plugged = Assert.IsType<DeviceConnectionChangedMessage>(Assert.Single(_messages));
+            Assert.Equal((DeviceConnectionState.Connected, device), (plugged.State, plugged.Device));
+
+            _channel.Receive(new PacketDeviceUnplugged { SerialNumber = "AC2-17", Value = "" });
+            await Until(() => _messages.Count == 2);
+
+            Assert.Empty(_service.GetDevices());
+            Assert.Equal((DeviceConnectionState.Unplugged, device), (((DeviceConnectionChangedMessage)_messages[1]).State, ((DeviceConnectionChangedMessage)_messages[1]).Device));
+        }
+
+        [Fact]
+        public async Task StateChangesMeasurementUpdatesAndScriptStepsReachTheDeviceTheyName()
+        {
+            var sequence = Sequence.CreateDefault(DeviceType.Motion);
+            sequence.AddChild(new StaticOperation { Duration = 10 });
+            sequence.AddChild(new DemagOperation());
+            var parameters = ParameterSet.CreateDefault();
+            parameters.IsDefault = true;
+            await _db.Save(async () =>
+            {
+                await _db.Sequences.CreateAsync(sequence);
+                parameters.DisplayParameterSet = DisplayParameterSet.CreateDefault();
+                parameters.Sequence = sequence;
+                await _db.Parameters.CreateAsync(parameters);
+            });
+            var first = await Plug("MO-1");
+            var second = await Plug("MO-2");
+            var demag = sequence.Children.OfType<DemagOperation>().Single();
+
+            _channel.Receive(new PacketStateChanged { SerialNumber = "MO-2", OldState = ProcessState.Idle, NewState = ProcessState.Processing });
+            _channel.Receive(new PacketMeasurementUpdate { SerialNumber = "MO-2", Accuracy = 4.5, Amplitude = 280, BeatError = 0.3, Increment = 12 });
+            _channel.Receive(new PacketScriptStep { SerialNumber = "MO-2", Value = demag.Index });
+            await Until(() => second.CurrentOperation != null);
+
+            Assert.Equal((ProcessState.Processing, true), (second.ProcessState, second.IsRunning));
+            Assert.Equal((4.5, 280.0, 0.3), (second.Accuracy, second.Amplitude, second.BeatError));
+            var point = Assert.Single(second.CurrentMeasurement.AllOmPoints);
+            Assert.Equal((4.5, 12u), (point.Accuracy, point.Timestamp));
+            Assert.Equal(demag.Id, Assert.IsType<DemagOperation>(second.CurrentOperation).Id);
+            Assert.Equal((ProcessState.Idle, 0.0), (first.ProcessState, first.Accuracy));
+            Assert.Null(first.CurrentMeasurement);
+            Assert.Null(first.CurrentOperation);
+        }
+
+        [Fact]
+        public async Task MeasurementCommandsAndScriptsSendThePacketsTheBackgroundProcessHandles()
+        {
+            await _service.SendMeasurementStart("AC-3");
+            await _service.SendMeasurementPause("AC-3", true);
+            await _service.SendMeasurementStop("AC-3");
+            await _service.SendScript("AC-3", "move(0, 90);");
+
+            Assert.Equal(new[] { typeof(PacketMeasurementStart), typeof(PacketMeasurementPause), typeof(PacketMeasurementStop), typeof(PacketRunScript) },
+                _channel.Sent.Select(p => p.GetType()));
+            Assert.All(_channel.Sent, p => Assert.Equal("AC-3", p.SerialNumber));
+            Assert.True(((PacketMeasurementPause)_channel.Sent[1]).Value);
+            Assert.Equal("move(0, 90);", ((PacketRunScript)_channel.Sent[3]).Value);
+        }
+
+        [Fact]
+        public async Task MM2000ReadingsUpdateTheModuleAndItsCommandsSendMM2000Packets()
+        {
+            _channel.Receive(new MM2000PacketHasDevice { HasDevice = true, SerialNumber = "1F8B8D9" });
+            await Until(() => _messages.OfType<MM2000DetectedMessage>().Any());
+            var module = _service.MM2000Module;
+            Assert.Equal(("1F8B8D9", true), (module.SerialNumber, module.ModuleFound));
+
+            _channel.Receive(new MM2000PacketDataInfoUpdate { Temperature = 31, TeslaValue = 120, CurrentState = MagnetizerStates.Stabilized, OutputVoltageValue = 40, MagnetizationProgress = 50, RemainingMagnetizationTimeSec = 5, IsRunning = true });
+            Assert.Equal((31.0, 120.0, MagnetizerStates.Stabilized, 40.0, 50.0, 5, true),
+                (module.Temperature, module.TeslaValue, module.State, module.PowerRatio, module.MagnetizationProgress, module.RemainingMagnetizationTimeSec, module.IsMagnetizing));
+            _channel.Receive(new MM2000PacketTeslaValue { TeslaValue = 80 });
+            Assert.Equal(80, module.TeslaValue);
+
+            module.MagnetizationData.Value = 200;
+            module.MagnetizationData.Duration = 10;
+            module.Voltage = 5;
+            await _service.SendMM2000StartRegulation();
+            await _service.SendVoltage();
+            await _service.SendMM2000SequenceUserValidation();
+
+            var regulation = _channel.Sent.OfType<MM2000PacketStartRegulation>().Single();
+            Assert.Equal((200.0, 10), (regulation.MagValue, regulation.Duration));
+            Assert.Equal(5, _channel.Sent.OfType<MM2000PacketVoltage>().Single().Voltage);
+            Assert.IsType<MM2000PacketSequenceUserValidation>(_channel.Sent.Last());
+        }
+
+        [Fact]
+        public async Task PacketsForADeviceThatIsNotPluggedChangeNothingAndAreLogged()
+        {
+            var device = await Plug("AC2-5");
+
+            _channel.Receive(new PacketMeasurementUpdate { SerialNumber = "AC2-9", Accuracy = 7 });
+            _channel.Receive(new PacketStateChanged { SerialNumber = "AC2-9", NewState = ProcessState.Processing });
+            _channel.Receive(new PacketDeviceUnplugged { SerialNumber = "AC2-9", Value = "" });
+            await Until(() => AppServices.Logger.Errors.Count(e => e.Contains("AC2-9")) == 2);
+
+            Assert.Equal((0.0, ProcessState.Idle), (device.Accuracy, device.ProcessState));
+            Assert.Same(device, Assert.Single(_service.GetDevices()));
+        }
+
+        private async Task<AccousticDevice> Plug(string serial)
+        {
+            _channel.Receive(new PacketDevicePlugged { SerialNumber = serial, Name = serial, DeviceType = DeviceType.Motion, AudioSupported = true });
+            await Until(() => _channel.Sent.OfType<PacketInitialize>().Any(p => p.SerialNumber == serial));
+            return _service.GetDevices().Single(d => d.SerialNumber == serial);
+        }
+
+        private static async Task Until(Func<bool> condition)
+        {
+            for (var i = 0; i < 200 && !condition(); i++)
+                await Task.Delay(25);
+            Assert.True(condition());
+        }
+
+        /// <summary>Passes each packet through the serializer and deserializer, as the app service connection does.</summary>
+        private class TestChannel : IChannel
+        {
+            public List<BasePacket> Sent { get; } = new List<BasePacket>();
+
+            public event EventHandler<BasePacket> PacketReceived;
+
+            public void Receive(BasePacket packet) => PacketReceived?.Invoke(this, Wire(packet));
+
+            public Task SendAsync<T>(T packet) where T : BasePacket
+            {
+                lock (Sent)
+                    Sent.Add(Wire(packet));
+                return Task.CompletedTask;
+            }
+
+            public async Task SendAsync<T>(IList<T> packets) where T : BasePacket
+            {
+                foreach (var packet in packets)
+                    await SendAsync(packet);
+            }
+
+            public Task<BasePacket> SendReceiveAsync<T>(T packet) where T : BasePacket => throw new NotSupportedException();
+
+            private static BasePacket Wire(BasePacket packet) => PacketDeserializer.Parse(PacketSerializer.Serialize(packet)).Deserialize();
+        }
+    }
+}
