@@ -225,5 +225,49 @@ namespace OneOf.Core.Models
         {
             TicTacAdded?.Invoke(this, value);
         }
+
+        private double? _magnetizationField;
+        /// <summary>
+        ///     Magnetic field at the watch, shown with the readings while one is known
+        /// </summary>
+        [NotMapped]
+        public double? MagnetizationField
+        {
+            get => _magnetizationField;
+            set => Set(ref _magnetizationField, value);
+        }
+
+        private double _percentInitialized;
+        /// <summary>
+        ///     Progress of the device's initialization, in percent
+        /// </summary>
+        [NotMapped]
+        public double PercentInitialized
+        {
+            get => _percentInitialized;
+            set => Set(ref _percentInitialized, value);
+        }
+
+        private int _currentIndex;
+        /// <summary>
+        ///     Index of the running operation in the current sequence's list of operations
+        /// </summary>
+        [NotMapped]
+        public int CurrentIndex
+        {
+            get => _currentIndex;
+            set => Set(ref _currentIndex, value);
+        }
+
+        private bool _fullDisplay;
+        /// <summary>
+        ///     The measurement table of the device's tile shows every column
+        /// </summary>
+        [NotMapped]
+        public bool FullDisplay
+        {
+            get => _fullDisplay;
+            set => Set(ref _fullDisplay, value);
+        }
     }
 }
