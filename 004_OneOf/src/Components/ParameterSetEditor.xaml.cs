@@ -87,6 +87,7 @@ namespace OneOf.Components
 
         public ParameterSetEditor()
         {
+            Escapements = Enum.GetValues(typeof(CommunicationApi.Enums.EscapementType)).Cast<CommunicationApi.Enums.EscapementType>().ToList();
             InitializeComponent();
 
             Loaded += ParameterSetEditor_Loaded;
