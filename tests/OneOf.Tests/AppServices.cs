@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection;
 using OneOf.Core.Database;
+using OneOf.Core.Database.Repositories;
 using OneOf.Core.Services;
 
 namespace OneOf.Tests
@@ -21,6 +22,18 @@ namespace OneOf.Tests
                 .AddSingleton<ILoggerService>(Logger)
                 .AddSingleton<IToastNotificationService>(Toasts)
                 .AddSingleton<ISequenceRepository>(new SequenceRepository(new AmbientDbContextLocator()))
+                // The view models' services (TestApp): the core's repositories over the file that
+                // TestApp.Database sets, and fakes for the services that need the background process.
+                .AddSingleton(TestApp.Native)
+                .AddSingleton(Fake<IMeasurementService>.Create())
+                .AddSingleton(Fake<IFileService>.Create())
+                .AddSingleton<IDbContextFactory, DbContextFactory>()
+                .AddSingleton<IDbContextScopeFactory, DbContextScopeFactory>()
+                .AddSingleton<IAmbientDbContextLocator, AmbientDbContextLocator>()
+                .AddSingleton<IWatchRepository, WatchRepository>()
+                .AddSingleton<IParameterRepository, ParameterRepository>()
+                .AddSingleton<IDisplayParameterRepository, DisplayParameterRepository>()
+                .AddSingleton<IMeasurementRepository, MeasurementRepository>()
                 .BuildServiceProvider());
             return true;
         });

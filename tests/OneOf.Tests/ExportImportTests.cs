@@ -19,7 +19,7 @@ namespace OneOf.Tests
     /// </summary>
     public class ExportImportTests : IDisposable
     {
-        private readonly Database _db = new Database();
+        private readonly TestApp.Database _db = new TestApp.Database();
 
         public void Dispose() => _db.Dispose();
 

@@ -20,7 +20,7 @@ namespace OneOf.Tests
     /// </summary>
     public class ListJobTests : IDisposable
     {
-        private readonly Database _db = new Database();
+        private readonly TestApp.Database _db = new TestApp.Database();
 
         public void Dispose() => _db.Dispose();
 

@@ -13,7 +13,7 @@ namespace OneOf.Tests
     /// <summary>H0/H24 and NIHS results over a watch's measurements stored and read back as the callers do.</summary>
     public class ResultJobTests : IDisposable
     {
-        private readonly Database _db = new Database();
+        private readonly TestApp.Database _db = new TestApp.Database();
 
         public void Dispose() => _db.Dispose();
 

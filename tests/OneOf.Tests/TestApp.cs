@@ -7,11 +7,8 @@ using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
-using Microsoft.Extensions.DependencyInjection;
 using OneOf.Core.Database;
-using OneOf.Core.Database.Repositories;
 using OneOf.Core.Helpers;
-using OneOf.Core.Repositories;
 using OneOf.Core.Services;
 using Xunit;
 
@@ -21,36 +18,20 @@ using Xunit;
 namespace OneOf.Tests
 {
     /// <summary>
-    /// Ioc.Default configured once, as App.ConfigureServices does, with the core's repositories over
-    /// a local SQLite file; the services that need WinRT or the background process are fakes. Each
-    /// test class takes a fresh migrated file through <see cref="Database"/>.
+    /// The view models resolve their services through Ioc.Default, configured once for the
+    /// assembly by AppServices: the core's repositories over a local SQLite file and fakes for the
+    /// services that need WinRT or the background process. Each test class takes a fresh migrated
+    /// file through <see cref="Database"/>.
     /// </summary>
     public static class TestApp
     {
-        public static readonly Settings Settings = new Settings();
         public static readonly IH2iService Native = Fake<IH2iService>.Create();
 
-        static TestApp()
+        public static T Get<T>() where T : class
         {
-            var services = new ServiceCollection();
-            services.AddSingleton<ILoggerService>(Fake<ILoggerService>.Create());
-            services.AddSingleton<ISettingsService>(Settings);
-            services.AddSingleton(Native);
-            services.AddSingleton(Fake<IMeasurementService>.Create());
-            services.AddSingleton(Fake<IFileService>.Create());
-            services.AddSingleton<IDbContextFactory, DbContextFactory>();
-            services.AddSingleton<IDbContextScopeFactory, DbContextScopeFactory>();
-            services.AddSingleton<IAmbientDbContextLocator, AmbientDbContextLocator>();
-            services.AddScoped<IWatchRepository, WatchRepository>();
-            services.AddScoped<IDeviceRepository, DeviceRepository>();
-            services.AddScoped<IParameterRepository, ParameterRepository>();
-            services.AddScoped<IDisplayParameterRepository, DisplayParameterRepository>();
-            services.AddScoped<IMeasurementRepository, MeasurementRepository>();
-            services.AddScoped<ISequenceRepository, SequenceRepository>();
-            Ioc.Default.ConfigureServices(services.BuildServiceProvider());
+            AppServices.Configure();
+            return Ioc.Default.GetRequiredService<T>();
         }
-
-        public static T Get<T>() => Ioc.Default.GetRequiredService<T>();
 
         /// <summary>Runs the action in a scope that it saves.</summary>
         public static async Task Save(Func<Task> action)
@@ -66,47 +47,27 @@ namespace OneOf.Tests
             using var scope = Get<IDbContextScopeFactory>().CreateReadOnly();
             return await query();
         }
-    }
 
-    /// <summary>A fresh SQLite file, migrated as the app's ConfigureDatabase does, used until disposed.</summary>
-    public class Database : IDisposable
-    {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "oneof-app-" + Guid.NewGuid());
-
-        public Database()
+        /// <summary>A fresh SQLite file, migrated as the app's ConfigureDatabase does, used until disposed.</summary>
+        public class Database : IDisposable
         {
-            Directory.CreateDirectory(_folder);
-            TestApp.Settings.SetAsync(SettingsItems.DatabaseIsLocal, true).Wait();
-            TestApp.Settings.SetAsync(SettingsItems.DatabaseHost, Path.Combine(_folder, "oneof.dat")).Wait();
-            using var dbContext = TestApp.Get<IDbContextFactory>().Create();
-            dbContext.Database.Migrate();
-        }
+            private readonly string _folder = Path.Combine(Path.GetTempPath(), "oneof-app-" + Guid.NewGuid());
 
-        public void Dispose()
-        {
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(_folder, true);
-        }
-    }
+            public Database()
+            {
+                Directory.CreateDirectory(_folder);
+                Get<ISettingsService>().SetAsync(SettingsItems.DatabaseIsLocal, true).Wait();
+                Get<ISettingsService>().SetAsync(SettingsItems.DatabaseHost, Path.Combine(_folder, "oneof.dat")).Wait();
+                using var dbContext = Get<IDbContextFactory>().Create();
+                dbContext.Database.Migrate();
+            }
 
-    public class Settings : ISettingsService
-    {
-        private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
-
-        public T Get<T>(string key) => GetOr(key, default(T));
-        public Task<T> GetAsync<T>(string key) => Task.FromResult(Get<T>(key));
-        public T GetOr<T>(string key, T defaultValue) => _values.TryGetValue(key, out var value) ? (T)value : defaultValue;
-        public bool GetOr(string key, bool defaultValue) => GetOr<bool>(key, defaultValue);
-        public Task<T> GetOrAsync<T>(string key, T defaultValue) => Task.FromResult(GetOr(key, defaultValue));
-        public Task<bool> GetOrAsync(string key, bool defaultValue) => Task.FromResult(GetOr(key, defaultValue));
-        public T GetOrNonNullable<T>(string key, T defaultValue) => GetOr(key, defaultValue);
-        public Task<T> GetOrNonNullableAsync<T>(string key, T defaultValue) => GetOrAsync(key, defaultValue);
-        public Task SetAsync<T>(string key, T value)
-        {
-            _values[key] = value;
-            return Task.CompletedTask;
+            public void Dispose()
+            {
+                SqliteConnection.ClearAllPools();
+                Directory.Delete(_folder, true);
+            }
         }
-        public string GetDataPath() => Path.GetTempPath();
     }
 
     /// <summary>
