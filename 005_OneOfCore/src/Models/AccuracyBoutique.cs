@@ -7,6 +7,8 @@ namespace OneOf.Core.Models
         public AccuracyBoutique()
         {
             Type = DeviceType.Boutique;
+            // It demagnetizes the watch (PacketDemag, the sequences' demag step)
+            DemagCapability = DemagCapability.Present;
         }
     }
 }

@@ -7,6 +7,8 @@ namespace OneOf.Core.Models
         public AccuracyMotion()
         {
             Type = DeviceType.Motion;
+            // Its motor turns the watch to each position
+            MovementCapability = MovementCapability.Full;
         }
     }
 }
