@@ -31,7 +31,7 @@ namespace OneOf.Services
 		/// <param name="serialNumber"></param>
 		private async Task StopProcessOnDevice(AccousticDevice device, string serialNumber)
 		{
-			((Device)device).StopMeasurement();
+			((Device)device).StopMeasurement(true);
 			device.ProcessState = ProcessState.Failed;
 			ShowFail(serialNumber);
 
@@ -48,7 +48,7 @@ namespace OneOf.Services
 		/// <param name="wasMagnetizing"></param>
 		private async Task SendStopProcessOnDevice(AccousticDevice device, string serialNumber, bool wasMagnetizing)
 		{
-			((Device)device).StopMeasurement();
+			((Device)device).StopMeasurement(true);
 			device.ProcessState = ProcessState.Finished;
 			ShowSuccess(serialNumber);
 
@@ -124,6 +124,8 @@ namespace OneOf.Services
 
 		private async Task OnReceiveCurrentStep(AccousticDevice device, PacketScriptStep packet)
 		{
+			// A step reported means the device's script runs
+			device.IsSequenceRunning = true;
 			await SetCurrentStepAsync(packet);
 			_messenger.Send(SequenceStateChangedMessage.Stepped(device));
 		}

@@ -145,6 +145,7 @@ namespace OneOf.Services
                         Content = ex,
                         CloseButtonText = "Dialog_Ok".GetLocalized()
                     };
+                    await dialog.ShowAsync();
                     throw;
                 }
             }
