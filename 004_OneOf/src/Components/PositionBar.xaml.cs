@@ -217,7 +217,7 @@ namespace OneOf.Components
             dl.Enable(DisplayOrientation.All, false);
             foreach (var d in Devices.OfType<AccousticDevice>())
             {
-                dl.Enable(d.Orientation.DevicePosition, true);
+                dl.Enable(d.DevicePosition, true);
             }
 
             DialUpButton.IsChecked = dl[DevicePosition.DialUp];
@@ -256,7 +256,7 @@ namespace OneOf.Components
             dl.Enable(DisplayOrientation.All, false);
             foreach (var d in Devices.OfType<AccousticDevice>())
             {
-                dl.Enable(d.Orientation.DevicePosition, true);
+                dl.Enable(d.DevicePosition, true);
             }
             if (dl[position])
             {

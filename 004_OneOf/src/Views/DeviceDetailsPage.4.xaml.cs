@@ -8,6 +8,7 @@
  * hyperlink's clicks are passed on to the parameters bar view model.
  */
 using System;
+using System.Collections.Generic;
 using Microsoft.Toolkit.Uwp.UI.Controls;
 using Windows.Foundation;
 using Windows.UI.Xaml;
@@ -60,7 +61,7 @@ namespace OneOf.Views
         /// <summary>
         /// The accuracy page navigates here with the device and its own view model.
         /// </summary>
-        protected override void OnNavigatedTo(NavigationEventArgs e)
+        protected override async void OnNavigatedTo(NavigationEventArgs e)
         {
             if (e.Parameter is object[] parameters && parameters.Length >= 2)
             {
@@ -69,6 +70,12 @@ namespace OneOf.Views
             }
             ViewModel.IsActive = true;
             base.OnNavigatedTo(e);
+
+            // The parameter bar lists the sets, then edits the one of this device, as the accuracy page
+            // does for its selection.
+            await ViewModel.ParametersBarViewModel.LoadData();
+            ViewModel.ParametersBarViewModel.SelectedDevices = new List<AccousticDevice> { ViewModel.SelectedDevice };
+            ViewModel.UpdateButtons();
         }
 
         protected override void OnNavigatedFrom(NavigationEventArgs e)
@@ -84,7 +91,8 @@ namespace OneOf.Views
         private void BuildLayout()
         {
             // Panneau des paramètres
-            var parameterSetsComboBox = new ComboBox();
+            var parameterSetsComboBox = new ComboBox { DisplayMemberPath = "Name" };
+            Bind(parameterSetsComboBox, ItemsControl.ItemsSourceProperty, "ViewModel.ParametersBarViewModel.ParameterSets");
             // TwoWay, so a choice made in the combo box is written back to SelectedParameterSet,
             // and changes made by the view model show up in the box.
             Bind(parameterSetsComboBox, Selector.SelectedItemProperty, "ViewModel.ParametersBarViewModel.SelectedParameterSet", BindingMode.TwoWay);
@@ -96,9 +104,29 @@ namespace OneOf.Views
             var revertText = new TextBlock();
             revertText.Inlines.Add(revertLink);
 
+            var copyButton = new Button { Content = "Copy" };
+            Bind(copyButton, ButtonBase.CommandProperty, "ViewModel.CreateParameterCopyCommand", BindingMode.OneTime);
+
+            // The device's settings, as the accuracy page's parameter bar edits them
+            var parameterSetEditor = new ParameterSetEditor();
+            Bind(parameterSetEditor, ParameterSetEditor.SelectedParameterSetProperty, "ViewModel.ParametersBarViewModel.SelectedParameterSet");
+            Bind(parameterSetEditor, ParameterSetEditor.DisplayParameterSetsProperty, "ViewModel.ParametersBarViewModel.DisplayParameterSets");
+            Bind(parameterSetEditor, ParameterSetEditor.SequencesProperty, "ViewModel.ParametersBarViewModel.Sequences");
+            Bind(parameterSetEditor, ParameterSetEditor.WatchesProperty, "ViewModel.ParametersBarViewModel.Watches");
+            Bind(parameterSetEditor, ParameterSetEditor.DevicesProperty, "ViewModel.ParametersBarViewModel.SelectedDevices");
+            // Locked by the administrator, as on the accuracy page
+            BindingOperations.SetBinding(parameterSetEditor, Control.IsEnabledProperty, new Binding
+            {
+                Source = AdminRightManager.AdminRightManager.Instance,
+                Path = new PropertyPath(nameof(AdminRightManager.AdminRightManager.IsLocked)),
+                Converter = FindConverter("BoolInverterConverter")
+            });
+
             var parametersPane = new StackPanel();
             parametersPane.Children.Add(parameterSetsComboBox);
+            parametersPane.Children.Add(copyButton);
             parametersPane.Children.Add(revertText);
+            parametersPane.Children.Add(parameterSetEditor);
 
             // En-tête de l'appareil
             var deviceNameText = new TextBlock();
@@ -139,6 +167,7 @@ namespace OneOf.Views
             // Positions
             var positionBar = new PositionBar();
             Bind(positionBar, PositionBar.DevicesProperty, "ViewModel.Devices");
+            positionBar.PositionClick += async (sender, e) => await ViewModel.MoveTo(e.Position);
 
             var doneButton = new Button();
             // OneTime reads the command object once, when the binding is created; if the view
@@ -296,10 +325,11 @@ namespace OneOf.Views
             Bind(stopButton, Control.IsEnabledProperty, "ViewModel.IsSequenceStoppable");
             commandBar.PrimaryCommands.Add(stopButton);
 
-            for (int i = 0; i < 5; i++)
+            foreach (var page in new[] { DeviceDetailsSelectedPage.Scope, DeviceDetailsSelectedPage.History, DeviceDetailsSelectedPage.TicTac, DeviceDetailsSelectedPage.Radar, DeviceDetailsSelectedPage.Sequence })
             {
-                var pageButton = new AppBarToggleButton();
+                var pageButton = new AppBarToggleButton { CommandParameter = page };
                 Bind(pageButton, ButtonBase.CommandProperty, "ViewModel.ChangePageCommand", BindingMode.OneTime);
+                Bind(pageButton, ToggleButton.IsCheckedProperty, "ViewModel.SelectedPageIndex", converterKey: "EnumToBooleanConverter", converterParameter: page.ToString());
                 commandBar.PrimaryCommands.Add(pageButton);
             }
 
