@@ -23,9 +23,9 @@ namespace OneOf.Tests
                 .AddSingleton<IToastNotificationService>(Toasts)
                 .AddSingleton<ISequenceRepository>(new SequenceRepository(new AmbientDbContextLocator()))
                 // The view models' services (TestApp): the core's repositories over the file that
-                // TestApp.Database sets, and fakes for the services that need the background process.
+                // TestApp.Database sets, the measurements' saving, and fakes for the services that need the background process.
                 .AddSingleton(TestApp.Native)
-                .AddSingleton(Fake<IMeasurementService>.Create())
+                .AddSingleton<IMeasurementService>(new OneOf.Services.MeasurementService(Logger))
                 .AddSingleton(Fake<IFileService>.Create())
                 .AddSingleton<IDbContextFactory, DbContextFactory>()
                 .AddSingleton<IDbContextScopeFactory, DbContextScopeFactory>()

@@ -78,13 +78,19 @@ namespace OneOf.Tests
     {
         public List<string> Calls { get; } = new List<string>();
 
+        /// <summary>The arguments of each call, in the order of <see cref="Calls"/>; lists as they were then.</summary>
+        public List<object[]> Args { get; } = new List<object[]>();
+
         public static T Create() => DispatchProxy.Create<T, Fake<T>>();
 
         public static List<string> CallsOf(T fake) => ((Fake<T>)(object)fake).Calls;
 
+        public static List<object[]> ArgsOf(T fake) => ((Fake<T>)(object)fake).Args;
+
         protected override object Invoke(MethodInfo method, object[] args)
         {
             Calls.Add(method.Name);
+            Args.Add(args.Select(a => a is System.Collections.IList list ? list.Cast<object>().ToList() : a).ToArray());
             var type = method.ReturnType;
             if (type == typeof(Task))
                 return Task.CompletedTask;

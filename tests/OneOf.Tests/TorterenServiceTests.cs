@@ -140,6 +140,21 @@ namespace OneOf.Tests
         }
 
         [Fact]
+        public async Task AReportedStepMarksTheSequenceRunningUntilItsScriptSucceedsThenTheMotionDeviceParks()
+        {
+            var device = await Plug("MO-3");
+
+            _channel.Receive(new PacketScriptStep { SerialNumber = "MO-3", Value = 0 });
+            await Until(() => device.IsSequenceRunning);
+            _channel.Receive(new PacketScriptSuccess { SerialNumber = "MO-3" });
+            await Until(() => !device.IsSequenceRunning);
+
+            Assert.Equal(ProcessState.Finished, device.ProcessState);
+            var park = Assert.Single(_channel.Sent.OfType<PacketPosition>());
+            Assert.Equal(("MO-3", 0, 0), (park.SerialNumber, park.Alpha, park.Beta));
+        }
+
+        [Fact]
         public async Task PacketsForADeviceThatIsNotPluggedChangeNothingAndAreLogged()
         {
             var device = await Plug("AC2-5");
