@@ -81,6 +81,8 @@ namespace OneOf.Tests
             var first = await Plug("MO-1");
             var second = await Plug("MO-2");
             var demag = sequence.Children.OfType<DemagOperation>().Single();
+            var redrawn = 0;
+            second.PropertyChanged += (s, e) => redrawn += e.PropertyName == nameof(Device.MySelf) ? 1 : 0;
 
             _channel.Receive(new PacketStateChanged { SerialNumber = "MO-2", OldState = ProcessState.Idle, NewState = ProcessState.Processing });
             _channel.Receive(new PacketMeasurementUpdate { SerialNumber = "MO-2", Accuracy = 4.5, Amplitude = 280, BeatError = 0.3, Increment = 12 });
@@ -89,6 +91,8 @@ namespace OneOf.Tests
 
             Assert.Equal((ProcessState.Processing, true), (second.ProcessState, second.IsRunning));
             Assert.Equal((4.5, 280.0, 0.3), (second.Accuracy, second.Amplitude, second.BeatError));
+            // The tile's status and reading colours are drawn again after each
+            Assert.Equal(2, redrawn);
             var point = Assert.Single(second.CurrentMeasurement.AllOmPoints);
             Assert.Equal((4.5, 12u), (point.Accuracy, point.Timestamp));
             Assert.Equal(demag.Id, Assert.IsType<DemagOperation>(second.CurrentOperation).Id);

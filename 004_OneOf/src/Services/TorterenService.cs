@@ -184,6 +184,8 @@ namespace OneOf.Services
             await OneOfUtils.DispatchToUIAsync(() =>
             {
                 device.ProcessState = newState;
+                // The status colour of the device's tile and details page is drawn from the whole device
+                device.UpdateMyself();
                 if (device.IsWorking)
                 {
                     device.StartMeasurement();
@@ -214,6 +216,8 @@ namespace OneOf.Services
                     OperationIndex = device.CurrentOperation?.Index,
                     MagField = _mm2000Module?.TeslaValue
                 });
+                // The readings' colours (in or out of tolerance) are drawn from the whole device
+                device.UpdateMyself();
             }, data);
         }
 
