@@ -260,6 +260,19 @@ namespace OneOf.Views
             // OneWay only: clicking an operation in the list does not change CurrentIndex, and the
             // next CurrentIndex change from the device moves the selection back.
             Bind(operationsList, Selector.SelectedIndexProperty, "ViewModel.SelectedDevice.CurrentIndex");
+            // Each step drawn with the page's template of its kind
+            operationsList.ItemTemplateSelector = new Helpers.OperationTemplateSelector
+            {
+                StaticOperationDataTemplate = StaticOperationTemplate,
+                ContinuousRotationOperationDataTemplate = ContinuousOperationTemplate,
+                DemagDataTemplate = DemagOperationTemplate,
+                ResetMeasurementDataTemplate = ResetMeasurementOperationTemplate,
+                MM2000MagDataTemplate = magnetizationTemplate,
+                MM2000DemagDataTemplate = demagTemplate,
+                MM2000WatchPlacementDataTemplate = watchPlacementTemplate,
+                MM2000MagMeasureDataTemplate = MM2000MagnetizedMeasureTemplate,
+                MM2000PauseDataTemplate = MM2000PauseTemplate
+            };
 
             var sequencePanel = new DockPanel();
             sequencePanel.Children.Add(sequenceNameText);
