@@ -11,6 +11,7 @@ using OneOf.Core.Helpers;
 using OneOf.Core.Services;
 using OneOf.Helpers;
 using OneOf.Services;
+using OneOf.Views;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -84,7 +85,7 @@ namespace OneOf.AdminRightManager
         private async Task<string> AskPassword()
         {
             var input = new PasswordBox();
-            var dialog = new ContentDialog()
+            var dialog = new AdminRightManagerDialog()
             {
                 Title = "RightsAskPassword_Title".GetLocalized(),
                 Content = input,
