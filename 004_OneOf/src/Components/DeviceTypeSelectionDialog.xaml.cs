@@ -38,7 +38,7 @@ namespace OneOf.Components
         }
 
         /// <summary>
-        /// Only Set writes this, so it stays Unknown if the dialog closes without a device button
+        /// Only Set writes this, so it stays Invalid if the dialog closes without a device button
         /// being clicked.
         /// </summary>
         public DeviceType SelectedType { get; private set; } = DeviceType.Invalid;

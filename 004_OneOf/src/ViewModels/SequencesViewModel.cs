@@ -170,7 +170,7 @@ namespace OneOf.ViewModels
             await dialog.ShowAsync();
 
             DeviceType selectedType = dialog.SelectedType;
-            // A None result ends Add with nothing created or saved.
+            // An Invalid result (dialog closed without a choice) ends Add with nothing created or saved.
             if (selectedType == DeviceType.Invalid)
             {
                 return;
