@@ -11,6 +11,7 @@ using OneOf.Core.Models;
 using OneOf.Core.Tests;
 using OneOf.Helpers;
 using OneOf.Services;
+using OneOf.ViewModels;
 using Xunit;
 
 namespace OneOf.Tests
@@ -137,6 +138,21 @@ namespace OneOf.Tests
             Assert.Equal((200.0, 10), (regulation.MagValue, regulation.Duration));
             Assert.Equal(5, _channel.Sent.OfType<MM2000PacketVoltage>().Single().Voltage);
             Assert.IsType<MM2000PacketSequenceUserValidation>(_channel.Sent.Last());
+        }
+
+        [Fact]
+        public async Task AudioOutputChosenInSettingsIsTheOneSelectedWhenTheBackgroundProcessListsTheOutputs()
+        {
+            var settings = new SettingsViewModel();
+            settings.SelectedAudioOutput = "Speakers";
+            await settings.ToggleDebugMode(true);
+            Assert.True(new ParametersDetailViewModel().IsDebugMode);
+            await settings.ToggleDebugMode(false);
+
+            _channel.Receive(new PacketUpdateExistingAudioRender { AudioDevicesList = "Headphones;Speakers", DefaultAudioDeviceName = "Headphones" });
+            await Until(() => _channel.Sent.OfType<PacketSelectAudioRender>().Any());
+
+            Assert.Equal("Speakers", _channel.Sent.OfType<PacketSelectAudioRender>().Single().SelectedAudioRender);
         }
 
         [Fact]
