@@ -62,7 +62,7 @@ namespace OneOf.Views
         {
         }
 
-        private void WatchesDetailControl_Loaded(object sender, RoutedEventArgs e)
+        private async void WatchesDetailControl_Loaded(object sender, RoutedEventArgs e)
         {
             // Only the label and detailed report items use the system print UI, so only they are
             // hidden. Ticket printing goes through a device picker and stays available.
@@ -80,6 +80,15 @@ namespace OneOf.Views
             MeasurementsListView.SelectionChanged += ListView_SelectionChanged;
             _printHelper = ShellPage.PrintHelper;
             ViewModel.IsActive = true;
+
+            // The details template is built for the first watch selected, after the list broadcast
+            // it, so that watch is taken from the template's DataContext.
+            if (ViewModel.SelectedWatch == null && DataContext is Watch watch)
+            {
+                ViewModel.SelectedWatch = watch;
+                watch.StartTracking();
+                await ViewModel.LoadData();
+            }
         }
 
         private async void NIHSButton_Click(object sender, RoutedEventArgs e)
