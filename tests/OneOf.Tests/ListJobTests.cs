@@ -99,7 +99,7 @@ namespace OneOf.Tests
         }
 
         [Fact]
-        public async Task WatchesAreListedCreatedAndSearchedByNameAndMeasurementDate()
+        public async Task WatchesAreListedCreatedDuplicatedAndSearchedByNameAndMeasurementDate()
         {
             var measured = new Watch { Name = "Daytona" };
             await TestApp.Save(async () =>
@@ -118,6 +118,10 @@ namespace OneOf.Tests
             await list.AddCommand.ExecuteAsync(null);
             Assert.Equal("My watch", list.Selected.Name);
             Assert.NotNull(await TestApp.Read(() => TestApp.Get<IWatchRepository>().GetByIdAsync(list.Selected.Id)));
+            var created = list.Selected;
+            await list.DuplicateCommand.ExecuteAsync(null);
+            Assert.NotEqual(created.Id, list.Selected.Id);
+            Assert.Equal("My watch", (await TestApp.Read(() => TestApp.Get<IWatchRepository>().GetByIdAsync(list.Selected.Id))).Name);
 
             list.SearchText = "dayt";
             await list.SearchCommand.ExecuteAsync(null);
@@ -130,7 +134,7 @@ namespace OneOf.Tests
             Assert.Equal(new[] { "Daytona" }, list.Watches.Select(w => w.Name));
 
             await list.ClearSearchCommand.ExecuteAsync(null);
-            Assert.Equal(2, list.Watches.Count);
+            Assert.Equal(3, list.Watches.Count);
         }
     }
 }
