@@ -4,6 +4,7 @@
  */
 using System;
 
+using OneOf.Core.Models;
 using OneOf.ViewModels;
 
 using Windows.UI.Xaml;
@@ -29,6 +30,14 @@ public sealed partial class ParametersDetailControl : UserControl
     private void ParametersDetailControl_Loaded(object sender, RoutedEventArgs e)
     {
         ViewModel.IsActive = true;
+
+        // The details template is built for the first set selected, after the list broadcast it,
+        // so that set is taken from the template's DataContext.
+        if (ViewModel.SelectedParameterSet == null && DataContext is ParameterSet set)
+        {
+            ViewModel.SelectedParameterSet = set;
+            set.StartTracking();
+        }
     }
 
     private async void ParametersDetailControl_Unloaded(object sender, RoutedEventArgs e)

@@ -1,8 +1,10 @@
 using System.Linq;
+using CommunityToolkit.Mvvm.Messaging.Messages;
 using OneOf.Core.Models;
 using OneOf.ViewModels;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
+using Windows.UI.Xaml.Media;
 
 namespace OneOf.Views
 {
@@ -35,6 +37,20 @@ namespace OneOf.Views
         private void SequencesDetailControl_Loaded(object sender, RoutedEventArgs e)
         {
             ViewModel.IsActive = true;
+
+            // The details template is built for the first sequence selected, after the list
+            // broadcast it, so that selection is passed on from the list found above.
+            if (ViewModel.SelectedSequence == null && DataContext is Sequence sequence)
+            {
+                for (var parent = VisualTreeHelper.GetParent(this); parent != null; parent = VisualTreeHelper.GetParent(parent))
+                {
+                    if (parent is FrameworkElement { DataContext: SequencesViewModel list })
+                    {
+                        ViewModel.Receive(new PropertyChangedMessage<Sequence>(list, nameof(list.Selected), null, sequence));
+                        break;
+                    }
+                }
+            }
         }
 
         private void SequencesDetailControl_Unloaded(object sender, RoutedEventArgs e)
