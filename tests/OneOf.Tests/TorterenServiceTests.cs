@@ -11,6 +11,7 @@ using OneOf.Core.Models;
 using OneOf.Core.Tests;
 using OneOf.Helpers;
 using OneOf.Services;
+using OneOf.ViewModels;
 using Xunit;
 
 namespace OneOf.Tests
@@ -156,6 +157,21 @@ namespace OneOf.Tests
             Assert.Equal(ProcessState.Finished, device.ProcessState);
             var park = Assert.Single(_channel.Sent.OfType<PacketPosition>());
             Assert.Equal(("MO-3", 0, 0), (park.SerialNumber, park.Alpha, park.Beta));
+        }
+
+        [Fact]
+        public async Task AudioOutputChosenInSettingsIsTheOneSelectedWhenTheBackgroundProcessListsTheOutputs()
+        {
+            var settings = new SettingsViewModel();
+            settings.SelectedAudioOutput = "Speakers";
+            await settings.ToggleDebugMode(true);
+            Assert.True(new ParametersDetailViewModel().IsDebugMode);
+            await settings.ToggleDebugMode(false);
+
+            _channel.Receive(new PacketUpdateExistingAudioRender { AudioDevicesList = "Headphones;Speakers", DefaultAudioDeviceName = "Headphones" });
+            await Until(() => _channel.Sent.OfType<PacketSelectAudioRender>().Any());
+
+            Assert.Equal("Speakers", _channel.Sent.OfType<PacketSelectAudioRender>().Single().SelectedAudioRender);
         }
 
         [Fact]
