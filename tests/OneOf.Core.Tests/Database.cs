@@ -77,7 +77,8 @@ namespace OneOf.Core.Tests
             Directory.Delete(_folder, true);
         }
 
-        private class Settings : ISettingsService
+        /// <summary>Settings kept in memory; the app tests share it through the linked file.</summary>
+        internal class Settings : ISettingsService
         {
             private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
             private readonly string _dataPath;

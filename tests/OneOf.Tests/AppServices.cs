@@ -18,7 +18,7 @@ namespace OneOf.Tests
         private static readonly Lazy<bool> Configured = new Lazy<bool>(() =>
         {
             Ioc.Default.ConfigureServices(new ServiceCollection()
-                .AddSingleton<ISettingsService, Settings>()
+                .AddSingleton<ISettingsService>(new OneOf.Core.Tests.Database.Settings(""))
                 .AddSingleton<ILoggerService>(Logger)
                 .AddSingleton<IToastNotificationService>(Toasts)
                 .AddSingleton<ISequenceRepository>(new SequenceRepository(new AmbientDbContextLocator()))
@@ -69,26 +69,6 @@ namespace OneOf.Tests
             {
                 lock (this) Add((title, message));
             }
-        }
-
-        private class Settings : ISettingsService
-        {
-            private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
-
-            public T Get<T>(string key) => GetOr(key, default(T));
-            public Task<T> GetAsync<T>(string key) => Task.FromResult(Get<T>(key));
-            public T GetOr<T>(string key, T defaultValue) => _values.TryGetValue(key, out var value) ? (T)value : defaultValue;
-            public bool GetOr(string key, bool defaultValue) => GetOr<bool>(key, defaultValue);
-            public Task<T> GetOrAsync<T>(string key, T defaultValue) => Task.FromResult(GetOr(key, defaultValue));
-            public Task<bool> GetOrAsync(string key, bool defaultValue) => Task.FromResult(GetOr(key, defaultValue));
-            public T GetOrNonNullable<T>(string key, T defaultValue) => GetOr(key, defaultValue);
-            public Task<T> GetOrNonNullableAsync<T>(string key, T defaultValue) => GetOrAsync(key, defaultValue);
-            public Task SetAsync<T>(string key, T value)
-            {
-                _values[key] = value;
-                return Task.CompletedTask;
-            }
-            public string GetDataPath() => "";
         }
     }
 }

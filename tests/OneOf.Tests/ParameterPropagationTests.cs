@@ -25,7 +25,7 @@ namespace OneOf.Tests
     public class ParameterPropagationTests : IDisposable
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "oneof-app-" + Guid.NewGuid());
-        private readonly MemorySettings _settings = new MemorySettings();
+        private readonly OneOf.Core.Tests.Database.Settings _settings = new OneOf.Core.Tests.Database.Settings(Path.GetTempPath());
         private readonly IDbContextScopeFactory _scopes;
         private readonly ParameterRepository _parameters;
         private readonly DisplayParameterRepository _displayParameters;
@@ -149,26 +149,6 @@ namespace OneOf.Tests
 
                 return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
             }
-        }
-
-        private class MemorySettings : ISettingsService
-        {
-            private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
-
-            public T Get<T>(string key) => GetOr(key, default(T));
-            public Task<T> GetAsync<T>(string key) => Task.FromResult(Get<T>(key));
-            public T GetOr<T>(string key, T defaultValue) => _values.TryGetValue(key, out var value) ? (T)value : defaultValue;
-            public bool GetOr(string key, bool defaultValue) => GetOr<bool>(key, defaultValue);
-            public Task<T> GetOrAsync<T>(string key, T defaultValue) => Task.FromResult(GetOr(key, defaultValue));
-            public Task<bool> GetOrAsync(string key, bool defaultValue) => Task.FromResult(GetOr(key, defaultValue));
-            public T GetOrNonNullable<T>(string key, T defaultValue) => GetOr(key, defaultValue);
-            public Task<T> GetOrNonNullableAsync<T>(string key, T defaultValue) => GetOrAsync(key, defaultValue);
-            public Task SetAsync<T>(string key, T value)
-            {
-                _values[key] = value;
-                return Task.CompletedTask;
-            }
-            public string GetDataPath() => Path.GetTempPath();
         }
     }
 }
