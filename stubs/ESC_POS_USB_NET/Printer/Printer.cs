@@ -27,11 +27,6 @@ namespace ESC_POS_USB_NET.Printer
 
         public string PrinterName { get; }
 
-        /// <summary>
-        /// The document built since the last Clear.
-        /// </summary>
-        public string Document => document.ToString();
-
         public void Append(string value)
         {
             document.Append(value).Append('\n');
