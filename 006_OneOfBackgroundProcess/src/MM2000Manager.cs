@@ -49,7 +49,6 @@ namespace MM2000Module.Services
         private MagnetizationSlopeStyle _slopeStyle;
         private MagnetizationType _magType;
         private double _increment;
-        private double _target;
         private double _voltage;
         private DateTime _rampStart;
         private DateTime _stabilizedAt;
@@ -146,23 +145,23 @@ namespace MM2000Module.Services
             lock (_lock)
             {
                 var tesla = _mm2000.TeslaValue;
+                double target = 0;
                 switch (_state)
                 {
                     case MagnetizerStates.RampUp:
-                        _target = RampTarget();
-                        if (_target == _magValue && Math.Abs(_magValue - tesla) <= RegulationTolerance)
+                        target = RampTarget();
+                        if (target == _magValue && Math.Abs(_magValue - tesla) <= RegulationTolerance)
                         {
                             _stabilizedAt = DateTime.Now;
                             SetState(MagnetizerStates.Stabilized);
                         }
                         break;
                     case MagnetizerStates.Stabilized:
-                        _target = _magValue;
+                        target = _magValue;
                         if (DateTime.Now >= _stabilizedAt.AddSeconds(_duration))
                             SetState(MagnetizerStates.RampDown);
                         break;
                     case MagnetizerStates.RampDown:
-                        _target = 0;
                         if (Math.Abs(tesla) <= RegulationTolerance)
                         {
                             _voltage = 0;
@@ -174,7 +173,7 @@ namespace MM2000Module.Services
 
                 if (IsRegulating())
                 {
-                    _voltage = Math.Clamp(_voltage + RegulationGain * (_target - tesla), -MM2000.CONSIGN_MAX, MM2000.CONSIGN_MAX);
+                    _voltage = Math.Clamp(_voltage + RegulationGain * (target - tesla), -MM2000.CONSIGN_MAX, MM2000.CONSIGN_MAX);
                     _mm2000.SetVoltage(_voltage);
                 }
 
