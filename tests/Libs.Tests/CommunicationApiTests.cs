@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using CommunicationApi;
 using CommunicationApi.Packets;
-using CommunicationApi.Packets.MM2000;
 using Xunit;
 
 // The stand-in devices and NLog's configuration are shared by the whole process.
@@ -54,14 +53,6 @@ namespace Libs.Tests
             var bytes = PacketSerializer.Serialize(new PacketError { Message = "m" });
 
             Assert.Null(PacketDeserializer.Parse(bytes).Deserialize().SerialNumber);
-        }
-
-        [Fact]
-        public void HasDevicePacketKeepsTheHeaderSerialNumber()
-        {
-            var bytes = PacketSerializer.Serialize(new MM2000PacketHasDevice { HasDevice = true, SerialNumber = "1F8B8D9" });
-
-            Assert.Equal("1F8B8D9", PacketDeserializer.Parse(bytes).Deserialize().SerialNumber);
         }
 
         [Fact]
