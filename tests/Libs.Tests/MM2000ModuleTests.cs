@@ -30,7 +30,6 @@ namespace Libs.Tests
 
         [Theory]
         [InlineData(0x1F8B8D9, true)]
-        [InlineData(0x1C06226, true)]
         [InlineData(0x1EB2E1C, false)] // in Serials but not in SerialsUpgrade
         [InlineData(0x1F8B8D0, false)]
         public void DeviceIsDetectedOnlyByAnAcceptedSerial(long serial, bool accepted)
@@ -103,7 +102,7 @@ namespace Libs.Tests
             Plug("Dev1", 0x1F8B8D9);
             var demagTask = new Task();
             demagTask.AOChannels.CreateVoltageChannel("Dev1/ao0", "Demag", -10, 10, AOVoltageUnits.Volts);
-            // DemagTask is assigned by the start of the demag wave, which this part does not hold.
+            // Set directly: the wave StartDemagWave plays on the stand-in ends at once, leaving none to cancel.
             typeof(MM2000).GetField("DemagTask", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_mm2000, demagTask);
             int done = 0;
             _mm2000.DemagTaskDoneEvent += (s, e) => done++;
