@@ -42,9 +42,7 @@ namespace OneOf.Tests
         }
 
         /// <summary>The arguments of each recorded call of the device service to the named method.</summary>
-        private static List<object[]> Sent(string method) =>
-            Fake<IH2iService>.CallsOf(TestApp.Native).Select((name, i) => (name, i)).Where(c => c.name == method)
-                .Select(c => Fake<IH2iService>.ArgsOf(TestApp.Native)[c.i]).ToList();
+        private static List<object[]> Sent(string method) => Fake<IH2iService>.ArgsOf(TestApp.Native, method);
 
         private static async Task<ParameterSet> StoredSet(string name, Watch watch = null, Sequence sequence = null)
         {

@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.Messaging;
-using Microsoft.Data.Sqlite;
-using Microsoft.EntityFrameworkCore;
-using OneOf.Core.Database;
-using OneOf.Core.Database.Repositories;
 using OneOf.Core.Helpers;
 using OneOf.Core.Models;
 using OneOf.Core.Services;
+using OneOf.Core.Tests;
 using OneOf.Helpers;
 using OneOf.Services;
 using Xunit;
@@ -24,48 +20,27 @@ namespace OneOf.Tests
     /// </summary>
     public class ParameterPropagationTests : IDisposable
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "oneof-app-" + Guid.NewGuid());
-        private readonly OneOf.Core.Tests.Database.Settings _settings = new OneOf.Core.Tests.Database.Settings(Path.GetTempPath());
-        private readonly IDbContextScopeFactory _scopes;
-        private readonly ParameterRepository _parameters;
-        private readonly DisplayParameterRepository _displayParameters;
+        private readonly Database _db = new Database();
+        private readonly Database.Settings _settings = new Database.Settings("");
         private readonly IH2iService _native = DispatchProxy.Create<IH2iService, NativeRecorder>();
         private readonly ParametersService _parametersService;
         private readonly TolerancesService _tolerancesService;
 
         public ParameterPropagationTests()
         {
-            Directory.CreateDirectory(_folder);
-            _settings.SetAsync(SettingsItems.DatabaseIsLocal, true).Wait();
-            _settings.SetAsync(SettingsItems.DatabaseHost, Path.Combine(_folder, "oneof.dat")).Wait();
-            var factory = new DbContextFactory(_settings, null);
-            using (var dbContext = factory.Create())
-            {
-                dbContext.Database.Migrate();
-            }
-
-            _scopes = new DbContextScopeFactory(factory);
-            var locator = new AmbientDbContextLocator();
-            _parameters = new ParameterRepository(locator);
-            _displayParameters = new DisplayParameterRepository(locator);
-            var logger = DispatchProxy.Create<ILoggerService, NativeRecorder>();
-            var sequenceService = new SequenceService(logger, _native, new SequenceRepository(locator), _scopes);
-            _parametersService = new ParametersService(logger, _native, sequenceService, _settings, _parameters, _scopes);
-            _tolerancesService = new TolerancesService(logger, _native, sequenceService, _parametersService, _settings, _parameters, _scopes);
+            var sequenceService = new SequenceService(AppServices.Logger, _native, _db.Sequences, _db.Scopes);
+            _parametersService = new ParametersService(AppServices.Logger, _native, sequenceService, _settings, _db.Parameters, _db.Scopes);
+            _tolerancesService = new TolerancesService(AppServices.Logger, _native, sequenceService, _parametersService, _settings, _db.Parameters, _db.Scopes);
         }
 
-        public void Dispose()
-        {
-            SqliteConnection.ClearAllPools();
-            Directory.Delete(_folder, true);
-        }
+        public void Dispose() => _db.Dispose();
 
         [Fact]
         public async Task ParameterSetIsSentToEachDeviceWhichTakesItsStoredCopyAndRemembersIt()
         {
             var set = ParameterSet.CreateDefault();
             set.Name = "Daily";
-            await Save(() => _parameters.CreateAsync(set));
+            await _db.Save(() => _db.Parameters.CreateAsync(set));
             var devices = new List<AccousticDevice> { new Accuracy2 { Id = 1, SerialNumber = "A1" }, new Accuracy2 { Id = 2, SerialNumber = "A2" } };
             ParameterSetUpdatedForVisualUpdate update = null;
             WeakReferenceMessenger.Default.Register<ParameterSetUpdatedForVisualUpdate>(this, (r, m) => update = m);
@@ -91,10 +66,10 @@ namespace OneOf.Tests
         {
             var edited = DisplayParameterSet.CreateDefault();
             var other = DisplayParameterSet.CreateDefault();
-            await Save(async () =>
+            await _db.Save(async () =>
             {
-                await _displayParameters.CreateAsync(edited);
-                await _displayParameters.CreateAsync(other);
+                await _db.DisplayParameters.CreateAsync(edited);
+                await _db.DisplayParameters.CreateAsync(other);
             });
             var copy = new DisplayParameterSet { Id = other.Id + 1, IsCopy = true, OriginalId = edited.Id };
             var user = new Accuracy2 { Id = 1, SerialNumber = "A1", CurrentParameterSet = new ParameterSet { DisplayParameterSet = copy } };
@@ -111,43 +86,19 @@ namespace OneOf.Tests
 
         private IEnumerable<(AccousticDevice Device, bool Differential)> Sent()
         {
-            return ((NativeRecorder)(object)_native).Calls
-                .Where(c => c.Name == nameof(IH2iService.SendParameterSet))
-                .Select(c => ((AccousticDevice)c.Args[0], (bool)c.Args[2]));
+            return Fake<IH2iService>.ArgsOf(_native, nameof(IH2iService.SendParameterSet))
+                .Select(args => ((AccousticDevice)args[0], (bool)args[2]));
         }
 
-        private async Task Save(Func<Task> action)
+        /// <summary>TestApp's recorder of the device service, answering GetDevices with the devices set.</summary>
+        public class NativeRecorder : Fake<IH2iService>
         {
-            using var scope = _scopes.Create();
-            await action();
-            await scope.SaveChangesAsync();
-        }
-
-        /// <summary>
-        /// Records every call; answers with completed tasks, the devices set for GetDevices, and
-        /// defaults otherwise.
-        /// </summary>
-        public class NativeRecorder : DispatchProxy
-        {
-            public List<AccousticDevice> Devices { get; set; }
-
-            public List<(string Name, object[] Args)> Calls { get; } = new List<(string, object[])>();
+            public List<AccousticDevice> Devices { get; set; } = new List<AccousticDevice>();
 
             protected override object Invoke(MethodInfo method, object[] args)
             {
-                Calls.Add((method.Name, args));
-                if (method.Name == nameof(IH2iService.GetDevices))
-                {
-                    return Devices ?? new List<AccousticDevice>();
-                }
-
-                var type = method.ReturnType;
-                if (type == typeof(Task))
-                {
-                    return Task.CompletedTask;
-                }
-
-                return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+                var result = base.Invoke(method, args);
+                return method.Name == nameof(IH2iService.GetDevices) ? Devices : result;
             }
         }
     }

@@ -1,6 +1,4 @@
 using System.Collections.ObjectModel;
-using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using CommunicationApi.Enums;
 using OneOf.Core.Database;
@@ -45,13 +43,13 @@ namespace OneOf.Tests
             // Save
             await TestApp.Save(() => repository.UpdateAsync(sequence, true));
 
-            var native = DispatchProxy.Create<IH2iService, ParameterPropagationTests.NativeRecorder>();
+            var native = Fake<IH2iService>.Create();
             var service = new SequenceService(AppServices.Logger, native, repository, TestApp.Get<IDbContextScopeFactory>());
             var module = new MM2000Module { State = MagnetizerStates.Ready, CurrentParameterSet = new ParameterSet { Sequence = created } };
             await service.StartSequence(new ObservableCollection<Device> { module });
 
-            var sent = ((ParameterPropagationTests.NativeRecorder)(object)native).Calls.Single(c => c.Name == nameof(IH2iService.SendMM2000Sequence));
-            Assert.Matches(@"signal_step\(1\);\s+static_action_magnetization_from_device\(60, .*, 120\);\s+signal_step\(2\);\s+static_action_mm2000_pause\(45\);", (string)sent.Args[0]);
+            var sent = Assert.Single(Fake<IH2iService>.ArgsOf(native, nameof(IH2iService.SendMM2000Sequence)));
+            Assert.Matches(@"signal_step\(1\);\s+static_action_magnetization_from_device\(60, .*, 120\);\s+signal_step\(2\);\s+static_action_mm2000_pause\(45\);", (string)sent[0]);
         }
     }
 }

@@ -87,6 +87,10 @@ namespace OneOf.Tests
 
         public static List<object[]> ArgsOf(T fake) => ((Fake<T>)(object)fake).Args;
 
+        /// <summary>The arguments of each recorded call to the named method.</summary>
+        public static List<object[]> ArgsOf(T fake, string method) =>
+            CallsOf(fake).Select((name, i) => (name, i)).Where(c => c.name == method).Select(c => ArgsOf(fake)[c.i]).ToList();
+
         protected override object Invoke(MethodInfo method, object[] args)
         {
             Calls.Add(method.Name);
