@@ -5,8 +5,6 @@
  * Only Value and Increment pass through a converter, which is looked up first in this control's
  * resources and then in the application's.
  */
-using System.Linq;
-using OneOf.Core.Models;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Controls.Primitives;
@@ -95,12 +93,9 @@ namespace OneOf.Views
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="args"></param>
-        private async void OnDragItemsCompleted(ListViewBase sender, DragItemsCompletedEventArgs args)
+        private void OnDragItemsCompleted(ListViewBase sender, DragItemsCompletedEventArgs args)
         {
-            foreach (var operation in args.Items.OfType<Operation>())
-            {
-                await ViewModel.MoveOperation(operation);
-            }
+            ListView_DragItemsCompleted(sender, args);
         }
 
         private IValueConverter FindConverter(string key)
