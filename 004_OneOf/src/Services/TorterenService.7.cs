@@ -127,6 +127,7 @@ namespace OneOf.Services
                 device.IsSequence = true;
                 device.SequenceId = sequenceId;
                 device.SequenceName = sequence.Name;
+                device.CurrentSequence = null; // Reset for SequenceView: the same sequence reloaded is equal by id
                 device.CurrentSequence = sequence;
 
                 string script = sequence.ToScript(device.IsWatchDialUp);
