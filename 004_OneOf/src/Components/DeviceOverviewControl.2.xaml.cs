@@ -2,6 +2,7 @@
 
 namespace OneOf.Components
 {
+    using Microsoft.Graphics.Canvas.Effects;
     using Microsoft.Graphics.Canvas.UI.Xaml;
     using OneOf.Core.Models;
     using System;

@@ -7,7 +7,7 @@ using CommunicationApi.Dtos.Responses;
 using CommunicationApi.Enums;
 using CommunicationSDK.Enums;
 using Microsoft.EntityFrameworkCore;
-using CommunityToolkit.Mvvm.Messaging;
+using Microsoft.Toolkit.Mvvm.Messaging;
 using NLog;
 using OneOf.Core.Extensions;
 using OneOf.Core.Models;

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using CommunicationApi;
 using CommunicationApi.Exceptions;
 using CommunicationApi.Packets;
-using CommunityToolkit.Mvvm.Messaging;
+using Microsoft.Toolkit.Mvvm.Messaging;
 using OneOf.Core.Helpers;
 using OneOf.Core.Menus;
 using OneOf.Core.Models;

@@ -6,14 +6,14 @@ using OneOf.Core.Models;
 using OneOf.Core.Services;
 using System;
 using System.Threading.Tasks;
-using CommunityToolkit.Mvvm.Messaging;
+using Microsoft.Toolkit.Mvvm.Messaging;
 using System.Collections.Generic;
 using System.Linq;
 using CommunicationApi;
 using CommunicationApi.Enums;
 using CommunicationApi.Packets;
 using CommunicationApi.Parsing;
-using CommunityToolkit.Mvvm.DependencyInjection;
+using Microsoft.Toolkit.Mvvm.DependencyInjection;
 using NLog;
 using OneOf.Helpers;
 using Microsoft.UI.Xaml;
@@ -22,7 +22,7 @@ using Windows.UI.Xaml.Controls;
 
 namespace OneOf.Services
 {
-    public partial class TorterenService : CommunityToolkit.Mvvm.Messaging.IRecipient<OneOf.Helpers.WatchDeletionMessage>, OneOf.Core.Services.IH2iService
+    public partial class TorterenService : Microsoft.Toolkit.Mvvm.Messaging.IRecipient<OneOf.Helpers.WatchDeletionMessage>, OneOf.Core.Services.IH2iService
     {
         private async Task OnSequenceSelectedForDevice(string serial)
         {

@@ -408,7 +408,7 @@ namespace OneOf.Views
                     }
                 }
             }
-            private void Update_ViewModel_LoadDataCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_LoadDataCommand(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 if ((phase & -2147483647) != 0)
                 {
@@ -571,7 +571,7 @@ namespace OneOf.Views
                     XamlBindingSetters.Set_Windows_UI_Xaml_Controls_Primitives_Selector_SelectedItem(this.obj29, obj, null);
                 }
             }
-            private void Update_ViewModel_MM2000ViewModel_ClearWatchCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_MM2000ViewModel_ClearWatchCommand(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 if ((phase & -2147483647) != 0)
                 {
@@ -595,7 +595,7 @@ namespace OneOf.Views
                     XamlBindingSetters.Set_Windows_UI_Xaml_Controls_ItemsControl_ItemsSource(this.obj32, obj, null);
                 }
             }
-            private void Update_ViewModel_MM2000ViewModel_ClearSequenceCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_MM2000ViewModel_ClearSequenceCommand(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 if ((phase & -2147483647) != 0)
                 {

@@ -109,7 +109,7 @@ namespace OneOf.Views
                     XamlBindingSetters.Set_Windows_UI_Xaml_UIElement_Visibility((global::Windows.UI.Xaml.UIElement)this.obj49, obj);
                 }
             }
-            private void Update_ViewModel_CreateParameterCopyCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_CreateParameterCopyCommand(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 this.bindingsTracking.UpdateChildListeners_ViewModel_CreateParameterCopyCommand(obj);
                 if ((phase & unchecked((int)0xC0000001)) != 0)
@@ -162,14 +162,14 @@ namespace OneOf.Views
                     XamlBindingSetters.Set_Windows_UI_Xaml_Controls_Primitives_RangeBase_Value((global::Windows.UI.Xaml.Controls.Slider)this.obj66, obj);
                 }
             }
-            private void Update_ViewModel_DemagCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_DemagCommand(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 this.bindingsTracking.UpdateChildListeners_ViewModel_DemagCommand(obj);
                 if (obj != null)
                 {
                     if ((phase & unchecked((int)0xC0000001)) != 0)
                     {
-                        this.Update_ViewModel_DemagCommand_IsRunning(((global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand)obj).IsRunning, phase);
+                        this.Update_ViewModel_DemagCommand_IsRunning(((global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand)obj).IsRunning, phase);
                     }
                 }
                 if ((phase & unchecked((int)0x80000001)) != 0)
@@ -200,7 +200,7 @@ namespace OneOf.Views
                     XamlBindingSetters.Set_OneOf_Components_PositionBar_Devices((global::OneOf.Components.PositionBar)this.obj70, obj, null);
                 }
             }
-            private void Update_ViewModel_StartSequenceCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_StartSequenceCommand(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 if ((phase & unchecked((int)0x80000001)) != 0)
                 {
@@ -228,14 +228,14 @@ namespace OneOf.Views
                     XamlBindingSetters.Set_Windows_UI_Xaml_Controls_Control_IsEnabled((global::Windows.UI.Xaml.Controls.Primitives.ButtonBase)this.obj72, obj);
                 }
             }
-            private void Update_ViewModel_SaveMeasurementCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_SaveMeasurementCommand(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 this.bindingsTracking.UpdateChildListeners_ViewModel_SaveMeasurementCommand(obj);
                 if (obj != null)
                 {
                     if ((phase & unchecked((int)0xC0000001)) != 0)
                     {
-                        this.Update_ViewModel_SaveMeasurementCommand_IsRunning(((global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand)obj).IsRunning, phase);
+                        this.Update_ViewModel_SaveMeasurementCommand_IsRunning(((global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand)obj).IsRunning, phase);
                     }
                 }
                 if ((phase & unchecked((int)0x80000001)) != 0)
@@ -257,14 +257,14 @@ namespace OneOf.Views
                     XamlBindingSetters.Set_Windows_UI_Xaml_Controls_Control_IsEnabled((global::Windows.UI.Xaml.Controls.MenuFlyoutItem)this.obj74, obj);
                 }
             }
-            private void Update_ViewModel_PrintTicketMeasurementCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_PrintTicketMeasurementCommand(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 this.bindingsTracking.UpdateChildListeners_ViewModel_PrintTicketMeasurementCommand(obj);
                 if (obj != null)
                 {
                     if ((phase & unchecked((int)0xC0000001)) != 0)
                     {
-                        this.Update_ViewModel_PrintTicketMeasurementCommand_IsRunning(((global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand)obj).IsRunning, phase);
+                        this.Update_ViewModel_PrintTicketMeasurementCommand_IsRunning(((global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand)obj).IsRunning, phase);
                     }
                 }
                 if ((phase & unchecked((int)0x80000001)) != 0)
@@ -279,14 +279,14 @@ namespace OneOf.Views
                     XamlBindingSetters.Set_Windows_UI_Xaml_Controls_Control_IsEnabled((global::Windows.UI.Xaml.Controls.MenuFlyoutItem)this.obj78, (bool)(object)LookupConverter("BoolInverterConverter").Convert(obj, typeof(bool), null, null));
                 }
             }
-            private void Update_ViewModel_PrintLabelMeasurementCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_PrintLabelMeasurementCommand(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 this.bindingsTracking.UpdateChildListeners_ViewModel_PrintLabelMeasurementCommand(obj);
                 if (obj != null)
                 {
                     if ((phase & unchecked((int)0xC0000001)) != 0)
                     {
-                        this.Update_ViewModel_PrintLabelMeasurementCommand_IsRunning(((global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand)obj).IsRunning, phase);
+                        this.Update_ViewModel_PrintLabelMeasurementCommand_IsRunning(((global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand)obj).IsRunning, phase);
                     }
                 }
                 if ((phase & unchecked((int)0x80000001)) != 0)
@@ -301,14 +301,14 @@ namespace OneOf.Views
                     XamlBindingSetters.Set_Windows_UI_Xaml_Controls_Control_IsEnabled((global::Windows.UI.Xaml.Controls.MenuFlyoutItem)this.obj79, (bool)(object)LookupConverter("BoolInverterConverter").Convert(obj, typeof(bool), null, null));
                 }
             }
-            private void Update_ViewModel_PrintReportMeasurementCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_PrintReportMeasurementCommand(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 this.bindingsTracking.UpdateChildListeners_ViewModel_PrintReportMeasurementCommand(obj);
                 if (obj != null)
                 {
                     if ((phase & unchecked((int)0xC0000001)) != 0)
                     {
-                        this.Update_ViewModel_PrintReportMeasurementCommand_IsRunning(((global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand)obj).IsRunning, phase);
+                        this.Update_ViewModel_PrintReportMeasurementCommand_IsRunning(((global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand)obj).IsRunning, phase);
                     }
                 }
                 if ((phase & unchecked((int)0x80000001)) != 0)
@@ -323,21 +323,21 @@ namespace OneOf.Views
                     XamlBindingSetters.Set_Windows_UI_Xaml_Controls_Control_IsEnabled((global::Windows.UI.Xaml.Controls.MenuFlyoutItem)this.obj80, (bool)(object)LookupConverter("BoolInverterConverter").Convert(obj, typeof(bool), null, null));
                 }
             }
-            private void Update_ViewModel_CsvExportCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_CsvExportCommand(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 if ((phase & unchecked((int)0x80000001)) != 0)
                 {
                     XamlBindingSetters.Set_Windows_UI_Xaml_Controls_MenuFlyoutItem_Command((global::Windows.UI.Xaml.Controls.MenuFlyoutItem)this.obj81, obj, null);
                 }
             }
-            private void Update_ViewModel_H0H24Command(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_H0H24Command(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 if ((phase & unchecked((int)0x80000001)) != 0)
                 {
                     XamlBindingSetters.Set_Windows_UI_Xaml_Controls_MenuFlyoutItem_Command((global::Windows.UI.Xaml.Controls.MenuFlyoutItem)this.obj82, obj, null);
                 }
             }
-            private void Update_ViewModel_NIHSCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_NIHSCommand(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 if ((phase & unchecked((int)0x80000001)) != 0)
                 {
@@ -474,16 +474,16 @@ namespace OneOf.Views
                 private global::System.Collections.ObjectModel.ObservableCollection<global::OneOf.Core.Models.Sequence> cache_ViewModel_ParametersBarViewModel_Sequences;
                 private global::System.Collections.ObjectModel.ObservableCollection<global::OneOf.Core.Models.Watch> cache_ViewModel_ParametersBarViewModel_Watches;
                 private global::OneOf.AdminRightManager.AdminRightManager cache_OneOf_AdminRightManager_AdminRightManager_Instance;
-                private global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand cache_ViewModel_CreateParameterCopyCommand;
+                private global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand cache_ViewModel_CreateParameterCopyCommand;
                 private global::System.Collections.ObjectModel.ObservableCollection<global::OneOf.Core.Models.ParameterSet> cache_ViewModel_ParametersBarViewModel_ParameterSets;
                 private global::OneOf.Helpers.WindowSizeHelper cache_OneOf_Helpers_WindowSizeHelper_Instance;
                 private global::System.Collections.ObjectModel.ObservableCollection<global::OneOf.Core.Models.Device> cache_ViewModel_Devices;
-                private global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand cache_ViewModel_DemagCommand;
+                private global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand cache_ViewModel_DemagCommand;
                 private global::System.Collections.ObjectModel.ObservableCollection<global::OneOf.Core.Models.Device> cache_ViewModel_ActionnableDevices;
-                private global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand cache_ViewModel_SaveMeasurementCommand;
-                private global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand cache_ViewModel_PrintTicketMeasurementCommand;
-                private global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand cache_ViewModel_PrintLabelMeasurementCommand;
-                private global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand cache_ViewModel_PrintReportMeasurementCommand;
+                private global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand cache_ViewModel_SaveMeasurementCommand;
+                private global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand cache_ViewModel_PrintTicketMeasurementCommand;
+                private global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand cache_ViewModel_PrintLabelMeasurementCommand;
+                private global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand cache_ViewModel_PrintReportMeasurementCommand;
             }
         }
     }

@@ -766,7 +766,7 @@ namespace OneOf.Views
                 }
             }
             // Update_ for each compiled binding markup on the element or its tree descendants.
-            private void Update_ViewModel_CreateParameterCopyCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
+            private void Update_ViewModel_CreateParameterCopyCommand(global::Microsoft.Toolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
                 bindingsTracking.UpdateChildListeners_ViewModel_CreateParameterCopyCommand(obj);
                 if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)

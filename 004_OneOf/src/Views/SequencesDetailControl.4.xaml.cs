@@ -12,6 +12,7 @@ using OneOf.Core.Models;
 using OneOf.Components;
 using Microsoft.Xaml.Interactivity;
 using System.ComponentModel;
+using Microsoft.UI.Xaml.Controls.Primitives;
 using OneOf.Behaviors;
 using Microsoft.Toolkit.Uwp.UI.Extensions;
 
