@@ -101,7 +101,7 @@ namespace OneOf.Services
                 await OneOfUtils.DispatchToUIAsync(() =>
                 {
                     // Notify the user that his device does not support audio
-                    Ioc.Default.GetRequiredService<IToastNotificationService>().ShowMessageNotification(device.Name, "Unsupported audio output, the tic tac cannot be played on the selected audio output");
+                    Ioc.Default.GetRequiredService<IToastNotificationService>().ShowMessageNotification(device.Name, "Notification_UnsupportedAudio".GetLocalized());
                 });
             }
 
