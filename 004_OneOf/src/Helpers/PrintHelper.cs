@@ -45,22 +45,11 @@ namespace OneOf.Helpers
         public async Task ShowPrintUIAsync()
         {
             RegisterForPrinting();
-            try
-            {
-                await PrintManager.ShowPrintUIAsync();
-            }
-            catch
-            {
-                UnregisterForPrinting();
-                throw;
-            }
+            await PrintManager.ShowPrintUIAsync();
         }
 
         private void RegisterForPrinting()
         {
-            // A job whose dialog never completed still holds the print manager's one handler.
-            UnregisterForPrinting();
-
             _printDocument = new PrintDocument();
             _printDocumentSource = _printDocument.DocumentSource;
             _printDocument.Paginate += PrintDocument_Paginate;
