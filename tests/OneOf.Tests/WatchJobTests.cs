@@ -56,6 +56,17 @@ namespace OneOf.Tests
         }
 
         [Fact]
+        public void ClearedPurchaseDateIsStoredAsADateTimeAndShownEmpty()
+        {
+            // WatchesDetailControl's CalendarDatePicker.Date, bound two-way to Watch.Purchase.
+            var converter = new DateTimeOffsetToDateTimeConverter();
+            var watch = new Watch();
+
+            watch.Purchase = (DateTime)converter.ConvertBack(null, typeof(DateTime), null, null);
+            Assert.Null(converter.Convert(watch.Purchase, typeof(DateTimeOffset?), null, null));
+        }
+
+        [Fact]
         public async Task TicketShowsEachPositionAndMarksWhatIsOutOfTolerance()
         {
             var watch = new Watch { Name = "Speedmaster", Reference = "311.30" };

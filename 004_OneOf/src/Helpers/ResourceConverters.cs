@@ -222,29 +222,17 @@ namespace OneOf.Helpers
         }
     }
 
-    public class MM2000StateConverter : IValueConverter
-    {
-        public object Convert(object value, Type targetType, object parameter, string language)
-        {
-            return value is MagnetizerStates state ? state.GetLocalized() : string.Empty;
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, string language)
-        {
-            throw new NotImplementedException();
-        }
-    }
-
     public class DateTimeOffsetToDateTimeConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, string language)
         {
-            return value is DateTime date ? new DateTimeOffset(date) : null;
+            // A cleared date is kept as default(DateTime) (see ConvertBack) and shown empty.
+            return value is DateTime date && date != default ? new DateTimeOffset(date) : null;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, string language)
         {
-            return value is DateTimeOffset date ? date.DateTime : DependencyProperty.UnsetValue;
+            return value is DateTimeOffset date ? date.DateTime : default;
         }
     }
 
@@ -358,11 +346,14 @@ namespace OneOf.Helpers
         }
     }
 
-    public class ProcessStateConverter : IValueConverter
+    /// <summary>
+    /// Localizes an enum value (the MM2000 and process states).
+    /// </summary>
+    public class EnumToLocalizedTextConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, string language)
         {
-            return value is ProcessState state ? state.GetLocalized() : string.Empty;
+            return value is Enum state ? state.GetLocalized() : string.Empty;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, string language)
