@@ -48,10 +48,10 @@ namespace OneOf.Tests
             var data = new ExportData();
             using (TestApp.Get<IDbContextScopeFactory>().CreateReadOnly())
             {
-                data.DisplayParameterSets = (await TestApp.Get<IDisplayParameterRepository>().GetAsync()).ToList();
-                data.Sequences = (await TestApp.Get<ISequenceRepository>().GetFullAsync()).ToList();
-                data.Watches = (await TestApp.Get<IWatchRepository>().GetAsync()).ToList();
-                data.Parameters = (await TestApp.Get<IParameterRepository>().GetAsync()).ToList();
+                data.DisplayParameterSets = (await TestApp.Get<IDisplayParameterRepository>().GetAsync(0, -1)).ToList();
+                data.Sequences = (await TestApp.Get<ISequenceRepository>().GetFullAsync(0, -1)).ToList();
+                data.Watches = (await TestApp.Get<IWatchRepository>().GetAsync(0, -1)).ToList();
+                data.Parameters = (await TestApp.Get<IParameterRepository>().GetAsync(0, -1)).ToList();
             }
             var json = await Json.StringifyWithTypeNameHandlingAsync(data);
             var imported = await json.ToObjectWithTypeNameHandlingAsync<ExportData>();

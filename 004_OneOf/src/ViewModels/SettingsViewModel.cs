@@ -603,10 +603,10 @@ namespace OneOf.ViewModels
                     var data = new ExportData();
                     using (var context = _dbContextScopeFactory.CreateReadOnly())
                     {
-                        data.DisplayParameterSets = (await _displayParametersRepository.GetAsync()).ToList();
-                        data.Sequences = (await _sequencesRepository.GetFullAsync()).ToList();
-                        data.Watches = (await _watchesRepository.GetAsync()).ToList();
-                        data.Parameters = (await _parametersRepository.GetAsync()).ToList();
+                        data.DisplayParameterSets = (await _displayParametersRepository.GetAsync(0, -1)).ToList();
+                        data.Sequences = (await _sequencesRepository.GetFullAsync(0, -1)).ToList();
+                        data.Watches = (await _watchesRepository.GetAsync(0, -1)).ToList();
+                        data.Parameters = (await _parametersRepository.GetAsync(0, -1)).ToList();
                     }
 
                     var jsonContent = await Json.StringifyWithTypeNameHandlingAsync(data);
