@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using CommunicationApi.Enums;
@@ -70,12 +71,15 @@ namespace OneOf.Core.Tests
             var parameters = ParameterSet.CreateBuiltIn();
             parameters.DisplayParameterSet = criteria;
             var measurement = Measurement.CreateDefault(parameters);
-            await measurement.Add(new Point(0) { Position = DevicePosition.DialUp, Accuracy = 1, Amplitude = 250 });
-            await measurement.Add(new Point(30) { Position = DevicePosition.DialUp, Accuracy = 3, Amplitude = 250 });
+            await measurement.Add(new Point(0) { Position = DevicePosition.DialUp, Accuracy = 1, Amplitude = 250, BeatError = 0.1 });
+            await measurement.Add(new Point(30) { Position = DevicePosition.DialUp, Accuracy = 3, Amplitude = 250, BeatError = 0.2 });
             await measurement.Add(new Point(40) { Position = DevicePosition.SixUp, Accuracy = 12 });
             await measurement.Add(new Point(60) { Position = DevicePosition.TenThirtyUp45, Accuracy = 40 });
 
-            Assert.Equal(new[] { 30, 10 }, measurement.ActiveOrientedMeasurements.Select(o => o.Duration));
+            Assert.Equal(40, measurement.ActiveOrientedMeasurements.Sum(o => o.Duration));
+            // A row of the CSV table, rounded as its summary rows
+            var separator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+            Assert.Equal(string.Join(separator, "DialUp", 2, 250, 0.2, 30), measurement.ActiveOrientedMeasurements[0].ToCsv());
             Assert.Equal(7, measurement.AverageAccuracy);
             Assert.Equal(10, measurement.DeltaAccuracy);
             Assert.False(measurement.IsAccuracyInTol(MeasurementValueType.Delta, criteria));

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Globalization;
@@ -95,7 +96,12 @@ namespace OneOf.Core.Models
         public string ToCsv()
         {
             var separator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
-            return $"{Position}{separator}{AverageAccuracy}{separator}{AverageAmplitude}{separator}{AverageBeatError}{separator}{Duration}";
+            return $"{Position}{separator}{Round(AverageAccuracy, 1)}{separator}{Round(AverageAmplitude, 0)}{separator}{Round(AverageBeatError, 1)}{separator}{Duration}";
         }
+
+        /// <summary>
+        ///     Rounded as the summary rows of the CSV table are
+        /// </summary>
+        private static double? Round(double? value, int digits) => value.HasValue ? Math.Round(value.Value, digits, MidpointRounding.AwayFromZero) : null;
     }
 }
