@@ -61,11 +61,8 @@ namespace OneOf.Core.Tests
             storedCriteria.AccuracyDeltaLimit = 7;
             var storedParameters = await _db.Read(() => _db.Parameters.GetByIdAsync(parameters.Id));
             storedParameters.LiftAngle = 49;
-            await _db.Save(async () =>
-            {
-                await _db.Parameters.UpdateAsync(storedParameters);
-                await _db.Parameters.CreateCopyAsync(storedParameters);
-            });
+            await _db.Save(() => _db.Parameters.UpdateAsync(storedParameters));
+            await _db.Save(() => _db.Parameters.CreateCopyAsync(storedParameters));
             await _db.Save(async () =>
             {
                 await _db.DisplayParameters.UpdateAsync(storedCriteria);

@@ -175,9 +175,9 @@ namespace OneOf.Core.Models
             copy.IsCopy = true;
             copy.OriginalId = Id;
             copy.Original = this;
-            copy.DisplayParameterSet = DisplayParameterSet;
-            copy.Sequence = Sequence;
-            copy.Watch = Watch;
+            copy.DisplayParameterSetId = DisplayParameterSetId;
+            copy.SequenceId = SequenceId;
+            copy.WatchId = WatchId;
             return copy;
         }
 
