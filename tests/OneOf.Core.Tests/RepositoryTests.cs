@@ -37,7 +37,7 @@ namespace OneOf.Core.Tests
 
             var measurements = (await _db.Read(() => _db.Measurements.GetByWatchAsync(stored))).ToList();
             Assert.Equal("Daytona II", (await _db.Read(() => _db.Watches.GetByIdAsync(watch.Id))).Name);
-            Assert.Equal(3, Assert.Single(Assert.Single(measurements).OrientedMeasurements).AverageAccuracy);
+            Assert.Equal(3, Assert.Single(measurements).OrientedMeasurements.Single(o => o.Position == DevicePosition.DialUp).AverageAccuracy);
             Assert.Equal(2, (await _db.Read(() => _db.Measurements.GetPointsAsync(measurements[0]))).Count());
 
             await _db.Save(() => _db.Watches.DeleteAsync(stored));

@@ -44,17 +44,14 @@ namespace OneOf.Tests
         /// <summary>The arguments of each recorded call of the device service to the named method.</summary>
         private static List<object[]> Sent(string method) => Fake<IH2iService>.ArgsOf(TestApp.Native, method);
 
-        private static async Task<ParameterSet> StoredSet(string name, Watch watch = null, Sequence sequence = null)
+        private static async Task<ParameterSet> StoredSet(string name, Sequence sequence = null)
         {
             var parameters = ParameterSet.CreateDefault();
             parameters.Name = name;
             await TestApp.Save(async () =>
             {
-                if (watch != null)
-                    await TestApp.Get<IWatchRepository>().CreateAsync(watch);
                 if (sequence != null)
                     await TestApp.Get<ISequenceRepository>().CreateAsync(sequence);
-                parameters.Watch = watch;
                 parameters.Sequence = sequence;
                 await TestApp.Get<IParameterRepository>().CreateAsync(parameters);
             });
@@ -84,7 +81,10 @@ namespace OneOf.Tests
         public async Task AMeasurementStartedAndStoppedFromTheStartPageIsSavedUnderTheWatchOfItsParameterSet()
         {
             var watch = new Watch { Name = "W" };
-            var device = new Accuracy2 { SerialNumber = "A2-1", Name = "A2", CurrentParameterSet = await StoredSet("P", watch) };
+            await TestApp.Save(() => TestApp.Get<IWatchRepository>().CreateAsync(watch));
+            var device = new Accuracy2 { SerialNumber = "A2-1", Name = "A2", CurrentParameterSet = await StoredSet("P") };
+            // The watch chosen for the set, as the parameter editor and the save's watch dialog set it
+            device.CurrentParameterSet.Watch = watch;
             var vm = new AccuracyViewModel { SelectedDevices = new ObservableCollection<Device> { device } };
             vm.UpdateButtons();
             Assert.True(vm.IsMeasurementStartable);
@@ -94,7 +94,10 @@ namespace OneOf.Tests
             // The device reports that it measures (TorterenService.UpdateState), then a reading
             device.ProcessState = ProcessState.Processing;
             device.StartMeasurement();
+            // Saved once before its first reading, then readings at two positions
+            await vm.SaveMeasurementCommand.ExecuteAsync(null);
             await device.CurrentMeasurement.Add(new Point(1) { Accuracy = 3, Amplitude = 280, BeatError = 0.2, Position = DevicePosition.DialUp });
+            await device.CurrentMeasurement.Add(new Point(2) { Accuracy = 5, Amplitude = 270, BeatError = 0.3, Position = DevicePosition.NineUp });
             vm.UpdateButtons();
             Assert.True(vm.IsMeasurementStoppable);
 
@@ -106,6 +109,7 @@ namespace OneOf.Tests
             await vm.SaveMeasurementCommand.ExecuteAsync(null);
             var saved = Assert.Single(await TestApp.Read(() => TestApp.Get<IMeasurementRepository>().GetByWatchAsync(watch)));
             Assert.Equal(device.CurrentMeasurement.Id, saved.Id);
+            Assert.Equal(2, (await TestApp.Read(() => TestApp.Get<IMeasurementRepository>().GetPointsAsync(saved))).Count());
             Assert.Equal("InfoBar_SucessOneDevice_Text", Assert.IsType<InfoBarMessage>(_messages.Last()).Message);
         }
 
@@ -162,7 +166,7 @@ namespace OneOf.Tests
         {
             var sequence = Sequence.CreateDefault(DeviceType.Motion);
             sequence.AddChild(new StaticOperation { Duration = 10 });
-            var device = new AccuracyMotion { SerialNumber = "AM-2", CurrentParameterSet = await StoredSet("S", sequence: sequence) };
+            var device = new AccuracyMotion { SerialNumber = "AM-2", CurrentParameterSet = await StoredSet("S", sequence) };
             var vm = new DeviceDetailsViewModel { SelectedDevice = device };
             vm.UpdateButtons();
             Assert.True(vm.IsSequenceStartable);
@@ -186,7 +190,7 @@ namespace OneOf.Tests
         {
             var sequence = Sequence.CreateDefault(DeviceType.Motion);
             sequence.AddChild(new StaticOperation { Duration = 10 });
-            var set = await StoredSet("S", sequence: sequence);
+            var set = await StoredSet("S", sequence);
             var motion = new AccuracyMotion { SerialNumber = "AM-3", CurrentParameterSet = set };
             var pro = new AccuracyPro { SerialNumber = "AP-4", CurrentParameterSet = set };
             var vm = new AccuracyViewModel { SelectedDevices = new ObservableCollection<Device> { pro, motion } };

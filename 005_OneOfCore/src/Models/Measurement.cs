@@ -23,12 +23,16 @@ namespace OneOf.Core.Models
         public static Measurement CreateDefault(ParameterSet parameterSet)
         {
             var now = DateTime.Now;
-            return new Measurement
+            var measurement = new Measurement
             {
                 ParameterSet = parameterSet,
                 StartTime = now,
                 StartTimeUtc = now.ToUniversalTime(),
             };
+            // One oriented measurement for every position from the start: once saved, the saving marks them modified
+            foreach (DevicePosition position in Enum.GetValues(typeof(DevicePosition)))
+                measurement.OrientedMeasurements.Add(new OrientedMeasurement { Position = position, Measurement = measurement });
+            return measurement;
         }
 
         public event EventHandler MeasurementStopped;

@@ -77,7 +77,7 @@ namespace OneOf.Core.Models
 
         private Watch _watch;
         [JsonIgnore]
-        public Watch Watch { get => _watch; set => SetTracked(ref _watch, value); }
+        public Watch Watch { get => _watch; set { SetTracked(ref _watch, value); WatchId = value?.Id; } }
 
         private EscapementType _escapementType;
         public EscapementType EscapementType { get => _escapementType; set => SetTracked(ref _escapementType, value); }
