@@ -103,6 +103,46 @@ namespace OneOf.Tests
         }
 
         [Fact]
+        public async Task AResetStepKeepsTheSequenceMeasurementAndAStartAfterAStopBeginsANewOne()
+        {
+            var sequence = Sequence.CreateDefault(DeviceType.Motion);
+            sequence.AddChild(new StaticOperation { Duration = 10 });
+            sequence.AddChild(new ResetMeasurementOperation());
+            var parameters = ParameterSet.CreateDefault();
+            parameters.IsDefault = true;
+            await _db.Save(async () =>
+            {
+                await _db.Sequences.CreateAsync(sequence);
+                parameters.Sequence = sequence;
+                await _db.Parameters.CreateAsync(parameters);
+            });
+            var device = await Plug("MO-4");
+            // As a sequence start marks it (SequenceService, start page, details page)
+            device.IsSequence = true;
+            var reset = sequence.Children.OfType<ResetMeasurementOperation>().Single();
+
+            _channel.Receive(new PacketStateChanged { SerialNumber = "MO-4", OldState = ProcessState.Idle, NewState = ProcessState.Processing });
+            _channel.Receive(new PacketMeasurementUpdate { SerialNumber = "MO-4", Accuracy = 4, Increment = 1 });
+            _channel.Receive(new PacketScriptStep { SerialNumber = "MO-4", Value = reset.Index });
+            await Until(() => device.SequenceMeasurements.Count == 1);
+            _channel.Receive(new PacketMeasurementUpdate { SerialNumber = "MO-4", Accuracy = 6, Increment = 2 });
+            await Until(() => device.CurrentMeasurement.AllOmPoints.Any());
+
+            Assert.Equal(4, Assert.Single(device.SequenceMeasurements[0].AllOmPoints).Accuracy);
+            Assert.Equal(6, Assert.Single(device.CurrentMeasurement.AllOmPoints).Accuracy);
+
+            // The stopped measurement stays for the manual save until the next start
+            var stopped = device.CurrentMeasurement;
+            _channel.Receive(new PacketStateChanged { SerialNumber = "MO-4", OldState = ProcessState.Processing, NewState = ProcessState.Finished });
+            await Until(() => !device.IsRunning);
+            Assert.Same(stopped, device.CurrentMeasurement);
+            _channel.Receive(new PacketStateChanged { SerialNumber = "MO-4", OldState = ProcessState.Finished, NewState = ProcessState.Processing });
+            await Until(() => device.IsRunning);
+            Assert.NotSame(stopped, device.CurrentMeasurement);
+            Assert.Empty(device.CurrentMeasurement.AllOmPoints);
+        }
+
+        [Fact]
         public async Task MeasurementCommandsAndScriptsSendThePacketsTheBackgroundProcessHandles()
         {
             await _service.SendMeasurementStart("AC-3");

@@ -57,7 +57,17 @@ namespace OneOf.Core.Models
         public Operation CurrentOperation
         {
             get => _currentOperation;
-            set => Set(ref _currentOperation, value);
+            set
+            {
+                Set(ref _currentOperation, value);
+                // A reset step closes the measurement, kept in SequenceMeasurements, and begins the next one
+                if (value is ResetMeasurementOperation)
+                {
+                    StopMeasurement();
+                    ResetMeasurement();
+                    StartMeasurement();
+                }
+            }
         }
 
         /// <summary>
@@ -147,7 +157,7 @@ namespace OneOf.Core.Models
         /// </summary>
         public void StartMeasurement()
         {
-            if (CurrentMeasurement == null)
+            if (CurrentMeasurement?.IsRunning != true)
                 CurrentMeasurement = Measurement.CreateDefault(CurrentParameterSet);
 
             CurrentMeasurement.IsRunning = true;
