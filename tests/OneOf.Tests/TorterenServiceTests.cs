@@ -143,6 +143,31 @@ namespace OneOf.Tests
         }
 
         [Fact]
+        public async Task AParameterEditSavedInTheEditorIsSentToTheDevicesUsingTheSet()
+        {
+            var parameters = ParameterSet.CreateDefault();
+            parameters.IsDefault = true;
+            parameters.LiftAngle = 51;
+            parameters.IntegrationTime = 4;
+            await _db.Save(() => _db.Parameters.CreateAsync(parameters));
+            var device = await Plug("MO-5");
+            var sequenceService = new SequenceService(AppServices.Logger, _service, _db.Sequences, _db.Scopes);
+            var parametersService = new ParametersService(AppServices.Logger, _service, sequenceService, new Database.Settings(""), _db.Parameters, _db.Scopes);
+
+            // What ParametersDetailViewModel.Save does with the set its editor tracks
+            var edited = await _db.Read(() => _db.Parameters.GetByIdAsync(parameters.Id));
+            edited.StartTracking();
+            edited.LiftAngle = 54;
+            edited.IntegrationTime = 8;
+            await _db.Save(() => _db.Parameters.UpdateAsync(edited, acceptChanges: false));
+            await parametersService.UpdateParameterSet(edited);
+
+            Assert.Equal(54, _channel.Sent.OfType<PacketLiftAngle>().Single().Value);
+            Assert.Equal(8, _channel.Sent.OfType<PacketIntegrationTime>().Single().Value);
+            Assert.Equal((54, 8), (device.CurrentParameterSet.LiftAngle, device.CurrentParameterSet.IntegrationTime));
+        }
+
+        [Fact]
         public async Task MeasurementCommandsAndScriptsSendThePacketsTheBackgroundProcessHandles()
         {
             await _service.SendMeasurementStart("AC-3");

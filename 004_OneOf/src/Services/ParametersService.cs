@@ -134,7 +134,7 @@ namespace OneOf.Services
 
                 device.CurrentParameterSet = newParameterSetForDevice;
 
-                await _torterenService.SendParameterSet(device, newParameterSetForDevice, !hasDefaultChanged);
+                await _torterenService.SendParameterSet(device, newParameterSet, !hasDefaultChanged);
             }
         }
 

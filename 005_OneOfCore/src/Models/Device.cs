@@ -41,7 +41,8 @@ namespace OneOf.Core.Models
         public ParameterSet CurrentParameterSet
         {
             get => _currentParameterSet;
-            set => Set(ref _currentParameterSet, value);
+            // Sets equal by Id: a set reloaded with new values replaces the one held
+            set { _currentParameterSet = value; OnPropertyChanged(); }
         }
 
         private Measurement _currentMeasurement;
