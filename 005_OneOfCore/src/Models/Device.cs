@@ -41,7 +41,8 @@ namespace OneOf.Core.Models
         public ParameterSet CurrentParameterSet
         {
             get => _currentParameterSet;
-            set => Set(ref _currentParameterSet, value);
+            // Sets equal by Id: a set reloaded with new values replaces the one held
+            set { _currentParameterSet = value; OnPropertyChanged(); }
         }
 
         private Measurement _currentMeasurement;
@@ -57,7 +58,17 @@ namespace OneOf.Core.Models
         public Operation CurrentOperation
         {
             get => _currentOperation;
-            set => Set(ref _currentOperation, value);
+            set
+            {
+                Set(ref _currentOperation, value);
+                // A reset step closes the measurement, kept in SequenceMeasurements, and begins the next one
+                if (value is ResetMeasurementOperation)
+                {
+                    StopMeasurement();
+                    ResetMeasurement();
+                    StartMeasurement();
+                }
+            }
         }
 
         /// <summary>
@@ -147,7 +158,7 @@ namespace OneOf.Core.Models
         /// </summary>
         public void StartMeasurement()
         {
-            if (CurrentMeasurement == null)
+            if (CurrentMeasurement?.IsRunning != true)
                 CurrentMeasurement = Measurement.CreateDefault(CurrentParameterSet);
 
             CurrentMeasurement.IsRunning = true;
