@@ -76,7 +76,8 @@ namespace OneOf.Core.Tests
             await measurement.Add(new Point(40) { Position = DevicePosition.SixUp, Accuracy = 12 });
             await measurement.Add(new Point(60) { Position = DevicePosition.TenThirtyUp45, Accuracy = 40 });
 
-            Assert.Equal(40, measurement.ActiveOrientedMeasurements.Sum(o => o.Duration));
+            // Shown positions without a reading stay out of the duration mean (30 and 10 s)
+            Assert.Equal(20, measurement.AverageDuration);
             // A row of the CSV table, rounded as its summary rows
             var separator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
             Assert.Equal(string.Join(separator, "DialUp", 2, 250, 0.2, 30), measurement.ActiveOrientedMeasurements[0].ToCsv());

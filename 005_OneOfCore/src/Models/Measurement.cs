@@ -229,11 +229,11 @@ namespace OneOf.Core.Models
         }
 
         /// <summary>
-        ///     Mean, standard deviation and spread of the time spent in each shown position
+        ///     Mean, standard deviation and spread of the time spent in each shown position that has a reading
         /// </summary>
         public void RecomputeDurationMetadata()
         {
-            var (average, deviation, delta) = Statistics(ActiveOrientedMeasurements.Select(o => (double?)o.Duration));
+            var (average, deviation, delta) = Statistics(ActiveOrientedMeasurements.Select(o => o.AverageAccuracy.HasValue ? o.Duration : (double?)null));
             AverageDuration = (int)Math.Round(average);
             DeviationDuration = (int)Math.Round(deviation);
             DeltaDuration = (int)Math.Round(delta);
