@@ -215,10 +215,6 @@ namespace OneOf.BackgroundProcess
 
 		public bool IgnoreFirstMeasure { get; set; }
 
-		public int MeasurementTime { get; set; }
-
-		public bool IsInfiniteMeasurement { get; set; }
-
 		public bool IsAudioDeviceVisible { get; private set; }
 
 		public void ShowAudioDevice(bool visible)

@@ -350,14 +350,6 @@ namespace OneOf.BackgroundProcess
                     device.UpdateLiftAngle((int)pla.Value);
                 }
 
-                if (packet is PacketMeasurementConfig)
-                {
-                    PacketMeasurementConfig pmc = packet as PacketMeasurementConfig;
-                    AccuracyDevice device = devices.Values.FirstOrDefault(d => d.SerialNumber == pmc.SerialNumber);
-                    device.MeasurementTime = pmc.Value;
-                    device.IsInfiniteMeasurement = pmc.IsInfinite;
-                }
-
                 if (packet is PacketKillScript)
                 {
                     PacketKillScript pks = packet as PacketKillScript;
@@ -567,7 +559,7 @@ namespace OneOf.BackgroundProcess
             PacketMeasurementUpdate packetMeasurement = new PacketMeasurementUpdate
             {
                 SerialNumber = device.SerialNumber,
-                Increment = e.Increment > 0 ? e.Increment - 1 : 0,
+                Increment = e.Increment - 1,
                 Accuracy = e.Accuracy,
                 Amplitude = e.Amplitude,
                 BeatError = e.BeatError,
