@@ -237,6 +237,7 @@ namespace MM2000Module.Services
             lock (_lock)
             {
                 _voltage = 0;
+                _mm2000.SetVoltage(_voltage);
                 SetState(MagnetizerStates.Demag);
                 _mm2000.StartDemagWave(DemagFrequency, DemagCycles, MM2000.CONSIGN_MAX);
             }

@@ -131,6 +131,8 @@ namespace OneOf.BackgroundProcess.Tests
 
             await WaitForAsync(() => _channel.All<MM2000PacketDataInfoUpdate>().Count > 2 && LastInfo.CurrentState == MagnetizerStates.Ready);
             Assert.Equal(0, Output, 2);
+            // The power reported follows the output, not the set-point before the demag
+            Assert.Equal(0, LastInfo.OutputVoltageValue);
             Assert.Empty(_channel.All<PacketError>());
         }
     }
