@@ -47,12 +47,17 @@ namespace OneOf.Tests
         [Fact]
         public async Task PluggedDeviceIsListedWithItsTypeAndSerialAndInitializedThenUnpluggedItGoes()
         {
+            var parameters = ParameterSet.CreateDefault();
+            (parameters.IsDefault, parameters.AutoGain, parameters.Gain) = (true, false, 150);
+            await _db.Save(() => _db.Parameters.CreateAsync(parameters));
             _channel.Receive(new PacketDevicePlugged { SerialNumber = "AC2-17", Name = "Accuracy", DeviceType = DeviceType.Accuracy2, AudioSupported = true });
             await Until(() => _channel.Sent.OfType<PacketInitialize>().Any());
 
             var device = Assert.Single(_service.GetDevices());
             Assert.Equal((DeviceType.Accuracy2, "AC2-17", "Accuracy"), (device.Type, device.SerialNumber, device.Name));
-            Assert.Equal("AC2-17", _channel.Sent.OfType<PacketInitialize>().Single().SerialNumber);
+            var initialize = _channel.Sent.OfType<PacketInitialize>().Single();
+            // ParameterSet.Gain counts hundredths; the packet carries the gain itself
+            Assert.Equal(("AC2-17", false, 1.5), (initialize.SerialNumber, initialize.GainIsAuto, initialize.Gain));
             Assert.Contains(("Notification_NewDevice_Title", "Notification_NewDevice_Part1 Accuracy Notification_NewDevice_Part2"), AppServices.Toasts);
             var plugged = Assert.IsType<DeviceConnectionChangedMessage>(Assert.Single(_messages));
             Assert.Equal((DeviceConnectionState.Connected, device), (plugged.State, plugged.Device));

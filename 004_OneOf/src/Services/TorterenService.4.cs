@@ -82,7 +82,7 @@ namespace OneOf.Services
                 parameters.AutoFrequency,
                 parameters.Frequency,
                 parameters.AutoGain,
-                parameters.Gain);
+                parameters.Gain / 100.0);
 
             string title = "Notification_NewDevice_Title".GetLocalized();
             string message1 = "Notification_NewDevice_Part1".GetLocalized();
