@@ -165,6 +165,29 @@ namespace OneOf.Tests
         }
 
         [Fact]
+        public async Task AnAccuracyProWhoseWatchStandsInTheStepsPositionNeitherAsksToMoveItNorToConfirm()
+        {
+            var sequence = Sequence.CreateDefault(DeviceType.Pro);
+            var step = new StaticOperation { Duration = 10, StandardPosition = DevicePosition.DialUp };
+            sequence.AddChild(step);
+            var parameters = ParameterSet.CreateDefault();
+            parameters.IsDefault = true;
+            await _db.Save(async () =>
+            {
+                await _db.Sequences.CreateAsync(sequence);
+                parameters.Sequence = sequence;
+                await _db.Parameters.CreateAsync(parameters);
+            });
+            var device = await Plug("AP-1", DeviceType.Pro);
+
+            _channel.Receive(new PacketPosition { SerialNumber = "AP-1", Alpha = 0, Beta = 0, Position = DevicePosition.DialUp });
+            _channel.Receive(new PacketScriptStep { SerialNumber = "AP-1", Value = step.Index });
+            await Until(() => device.CurrentOperation != null);
+
+            Assert.Equal((false, false, ""), (device.RequiresUserValidation, device.RequiresPositionChange, device.MoveToText));
+        }
+
+        [Fact]
         public async Task AudioOutputChosenInSettingsIsTheOneSelectedWhenTheBackgroundProcessListsTheOutputs()
         {
             var settings = new SettingsViewModel();
@@ -193,9 +216,9 @@ namespace OneOf.Tests
             Assert.Same(device, Assert.Single(_service.GetDevices()));
         }
 
-        private async Task<AccousticDevice> Plug(string serial)
+        private async Task<AccousticDevice> Plug(string serial, DeviceType type = DeviceType.Motion)
         {
-            _channel.Receive(new PacketDevicePlugged { SerialNumber = serial, Name = serial, DeviceType = DeviceType.Motion, AudioSupported = true });
+            _channel.Receive(new PacketDevicePlugged { SerialNumber = serial, Name = serial, DeviceType = type, AudioSupported = true });
             await Until(() => _channel.Sent.OfType<PacketInitialize>().Any(p => p.SerialNumber == serial));
             return _service.GetDevices().Single(d => d.SerialNumber == serial);
         }

@@ -7,6 +7,8 @@ namespace OneOf.Core.Models
         public AccuracyPro()
         {
             Type = DeviceType.Pro;
+            // It detects the position the watch stands in
+            MovementCapability = MovementCapability.Detection;
         }
     }
 }
