@@ -77,6 +77,7 @@ namespace OneOf.Tests
             sequence.AddChild(new DemagOperation());
             var parameters = ParameterSet.CreateDefault();
             parameters.IsDefault = true;
+            parameters.IntegrationTime = 4;
             await _db.Save(async () =>
             {
                 await _db.Sequences.CreateAsync(sequence);
@@ -89,7 +90,13 @@ namespace OneOf.Tests
             var demag = sequence.Children.OfType<DemagOperation>().Single();
             var redrawn = 0;
             second.PropertyChanged += (s, e) => redrawn += e.PropertyName == nameof(Device.MySelf) ? 1 : 0;
+            // The sequence started on it, loaded as the start page does
+            second.CurrentSequence = await _db.Read(() => _db.Sequences.GetFullByIdAsync(sequence.Id));
 
+            _channel.Receive(new PacketStabilisationTime { SerialNumber = "MO-2", Value = 10, ElapsedTime = 5 });
+            await Until(() => second.PercentInitialized == 50);
+            _channel.Receive(new PacketIntegrationTime { SerialNumber = "MO-2", Value = 1 });
+            await Until(() => second.PercentInitialized == 25);
             _channel.Receive(new PacketStateChanged { SerialNumber = "MO-2", OldState = ProcessState.Idle, NewState = ProcessState.Processing });
             _channel.Receive(new PacketMeasurementUpdate { SerialNumber = "MO-2", Accuracy = 4.5, Amplitude = 280, BeatError = 0.3, Increment = 12 });
             _channel.Receive(new PacketScriptStep { SerialNumber = "MO-2", Value = demag.Index });
@@ -102,6 +109,8 @@ namespace OneOf.Tests
             var point = Assert.Single(second.CurrentMeasurement.AllOmPoints);
             Assert.Equal((4.5, 12u), (point.Accuracy, point.Timestamp));
             Assert.Equal(demag.Id, Assert.IsType<DemagOperation>(second.CurrentOperation).Id);
+            // The second of the sequence's operations is selected in the device's list
+            Assert.Equal(1, second.CurrentIndex);
             Assert.Equal((ProcessState.Idle, 0.0), (first.ProcessState, first.Accuracy));
             Assert.Null(first.CurrentMeasurement);
             Assert.Null(first.CurrentOperation);
@@ -135,6 +144,9 @@ namespace OneOf.Tests
                 (module.Temperature, module.TeslaValue, module.State, module.PowerRatio, module.MagnetizationProgress, module.RemainingMagnetizationTimeSec, module.IsMagnetizing));
             _channel.Receive(new MM2000PacketTeslaValue { TeslaValue = 80 });
             Assert.Equal(80, module.TeslaValue);
+            var device = await Plug("MO-5");
+            _channel.Receive(new PacketMeasurementUpdate { SerialNumber = "MO-5", Accuracy = 2 });
+            Assert.Equal(80, device.MagnetizationField);
 
             module.MagnetizationData.Value = 200;
             module.MagnetizationData.Duration = 10;

@@ -205,6 +205,7 @@ namespace OneOf.Services
                 device.Accuracy = p.Accuracy;
                 device.Amplitude = p.Amplitude;
                 device.BeatError = p.BeatError;
+                device.MagnetizationField = _mm2000Module?.TeslaValue;
                 _ = device.CurrentMeasurement?.Add(new Point(p.Increment)
                 {
                     Accuracy = p.Accuracy,

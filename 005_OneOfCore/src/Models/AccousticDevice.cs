@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
+using System.Linq;
 using CommunicationApi.Enums;
 using OneOf.Core.Helpers;
 
@@ -10,6 +11,16 @@ namespace OneOf.Core.Models
     /// </summary>
     public abstract class AccousticDevice : Device
     {
+        protected AccousticDevice()
+        {
+            // The list of operations follows the step the device runs
+            PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(CurrentOperation) || e.PropertyName == nameof(CurrentSequence))
+                    OnPropertyChanged(nameof(CurrentIndex));
+            };
+        }
+
         private ProcessState _processState;
         [NotMapped]
         public ProcessState ProcessState
@@ -197,12 +208,14 @@ namespace OneOf.Core.Models
         public void UpdateElapsedIntergrationTime(double elapsedTime)
         {
             ElapsedIntegrationTime = elapsedTime;
+            PercentInitialized = elapsedTime / CurrentParameterSet.IntegrationTime * 100;
         }
 
         public void UpdateElapsedStabilizationTime(double stabilizationTime, double elapsedTime)
         {
             StabilizationTime = stabilizationTime;
             ElapsedStabilizationTime = elapsedTime;
+            PercentInitialized = elapsedTime / stabilizationTime * 100;
         }
 
         private float[] _scope;
@@ -248,16 +261,11 @@ namespace OneOf.Core.Models
             set => Set(ref _percentInitialized, value);
         }
 
-        private int _currentIndex;
         /// <summary>
         ///     Index of the running operation in the current sequence's list of operations
         /// </summary>
         [NotMapped]
-        public int CurrentIndex
-        {
-            get => _currentIndex;
-            set => Set(ref _currentIndex, value);
-        }
+        public int CurrentIndex => CurrentSequence?.FullChildren.ToList().FindIndex(o => o.Index == CurrentOperation?.Index) ?? -1;
 
         private bool _fullDisplay;
         /// <summary>
