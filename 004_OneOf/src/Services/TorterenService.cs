@@ -278,19 +278,17 @@ namespace OneOf.Services
                         await ProcessMessage<WatchPlacementPacket>(CoreDispatcherPriority.Normal, (d, p) => { _ = BlockPlacementValidation(d); }, packet);
                         break;
                     case PacketType.ScriptStep when device != null:
-                        await OnReceiveCurrentStep(device, (PacketScriptStep)packet);
+                        await ProcessMessage<PacketScriptStep>(CoreDispatcherPriority.Normal, (d, p) => { _ = OnReceiveCurrentStep(d, p); }, packet);
                         break;
                     case PacketType.ScriptSuccess when device != null:
                         var wasMagnetizing = device.CurrentOperation is MM2000Demag || device.CurrentOperation is MM2000Magnetization;
-                        await ProcessMessage<PacketScriptSuccess>(CoreDispatcherPriority.Normal, (d, p) => { d.CurrentOperation = null; }, packet);
-                        await SendStopProcessOnDevice(device, packet.SerialNumber, wasMagnetizing);
+                        await ProcessMessage<PacketScriptSuccess>(CoreDispatcherPriority.Normal, (d, p) => { d.CurrentOperation = null; _ = SendStopProcessOnDevice(d, p.SerialNumber, wasMagnetizing); }, packet);
                         break;
                     case PacketType.ScriptFail when device != null:
-                        await ProcessMessage<PacketScriptFail>(CoreDispatcherPriority.Normal, (d, p) => { d.CurrentOperation = null; }, packet);
-                        await StopProcessOnDevice(device, packet.SerialNumber);
+                        await ProcessMessage<PacketScriptFail>(CoreDispatcherPriority.Normal, (d, p) => { d.CurrentOperation = null; _ = StopProcessOnDevice(d, p.SerialNumber); }, packet);
                         break;
                     case PacketType.UpdateExistingAudioRender:
-                        await OnAudioRenderValuesChanged((PacketUpdateExistingAudioRender)packet);
+                        await OneOfUtils.DispatchToUIAsync(() => { _ = OnAudioRenderValuesChanged((PacketUpdateExistingAudioRender)packet); });
                         break;
                     case PacketType.Error:
                         var error = (PacketError)packet;
@@ -309,8 +307,7 @@ namespace OneOf.Services
                             _mm2000Module.CurrentParameterSet = await _parameterRepository.GetDefault();
                             await scope.SaveChangesAsync();
                         }
-                        _mm2000Module.ModuleFound = true;
-                        await OneOfUtils.DispatchToUIAsync(() => { _messenger.Send(new MM2000DetectedMessage()); });
+                        await OneOfUtils.DispatchToUIAsync(() => { _mm2000Module.ModuleFound = true; _messenger.Send(new MM2000DetectedMessage()); });
                         break;
                     case PacketType.HasHall:
                         _logger.Info($"MM2000 hall probe found : {((MM2000PacketHasHall)packet).HasHall}");
@@ -338,7 +335,7 @@ namespace OneOf.Services
                         });
                         break;
                     case PacketType.MM2000SequenceStep:
-                        await SetCurrentStepAsync((MM2000PacketSequenceStep)packet);
+                        await OneOfUtils.DispatchToUIAsync(() => { _ = SetCurrentStepAsync((MM2000PacketSequenceStep)packet); });
                         break;
                     case PacketType.MM2000SequenceSuccess when _mm2000Module != null:
                     case PacketType.MM2000SequenceFailed when _mm2000Module != null:
