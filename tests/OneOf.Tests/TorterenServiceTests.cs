@@ -47,12 +47,17 @@ namespace OneOf.Tests
         [Fact]
         public async Task PluggedDeviceIsListedWithItsTypeAndSerialAndInitializedThenUnpluggedItGoes()
         {
+            var parameters = ParameterSet.CreateDefault();
+            (parameters.IsDefault, parameters.AutoGain, parameters.Gain) = (true, false, 150);
+            await _db.Save(() => _db.Parameters.CreateAsync(parameters));
             _channel.Receive(new PacketDevicePlugged { SerialNumber = "AC2-17", Name = "Accuracy", DeviceType = DeviceType.Accuracy2, AudioSupported = true });
             await Until(() => _channel.Sent.OfType<PacketInitialize>().Any());
 
             var device = Assert.Single(_service.GetDevices());
             Assert.Equal((DeviceType.Accuracy2, "AC2-17", "Accuracy"), (device.Type, device.SerialNumber, device.Name));
-            Assert.Equal("AC2-17", _channel.Sent.OfType<PacketInitialize>().Single().SerialNumber);
+            var initialize = _channel.Sent.OfType<PacketInitialize>().Single();
+            // ParameterSet.Gain counts hundredths; the packet carries the gain itself
+            Assert.Equal(("AC2-17", false, 1.5), (initialize.SerialNumber, initialize.GainIsAuto, initialize.Gain));
             Assert.Contains(("Notification_NewDevice_Title", "Notification_NewDevice_Part1 Accuracy Notification_NewDevice_Part2"), AppServices.Toasts);
             var plugged = Assert.IsType<DeviceConnectionChangedMessage>(Assert.Single(_messages));
             Assert.Equal((DeviceConnectionState.Connected, device), (plugged.State, plugged.Device));
@@ -72,6 +77,7 @@ namespace OneOf.Tests
             sequence.AddChild(new DemagOperation());
             var parameters = ParameterSet.CreateDefault();
             parameters.IsDefault = true;
+            parameters.IntegrationTime = 4;
             await _db.Save(async () =>
             {
                 await _db.Sequences.CreateAsync(sequence);
@@ -84,7 +90,13 @@ namespace OneOf.Tests
             var demag = sequence.Children.OfType<DemagOperation>().Single();
             var redrawn = 0;
             second.PropertyChanged += (s, e) => redrawn += e.PropertyName == nameof(Device.MySelf) ? 1 : 0;
+            // The sequence started on it, loaded as the start page does
+            second.CurrentSequence = await _db.Read(() => _db.Sequences.GetFullByIdAsync(sequence.Id));
 
+            _channel.Receive(new PacketStabilisationTime { SerialNumber = "MO-2", Value = 10, ElapsedTime = 5 });
+            await Until(() => second.PercentInitialized == 50);
+            _channel.Receive(new PacketIntegrationTime { SerialNumber = "MO-2", Value = 1 });
+            await Until(() => second.PercentInitialized == 25);
             _channel.Receive(new PacketStateChanged { SerialNumber = "MO-2", OldState = ProcessState.Idle, NewState = ProcessState.Processing });
             _channel.Receive(new PacketMeasurementUpdate { SerialNumber = "MO-2", Accuracy = 4.5, Amplitude = 280, BeatError = 0.3, Increment = 12 });
             _channel.Receive(new PacketScriptStep { SerialNumber = "MO-2", Value = demag.Index });
@@ -97,6 +109,8 @@ namespace OneOf.Tests
             var point = Assert.Single(second.CurrentMeasurement.AllOmPoints);
             Assert.Equal((4.5, 12u), (point.Accuracy, point.Timestamp));
             Assert.Equal(demag.Id, Assert.IsType<DemagOperation>(second.CurrentOperation).Id);
+            // The second of the sequence's operations is selected in the device's list
+            Assert.Equal(1, second.CurrentIndex);
             Assert.Equal((ProcessState.Idle, 0.0), (first.ProcessState, first.Accuracy));
             Assert.Null(first.CurrentMeasurement);
             Assert.Null(first.CurrentOperation);
@@ -195,6 +209,9 @@ namespace OneOf.Tests
                 (module.Temperature, module.TeslaValue, module.State, module.PowerRatio, module.MagnetizationProgress, module.RemainingMagnetizationTimeSec, module.IsMagnetizing));
             _channel.Receive(new MM2000PacketTeslaValue { TeslaValue = 80 });
             Assert.Equal(80, module.TeslaValue);
+            var device = await Plug("MO-5");
+            _channel.Receive(new PacketMeasurementUpdate { SerialNumber = "MO-5", Accuracy = 2 });
+            Assert.Equal(80, device.MagnetizationField);
 
             module.MagnetizationData.Value = 200;
             module.MagnetizationData.Duration = 10;
@@ -222,6 +239,29 @@ namespace OneOf.Tests
             Assert.Equal(ProcessState.Finished, device.ProcessState);
             var park = Assert.Single(_channel.Sent.OfType<PacketPosition>());
             Assert.Equal(("MO-3", 0, 0), (park.SerialNumber, park.Alpha, park.Beta));
+        }
+
+        [Fact]
+        public async Task AnAccuracyProWhoseWatchStandsInTheStepsPositionNeitherAsksToMoveItNorToConfirm()
+        {
+            var sequence = Sequence.CreateDefault(DeviceType.Pro);
+            var step = new StaticOperation { Duration = 10, StandardPosition = DevicePosition.DialUp };
+            sequence.AddChild(step);
+            var parameters = ParameterSet.CreateDefault();
+            parameters.IsDefault = true;
+            await _db.Save(async () =>
+            {
+                await _db.Sequences.CreateAsync(sequence);
+                parameters.Sequence = sequence;
+                await _db.Parameters.CreateAsync(parameters);
+            });
+            var device = await Plug("AP-1", DeviceType.Pro);
+
+            _channel.Receive(new PacketPosition { SerialNumber = "AP-1", Alpha = 0, Beta = 0, Position = DevicePosition.DialUp });
+            _channel.Receive(new PacketScriptStep { SerialNumber = "AP-1", Value = step.Index });
+            await Until(() => device.CurrentOperation != null);
+
+            Assert.Equal((false, false, ""), (device.RequiresUserValidation, device.RequiresPositionChange, device.MoveToText));
         }
 
         [Fact]
@@ -253,9 +293,9 @@ namespace OneOf.Tests
             Assert.Same(device, Assert.Single(_service.GetDevices()));
         }
 
-        private async Task<AccousticDevice> Plug(string serial)
+        private async Task<AccousticDevice> Plug(string serial, DeviceType type = DeviceType.Motion)
         {
-            _channel.Receive(new PacketDevicePlugged { SerialNumber = serial, Name = serial, DeviceType = DeviceType.Motion, AudioSupported = true });
+            _channel.Receive(new PacketDevicePlugged { SerialNumber = serial, Name = serial, DeviceType = type, AudioSupported = true });
             await Until(() => _channel.Sent.OfType<PacketInitialize>().Any(p => p.SerialNumber == serial));
             return _service.GetDevices().Single(d => d.SerialNumber == serial);
         }
