@@ -7,6 +7,7 @@ using CommunicationApi.Enums;
 using CommunicationApi.Packets;
 using CommunicationApi.Packets.MM2000;
 using MM2000Module.Services;
+using OneOf.Tests;
 using Device = NationalInstruments.DAQmx.Device;
 using DaqSystem = NationalInstruments.DAQmx.DaqSystem;
 using TalleRia;
@@ -19,40 +20,7 @@ namespace OneOf.BackgroundProcess.Tests
 {
     public class MM2000ManagerTests : IDisposable
     {
-        // The application's side of the channel: what the manager sends goes through the
-        // serializer as over the app service.
-        private class FakeChannel : IChannel
-        {
-            public readonly List<BasePacket> Sent = new List<BasePacket>();
-
-            public event EventHandler<BasePacket> PacketReceived;
-
-            public void Receive(BasePacket packet) => PacketReceived?.Invoke(this, PacketDeserializer.Parse(PacketSerializer.Serialize(packet)).Deserialize());
-
-            public Task SendAsync<T>(T packet) where T : BasePacket
-            {
-                var back = PacketDeserializer.Parse(PacketSerializer.Serialize(packet)).Deserialize();
-                lock (Sent)
-                    Sent.Add(back);
-                return Task.CompletedTask;
-            }
-
-            public async Task SendAsync<T>(IList<T> packets) where T : BasePacket
-            {
-                foreach (var packet in packets)
-                    await SendAsync(packet);
-            }
-
-            public Task<BasePacket> SendReceiveAsync<T>(T packet) where T : BasePacket => throw new NotSupportedException();
-
-            public List<T> All<T>()
-            {
-                lock (Sent)
-                    return Sent.OfType<T>().ToList();
-            }
-        }
-
-        private readonly FakeChannel _channel = new FakeChannel();
+        private readonly TestChannel _channel = new TestChannel();
         private readonly Device _daq = new Device("Dev1", 0x1F8B8D9);
         private readonly UsbDevice.Probe _probe = new UsbDevice.Probe { SerialNumber = 4242 };
         private readonly MM2000Manager _manager;
@@ -75,13 +43,6 @@ namespace OneOf.BackgroundProcess.Tests
             await _manager.DetectDevice();
             await _manager.DetectHall();
             _manager.StartRegulationLoop();
-        }
-
-        private async Task WaitForAsync(Func<bool> condition)
-        {
-            for (int i = 0; i < 100 && !condition(); i++)
-                await Task.Delay(50);
-            Assert.True(condition());
         }
 
         private double Output => _daq.Terminals.GetValueOrDefault("ao0");
@@ -107,14 +68,14 @@ namespace OneOf.BackgroundProcess.Tests
             await StartAsync();
 
             _channel.Receive(new MM2000PacketStartRegulation { MagValue = 50, Duration = 0, SlopeStyle = MagnetizationSlopeStyle.Fastest, MagType = MagnetizationType.Direct });
-            await WaitForAsync(() => Output > 0 && LastInfo?.CurrentState == MagnetizerStates.RampUp);
+            await TestChannel.Until(() => Output > 0 && LastInfo?.CurrentState == MagnetizerStates.RampUp);
             Assert.True(LastInfo.IsRunning);
 
             _probe.Measure(0.05);
-            await WaitForAsync(() => LastInfo.CurrentState == MagnetizerStates.RampDown);
+            await TestChannel.Until(() => LastInfo.CurrentState == MagnetizerStates.RampDown);
 
             _probe.Measure(0);
-            await WaitForAsync(() => LastInfo.CurrentState == MagnetizerStates.Ready);
+            await TestChannel.Until(() => LastInfo.CurrentState == MagnetizerStates.Ready);
             Assert.Equal(0, Output);
             Assert.False(LastInfo.IsRunning);
             Assert.Empty(_channel.All<PacketError>());
@@ -129,7 +90,7 @@ namespace OneOf.BackgroundProcess.Tests
 
             _channel.Receive(new MM2000PacketStartDemag());
 
-            await WaitForAsync(() => _channel.All<MM2000PacketDataInfoUpdate>().Count > 2 && LastInfo.CurrentState == MagnetizerStates.Ready);
+            await TestChannel.Until(() => _channel.All<MM2000PacketDataInfoUpdate>().Count > 2 && LastInfo.CurrentState == MagnetizerStates.Ready);
             Assert.Equal(0, Output, 2);
             // The power reported follows the output, not the set-point before the demag
             Assert.Equal(0, LastInfo.OutputVoltageValue);

@@ -51,7 +51,7 @@ namespace OneOf.Tests
             (parameters.IsDefault, parameters.AutoGain, parameters.Gain) = (true, false, 150);
             await _db.Save(() => _db.Parameters.CreateAsync(parameters));
             _channel.Receive(new PacketDevicePlugged { SerialNumber = "AC2-17", Name = "Accuracy", DeviceType = DeviceType.Accuracy2, AudioSupported = true });
-            await Until(() => _channel.Sent.OfType<PacketInitialize>().Any());
+            await TestChannel.Until(() => _channel.Sent.OfType<PacketInitialize>().Any());
 
             var device = Assert.Single(_service.GetDevices());
             Assert.Equal((DeviceType.Accuracy2, "AC2-17", "Accuracy"), (device.Type, device.SerialNumber, device.Name));
@@ -63,7 +63,7 @@ namespace OneOf.Tests
             Assert.Equal((DeviceConnectionState.Connected, device), (plugged.State, plugged.Device));
 
             _channel.Receive(new PacketDeviceUnplugged { SerialNumber = "AC2-17", Value = "" });
-            await Until(() => _messages.Count == 2);
+            await TestChannel.Until(() => _messages.Count == 2);
 
             Assert.Empty(_service.GetDevices());
             Assert.Equal((DeviceConnectionState.Unplugged, device), (((DeviceConnectionChangedMessage)_messages[1]).State, ((DeviceConnectionChangedMessage)_messages[1]).Device));
@@ -94,13 +94,13 @@ namespace OneOf.Tests
             second.CurrentSequence = await _db.Read(() => _db.Sequences.GetFullByIdAsync(sequence.Id));
 
             _channel.Receive(new PacketStabilisationTime { SerialNumber = "MO-2", Value = 10, ElapsedTime = 5 });
-            await Until(() => second.PercentInitialized == 50);
+            await TestChannel.Until(() => second.PercentInitialized == 50);
             _channel.Receive(new PacketIntegrationTime { SerialNumber = "MO-2", Value = 1 });
-            await Until(() => second.PercentInitialized == 25);
+            await TestChannel.Until(() => second.PercentInitialized == 25);
             _channel.Receive(new PacketStateChanged { SerialNumber = "MO-2", OldState = ProcessState.Idle, NewState = ProcessState.Processing });
             _channel.Receive(new PacketMeasurementUpdate { SerialNumber = "MO-2", Accuracy = 4.5, Amplitude = 280, BeatError = 0.3, Increment = 12 });
             _channel.Receive(new PacketScriptStep { SerialNumber = "MO-2", Value = demag.Index });
-            await Until(() => second.CurrentOperation != null);
+            await TestChannel.Until(() => second.CurrentOperation != null);
 
             Assert.Equal((ProcessState.Processing, true), (second.ProcessState, second.IsRunning));
             Assert.Equal((4.5, 280.0, 0.3), (second.Accuracy, second.Amplitude, second.BeatError));
@@ -138,9 +138,9 @@ namespace OneOf.Tests
             _channel.Receive(new PacketStateChanged { SerialNumber = "MO-4", OldState = ProcessState.Idle, NewState = ProcessState.Processing });
             _channel.Receive(new PacketMeasurementUpdate { SerialNumber = "MO-4", Accuracy = 4, Increment = 1 });
             _channel.Receive(new PacketScriptStep { SerialNumber = "MO-4", Value = reset.Index });
-            await Until(() => device.SequenceMeasurements.Count == 1);
+            await TestChannel.Until(() => device.SequenceMeasurements.Count == 1);
             _channel.Receive(new PacketMeasurementUpdate { SerialNumber = "MO-4", Accuracy = 6, Increment = 2 });
-            await Until(() => device.CurrentMeasurement.AllOmPoints.Any());
+            await TestChannel.Until(() => device.CurrentMeasurement.AllOmPoints.Any());
 
             Assert.Equal(4, Assert.Single(device.SequenceMeasurements[0].AllOmPoints).Accuracy);
             Assert.Equal(6, Assert.Single(device.CurrentMeasurement.AllOmPoints).Accuracy);
@@ -148,10 +148,10 @@ namespace OneOf.Tests
             // The stopped measurement stays for the manual save until the next start
             var stopped = device.CurrentMeasurement;
             _channel.Receive(new PacketStateChanged { SerialNumber = "MO-4", OldState = ProcessState.Processing, NewState = ProcessState.Finished });
-            await Until(() => !device.IsRunning);
+            await TestChannel.Until(() => !device.IsRunning);
             Assert.Same(stopped, device.CurrentMeasurement);
             _channel.Receive(new PacketStateChanged { SerialNumber = "MO-4", OldState = ProcessState.Finished, NewState = ProcessState.Processing });
-            await Until(() => device.IsRunning);
+            await TestChannel.Until(() => device.IsRunning);
             Assert.NotSame(stopped, device.CurrentMeasurement);
             Assert.Empty(device.CurrentMeasurement.AllOmPoints);
         }
@@ -200,7 +200,7 @@ namespace OneOf.Tests
         public async Task MM2000ReadingsUpdateTheModuleAndItsCommandsSendMM2000Packets()
         {
             _channel.Receive(new MM2000PacketHasDevice { HasDevice = true, SerialNumber = "1F8B8D9" });
-            await Until(() => _messages.OfType<MM2000DetectedMessage>().Any());
+            await TestChannel.Until(() => _messages.OfType<MM2000DetectedMessage>().Any());
             var module = _service.MM2000Module;
             Assert.Equal(("1F8B8D9", true), (module.SerialNumber, module.ModuleFound));
 
@@ -232,9 +232,9 @@ namespace OneOf.Tests
             var device = await Plug("MO-3");
 
             _channel.Receive(new PacketScriptStep { SerialNumber = "MO-3", Value = 0 });
-            await Until(() => device.IsSequenceRunning);
+            await TestChannel.Until(() => device.IsSequenceRunning);
             _channel.Receive(new PacketScriptSuccess { SerialNumber = "MO-3" });
-            await Until(() => !device.IsSequenceRunning);
+            await TestChannel.Until(() => !device.IsSequenceRunning);
 
             Assert.Equal(ProcessState.Finished, device.ProcessState);
             var park = Assert.Single(_channel.Sent.OfType<PacketPosition>());
@@ -259,7 +259,7 @@ namespace OneOf.Tests
 
             _channel.Receive(new PacketPosition { SerialNumber = "AP-1", Alpha = 0, Beta = 0, Position = DevicePosition.DialUp });
             _channel.Receive(new PacketScriptStep { SerialNumber = "AP-1", Value = step.Index });
-            await Until(() => device.CurrentOperation != null);
+            await TestChannel.Until(() => device.CurrentOperation != null);
 
             Assert.Equal((false, false, ""), (device.RequiresUserValidation, device.RequiresPositionChange, device.MoveToText));
         }
@@ -274,7 +274,7 @@ namespace OneOf.Tests
             await settings.ToggleDebugMode(false);
 
             _channel.Receive(new PacketUpdateExistingAudioRender { AudioDevicesList = "Headphones;Speakers", DefaultAudioDeviceName = "Headphones" });
-            await Until(() => _channel.Sent.OfType<PacketSelectAudioRender>().Any());
+            await TestChannel.Until(() => _channel.Sent.OfType<PacketSelectAudioRender>().Any());
 
             Assert.Equal("Speakers", _channel.Sent.OfType<PacketSelectAudioRender>().Single().SelectedAudioRender);
         }
@@ -287,7 +287,7 @@ namespace OneOf.Tests
             _channel.Receive(new PacketMeasurementUpdate { SerialNumber = "AC2-9", Accuracy = 7 });
             _channel.Receive(new PacketStateChanged { SerialNumber = "AC2-9", NewState = ProcessState.Processing });
             _channel.Receive(new PacketDeviceUnplugged { SerialNumber = "AC2-9", Value = "" });
-            await Until(() => AppServices.Logger.Errors.Count(e => e.Contains("AC2-9")) == 2);
+            await TestChannel.Until(() => AppServices.Logger.Errors.Count(e => e.Contains("AC2-9")) == 2);
 
             Assert.Equal((0.0, ProcessState.Idle), (device.Accuracy, device.ProcessState));
             Assert.Same(device, Assert.Single(_service.GetDevices()));
@@ -296,42 +296,8 @@ namespace OneOf.Tests
         private async Task<AccousticDevice> Plug(string serial, DeviceType type = DeviceType.Motion)
         {
             _channel.Receive(new PacketDevicePlugged { SerialNumber = serial, Name = serial, DeviceType = type, AudioSupported = true });
-            await Until(() => _channel.Sent.OfType<PacketInitialize>().Any(p => p.SerialNumber == serial));
+            await TestChannel.Until(() => _channel.Sent.OfType<PacketInitialize>().Any(p => p.SerialNumber == serial));
             return _service.GetDevices().Single(d => d.SerialNumber == serial);
-        }
-
-        private static async Task Until(Func<bool> condition)
-        {
-            for (var i = 0; i < 200 && !condition(); i++)
-                await Task.Delay(25);
-            Assert.True(condition());
-        }
-
-        /// <summary>Passes each packet through the serializer and deserializer, as the app service connection does.</summary>
-        private class TestChannel : IChannel
-        {
-            public List<BasePacket> Sent { get; } = new List<BasePacket>();
-
-            public event EventHandler<BasePacket> PacketReceived;
-
-            public void Receive(BasePacket packet) => PacketReceived?.Invoke(this, Wire(packet));
-
-            public Task SendAsync<T>(T packet) where T : BasePacket
-            {
-                lock (Sent)
-                    Sent.Add(Wire(packet));
-                return Task.CompletedTask;
-            }
-
-            public async Task SendAsync<T>(IList<T> packets) where T : BasePacket
-            {
-                foreach (var packet in packets)
-                    await SendAsync(packet);
-            }
-
-            public Task<BasePacket> SendReceiveAsync<T>(T packet) where T : BasePacket => throw new NotSupportedException();
-
-            private static BasePacket Wire(BasePacket packet) => PacketDeserializer.Parse(PacketSerializer.Serialize(packet)).Deserialize();
         }
     }
 }
