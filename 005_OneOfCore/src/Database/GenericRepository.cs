@@ -12,6 +12,7 @@ using System.Linq;
 using Microsoft.EntityFrameworkCore;
 using System.Threading.Tasks;
 using System.ComponentModel;
+using OneOf.Core.Models;
 
 namespace OneOf.Core.Database
 {
@@ -102,6 +103,23 @@ namespace OneOf.Core.Database
             // Remove attaches an untracked entity and marks it deleted, so an entity read with
             // AsNoTracking can be passed here.
             dbContext.Set<TEntity>().Remove(entity);
+        }
+
+        /// <summary>
+        /// PurgeAsync of the copyable repositories: a hard purge deletes the entity; a soft one keeps it
+        /// as a copy, out of the lists.
+        /// </summary>
+        protected async Task PurgeCopyableAsync<TCopyable>(TCopyable entity, DeletionType deletionType)
+            where TCopyable : TEntity, ICopyableEntity
+        {
+            if (deletionType == DeletionType.Hard)
+            {
+                await DeleteAsync(entity);
+                return;
+            }
+
+            entity.IsCopy = true;
+            await UpdateAsync(entity);
         }
 
         /// <summary>

@@ -159,19 +159,6 @@ namespace OneOf.Core.Database
             return await GetByIdAsync(entity.OriginalId);
         }
 
-        /// <summary>
-        /// A hard purge deletes the set; a soft one keeps it as a copy, out of the lists.
-        /// </summary>
-        public async Task PurgeAsync(ParameterSet entity, DeletionType deletionType)
-        {
-            if (deletionType == DeletionType.Hard)
-            {
-                await DeleteAsync(entity);
-                return;
-            }
-
-            entity.IsCopy = true;
-            await UpdateAsync(entity);
-        }
+        public Task PurgeAsync(ParameterSet entity, DeletionType deletionType) => PurgeCopyableAsync(entity, deletionType);
     }
 }

@@ -212,19 +212,6 @@ namespace OneOf.Core.Database
             }
         }
 
-        /// <summary>
-        /// A hard purge deletes the sequence; a soft one keeps it as a copy, out of the lists.
-        /// </summary>
-        public async Task PurgeAsync(Models.Sequence entity, DeletionType deletionType)
-        {
-            if (deletionType == DeletionType.Hard)
-            {
-                await DeleteAsync(entity);
-                return;
-            }
-
-            entity.IsCopy = true;
-            await UpdateAsync(entity);
-        }
+        public Task PurgeAsync(Models.Sequence entity, DeletionType deletionType) => PurgeCopyableAsync(entity, deletionType);
     }
 }

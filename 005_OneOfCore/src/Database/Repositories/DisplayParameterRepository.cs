@@ -116,19 +116,6 @@ namespace OneOf.Core.Database.Repositories
             return set;
         }
 
-        /// <summary>
-        /// A hard purge deletes the set; a soft one keeps it as a copy, out of the lists.
-        /// </summary>
-        public async Task PurgeAsync(DisplayParameterSet entity, DeletionType deletionType)
-        {
-            if (deletionType == DeletionType.Hard)
-            {
-                await DeleteAsync(entity);
-                return;
-            }
-
-            entity.IsCopy = true;
-            await UpdateAsync(entity);
-        }
+        public Task PurgeAsync(DisplayParameterSet entity, DeletionType deletionType) => PurgeCopyableAsync(entity, deletionType);
     }
 }
