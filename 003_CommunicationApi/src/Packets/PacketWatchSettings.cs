@@ -1,5 +1,3 @@
-using System.IO;
-
 namespace CommunicationApi.Packets
 {
     public class PacketSetBaseBeatrate : SingleIntPacket
@@ -18,63 +16,33 @@ namespace CommunicationApi.Packets
         }
     }
 
-    public class PacketSetExecutionMode : BasePacket
+    public class PacketSetExecutionMode : SingleIntPacket
     {
         public PacketSetExecutionMode()
         {
             Type = PacketType.ExecutionModeUpdate;
         }
 
-        public int Mode { get; set; }
-
-        public override void SerializePayload(BinaryWriter stream)
-        {
-            stream.Write(Mode);
-        }
-
-        public override void DeserializePayload(BinaryReader stream)
-        {
-            Mode = stream.ReadInt32();
-        }
+        public int Mode { get => Value; set => Value = value; }
     }
 
-    public class PacketShowAudioDevice : BasePacket
+    public class PacketShowAudioDevice : SingleBoolPacket
     {
         public PacketShowAudioDevice()
         {
             Type = PacketType.ShowAudioDevice;
         }
 
-        public bool Visible { get; set; }
-
-        public override void SerializePayload(BinaryWriter stream)
-        {
-            stream.Write(Visible);
-        }
-
-        public override void DeserializePayload(BinaryReader stream)
-        {
-            Visible = stream.ReadBoolean();
-        }
+        public bool Visible { get => Value; set => Value = value; }
     }
 
-    public class PacketIgnoreMeasure : BasePacket
+    public class PacketIgnoreMeasure : SingleBoolPacket
     {
         public PacketIgnoreMeasure()
         {
             Type = PacketType.IgnoreMeasure;
         }
 
-        public bool IgnoreFirstMeasure { get; set; }
-
-        public override void SerializePayload(BinaryWriter stream)
-        {
-            stream.Write(IgnoreFirstMeasure);
-        }
-
-        public override void DeserializePayload(BinaryReader stream)
-        {
-            IgnoreFirstMeasure = stream.ReadBoolean();
-        }
+        public bool IgnoreFirstMeasure { get => Value; set => Value = value; }
     }
 }
