@@ -164,8 +164,7 @@ namespace MM2000Module.Services
                     case MagnetizerStates.RampDown:
                         if (Math.Abs(tesla) <= RegulationTolerance)
                         {
-                            _voltage = 0;
-                            _mm2000.SetVoltage(_voltage);
+                            SetVoltage(0);
                             SetState(MagnetizerStates.Ready);
                         }
                         break;
@@ -173,8 +172,7 @@ namespace MM2000Module.Services
 
                 if (IsRegulating())
                 {
-                    _voltage = Math.Clamp(_voltage + RegulationGain * (target - tesla), -MM2000.CONSIGN_MAX, MM2000.CONSIGN_MAX);
-                    _mm2000.SetVoltage(_voltage);
+                    SetVoltage(Math.Clamp(_voltage + RegulationGain * (target - tesla), -MM2000.CONSIGN_MAX, MM2000.CONSIGN_MAX));
                 }
 
                 var elapsed = _state == MagnetizerStates.Stabilized ? (DateTime.Now - _stabilizedAt).TotalSeconds : 0;
@@ -218,6 +216,15 @@ namespace MM2000Module.Services
             _mm2000Device?.SetMM2000State(state);
         }
 
+        /// <summary>
+        /// Writes the set-point and keeps it as the one the data updates report.
+        /// </summary>
+        private void SetVoltage(double voltage)
+        {
+            _voltage = voltage;
+            _mm2000.SetVoltage(voltage);
+        }
+
         private void StartMagnetization(double magValue, int duration, MagnetizationSlopeStyle slopeStyle, MagnetizationType magType, double increment)
         {
             lock (_lock)
@@ -236,8 +243,7 @@ namespace MM2000Module.Services
         {
             lock (_lock)
             {
-                _voltage = 0;
-                _mm2000.SetVoltage(_voltage);
+                SetVoltage(0);
                 SetState(MagnetizerStates.Demag);
                 _mm2000.StartDemagWave(DemagFrequency, DemagCycles, MM2000.CONSIGN_MAX);
             }
@@ -280,8 +286,7 @@ namespace MM2000Module.Services
                 {
                     lock (_lock)
                     {
-                        _voltage = (packet as MM2000PacketVoltage).Voltage;
-                        _mm2000.SetVoltage(_voltage);
+                        SetVoltage((packet as MM2000PacketVoltage).Voltage);
                     }
                 }
 
