@@ -215,7 +215,7 @@ namespace OneOf.Services
                     Beta = device.Orientation?.Beta,
                     Position = device.DevicePosition,
                     OperationIndex = device.CurrentOperation?.Index,
-                    MagField = _mm2000Module?.TeslaValue
+                    MagField = device.MagnetizationField
                 });
                 // The readings' colours (in or out of tolerance) are drawn from the whole device
                 device.UpdateMyself();
