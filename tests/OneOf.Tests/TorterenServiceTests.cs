@@ -76,15 +76,9 @@ namespace OneOf.Tests
             sequence.AddChild(new StaticOperation { Duration = 10 });
             sequence.AddChild(new DemagOperation());
             var parameters = ParameterSet.CreateDefault();
-            parameters.IsDefault = true;
             parameters.IntegrationTime = 4;
-            await _db.Save(async () =>
-            {
-                await _db.Sequences.CreateAsync(sequence);
-                parameters.DisplayParameterSet = DisplayParameterSet.CreateDefault();
-                parameters.Sequence = sequence;
-                await _db.Parameters.CreateAsync(parameters);
-            });
+            parameters.DisplayParameterSet = DisplayParameterSet.CreateDefault();
+            await SaveAsDefault(parameters, sequence);
             var first = await Plug("MO-1");
             var second = await Plug("MO-2");
             var demag = sequence.Children.OfType<DemagOperation>().Single();
@@ -122,14 +116,7 @@ namespace OneOf.Tests
             var sequence = Sequence.CreateDefault(DeviceType.Motion);
             sequence.AddChild(new StaticOperation { Duration = 10 });
             sequence.AddChild(new ResetMeasurementOperation());
-            var parameters = ParameterSet.CreateDefault();
-            parameters.IsDefault = true;
-            await _db.Save(async () =>
-            {
-                await _db.Sequences.CreateAsync(sequence);
-                parameters.Sequence = sequence;
-                await _db.Parameters.CreateAsync(parameters);
-            });
+            await SaveAsDefault(ParameterSet.CreateDefault(), sequence);
             var device = await Plug("MO-4");
             // As a sequence start marks it (SequenceService, start page, details page)
             device.IsSequence = true;
@@ -247,14 +234,7 @@ namespace OneOf.Tests
             var sequence = Sequence.CreateDefault(DeviceType.Pro);
             var step = new StaticOperation { Duration = 10, StandardPosition = DevicePosition.DialUp };
             sequence.AddChild(step);
-            var parameters = ParameterSet.CreateDefault();
-            parameters.IsDefault = true;
-            await _db.Save(async () =>
-            {
-                await _db.Sequences.CreateAsync(sequence);
-                parameters.Sequence = sequence;
-                await _db.Parameters.CreateAsync(parameters);
-            });
+            await SaveAsDefault(ParameterSet.CreateDefault(), sequence);
             var device = await Plug("AP-1", DeviceType.Pro);
 
             _channel.Receive(new PacketPosition { SerialNumber = "AP-1", Alpha = 0, Beta = 0, Position = DevicePosition.DialUp });
@@ -291,6 +271,18 @@ namespace OneOf.Tests
 
             Assert.Equal((0.0, ProcessState.Idle), (device.Accuracy, device.ProcessState));
             Assert.Same(device, Assert.Single(_service.GetDevices()));
+        }
+
+        /// <summary>Stores the sequence and the parameter set running it as the default set, which a plugged device takes.</summary>
+        private async Task SaveAsDefault(ParameterSet parameters, Sequence sequence)
+        {
+            parameters.IsDefault = true;
+            await _db.Save(async () =>
+            {
+                await _db.Sequences.CreateAsync(sequence);
+                parameters.Sequence = sequence;
+                await _db.Parameters.CreateAsync(parameters);
+            });
         }
 
         private async Task<AccousticDevice> Plug(string serial, DeviceType type = DeviceType.Motion)
