@@ -109,6 +109,10 @@ namespace OneOf.Tests
                 measurement.Watch = measured;
                 measurement.StartTime = new DateTime(2024, 3, 10, 12, 0, 0);
                 await TestApp.Get<IMeasurementRepository>().CreateAsync(measurement);
+                // Saved from a set without a watch, in the same range: left out of the date search.
+                var unassigned = Measurement.CreateDefault(ParameterSet.CreateBuiltIn());
+                unassigned.StartTime = new DateTime(2024, 3, 11, 12, 0, 0);
+                await TestApp.Get<IMeasurementRepository>().CreateAsync(unassigned);
             });
             var list = new WatchesViewModel();
 

@@ -25,7 +25,7 @@ namespace OneOf.Core.Database
         {
             from = from == null ? DateTime.MinValue : ((DateTime)from).Date;
             to = to == null ? DateTime.MaxValue : ((DateTime)to).Date.AddDays(1).AddTicks(-1);
-            return await (await GetDbContextAsync()).Measurements.Where(m => m.StartTime >= from && m.StartTime <= to).Include(m => m.Watch).OrderByDescending(p => p.StartTimeUtc).Select(m => m.Watch).Distinct().AsNoTracking().ToListAsync();
+            return await (await GetDbContextAsync()).Measurements.Where(m => m.WatchId != null && m.StartTime >= from && m.StartTime <= to).Include(m => m.Watch).OrderByDescending(p => p.StartTimeUtc).Select(m => m.Watch).Distinct().AsNoTracking().ToListAsync();
         }
 
         public async Task<IEnumerable<Measurement>> GetByWatchAsync(Watch watch, int offset = 0, int limit = 20)
