@@ -88,6 +88,9 @@ namespace OneOf.Components
         public ParameterSetEditor()
         {
             Escapements = Enum.GetValues(typeof(CommunicationApi.Enums.EscapementType)).Cast<CommunicationApi.Enums.EscapementType>().ToList();
+            FrequencyValues = new List<double> { 2.5, 3, 3.5, 4, 5 };
+            IntegrationTimeValues = new List<int> { 2, 4, 6, 8, 10, 20, 30, 60 };
+            StabilizationTimeValues = new List<int> { 0, 3, 5, 10, 20, 30, 60 };
             InitializeComponent();
 
             Loaded += ParameterSetEditor_Loaded;
