@@ -514,13 +514,15 @@ namespace OneOf.ViewModels
                 // loop.
                 if (await AskDeleteOrUngroupLoop() == ContentDialogResult.Secondary)
                 {
-                    foreach (var op in loop.Children.ToList())
+                    // Descending Index order keeps the children's order, as in AddLoopOperation.
+                    foreach (var op in loop.Children.OrderByDescending(o => o.Index).ToList())
                     {
                         var parent = loop.Parent;
                         loop.RemoveChild(op);
                         parent.AddChild(op, InsertPosition.First);
                     }
                     loop.Cut();
+                    _pendingDeletions.Add(loop);
                     SelectedSequence.RecomputeIndices();
                     SelectedSequence.RecomputeDuration();
                     RefreshTree();
@@ -603,9 +605,16 @@ namespace OneOf.ViewModels
 
             new ShouldRefreshSequenceMessage(SelectedSequence);
 
-            // Deletions and the update share one write scope and commit together in
-            // SaveChangesAsync. Operations with Id 0 are filtered out, since EF Core leaves
-            // unsaved integer keys at 0.
+            // The update commits first, so operations moved out of a cut loop are stored under
+            // their new parent before the loop's row goes; Operations.ParentId cascades on delete.
+            using (var scope = _dbContextScopeFactory.Create())
+            {
+                await _sequenceRepository.UpdateAsync(SelectedSequence, true);
+                await scope.SaveChangesAsync();
+            }
+
+            // Deletions follow in a second write scope. Operations with Id 0 are filtered out,
+            // since EF Core leaves unsaved integer keys at 0.
             using (var scope = _dbContextScopeFactory.Create())
             {
                 foreach (var op in _pendingDeletions)
@@ -614,11 +623,10 @@ namespace OneOf.ViewModels
                 }
 
 
-                // The queue is cleared before the update, so a failure in UpdateAsync or
-                // SaveChangesAsync loses the queued deletions.
+                // The queue is cleared before the commit, so a failure in SaveChangesAsync loses
+                // the queued deletions.
                 _pendingDeletions.Clear();
 
-                await _sequenceRepository.UpdateAsync(SelectedSequence, true);
                 await scope.SaveChangesAsync();
             }
 
