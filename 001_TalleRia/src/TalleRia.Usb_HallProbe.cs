@@ -218,8 +218,9 @@ namespace TalleRia
         public HallProbe.NumberedValue NumberedTesla()
         {
             HallProbe.NumberedValue result;
-            result.Number = myProbe.Reading().Number;
-            result.Value = myProbe.Reading().Value;
+            var reading = myProbe.Reading();
+            result.Number = reading.Number;
+            result.Value = reading.Value;
             return result;
         }
 
@@ -675,7 +676,10 @@ namespace TalleRia
             if (!this.disposedValue)
             {
                 if (disposing)
+                {
+                    UsbDevice.ErrorEvent -= new UsbDevice.ErrorEventEventHandler(ErrorHandler);
                     myProbe.Dispose();
+                }
             }
             this.disposedValue = true;
         }
