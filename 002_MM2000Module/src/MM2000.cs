@@ -147,6 +147,7 @@ namespace MM2000Module
         {
             try
             {
+                _readAnalogInTask?.Dispose();
                 _readAnalogInTask = new Task();
                 _readAnalogInTask.AIChannels.CreateVoltageChannel(NIDevice.DeviceID + "/ai0", "Temperature Input",
                         AITerminalConfiguration.Rse, -10, CONSIGN_MAX,
@@ -156,6 +157,7 @@ namespace MM2000Module
             }
             catch (DaqException)
             {
+                _readAnalogInTask?.Dispose();
             }
             return false;
         }
@@ -164,6 +166,7 @@ namespace MM2000Module
         {
             try
             {
+                _readDigitalInTask?.Dispose();
                 _readDigitalInTask = new Task();
                 // The channel takes all lines of port0 of the device named Dev1, a fixed name not
                 // taken from NIDevice.
@@ -174,6 +177,7 @@ namespace MM2000Module
             }
             catch (DaqException)
             {
+                _readDigitalInTask?.Dispose();
             }
             return false;
         }
