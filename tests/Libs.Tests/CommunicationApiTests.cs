@@ -56,6 +56,15 @@ namespace Libs.Tests
         }
 
         [Fact]
+        public void AScopeOfAnotherLengthGoesOutAsAFullScopePaddedWithZeros()
+        {
+            var back = (PacketScopeUpdate)PacketDeserializer.Parse(PacketSerializer.Serialize(new PacketScopeUpdate { Data = new[] { 1f, 2f } })).Deserialize();
+
+            Assert.Equal(PacketScopeUpdate.ScopeSize, back.Data.Length);
+            Assert.Equal(new[] { 1f, 2f, 0f }, back.Data.Take(3));
+        }
+
+        [Fact]
         public void UnknownPacketTypeThrows()
         {
             var bytes = PacketSerializer.Serialize(new PacketError { Message = "m" });

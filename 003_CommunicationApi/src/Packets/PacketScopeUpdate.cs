@@ -17,6 +17,9 @@ namespace CommunicationApi.Packets
         public override void SerializePayload(BinaryWriter stream)
         {
             if(Data == null || Data.Length != ScopeSize) {
+                for(int i = 0; i < ScopeSize; i++) {
+                    stream.Write(Data != null && i < Data.Length ? Data[i] : 0f);
+                }
                 return;
             }
 
