@@ -83,6 +83,11 @@ namespace OneOf.Components
                 InitPlotModel();
                 _alreadyLoaded = true;
             }
+            else
+            {
+                _listener.ThemeChanged += ThemeListeneristener_ThemeChanged;
+                PlotModel.Axes[XAxis].AxisChanged += MeasurementPlot_AxisChanged;
+            }
         }
 
         private void MeasurementPlot_Unloaded(object sender, RoutedEventArgs e)
@@ -130,7 +135,7 @@ namespace OneOf.Components
             DependencyProperty.Register("IsOnlyPositive", typeof(bool), typeof(MeasurementPlot), new PropertyMetadata(false));
 
         public static readonly DependencyProperty PlotControllerProperty = DependencyProperty.Register("PlotController",
-            typeof(PlotController), typeof(PlotController), new PropertyMetadata(null));
+            typeof(PlotController), typeof(MeasurementPlot), new PropertyMetadata(null));
 
         #endregion
 
