@@ -95,11 +95,18 @@ namespace OneOf.Components
 
             Loaded += ParameterSetEditor_Loaded;
             Unloaded += ParameterSetEditor_Unloaded;
+            Watches = new List<Watch>();
         }
 
 
         private void ParameterSetEditor_Loaded(object sender, RoutedEventArgs e)
         {
+            if (SelectedParameterSet is not null)
+            {
+                SelectedParameterSet.PropertyChanged -= ParameterSet_PropertyChanged;
+                SelectedParameterSet.PropertyChanged += ParameterSet_PropertyChanged;
+                LastParameterSet = SelectedParameterSet;
+            }
         }
 
         /// <summary>
