@@ -83,17 +83,19 @@ namespace OneOf.Components
         {
             // The size is given in device-independent units at 200 DPI, so the bitmap has more
             // pixels than an on-screen draw of the same Width and Height.
-            var rt = new CanvasRenderTarget(CanvasDevice.GetSharedDevice(), Width, Height, 200f);
-            using (var drawingSession = rt.CreateDrawingSession())
+            using (var rt = new CanvasRenderTarget(CanvasDevice.GetSharedDevice(), Width, Height, 200f))
             {
-                DrawInternal(drawingSession);
-            }
-            using (var stream = new InMemoryRandomAccessStream())
-            {
-                await rt.SaveAsync(stream, CanvasBitmapFileFormat.Png);
-                BitmapImage image = new BitmapImage();
-                image.SetSource(stream);
-                return image;
+                using (var drawingSession = rt.CreateDrawingSession())
+                {
+                    DrawInternal(drawingSession);
+                }
+                using (var stream = new InMemoryRandomAccessStream())
+                {
+                    await rt.SaveAsync(stream, CanvasBitmapFileFormat.Png);
+                    BitmapImage image = new BitmapImage();
+                    image.SetSource(stream);
+                    return image;
+                }
             }
         }
 
