@@ -23,6 +23,7 @@ namespace OneOf.Components
     {
         bool _acceptRefresh;
         float[] _data;
+        readonly object _dataLock = new object();
         /// <summary>
         /// Per-bar end values, start values and currently displayed values of the running
         /// animation; Canvas_Update keeps all three the same length as _data.
@@ -165,7 +166,7 @@ namespace OneOf.Components
                 return;
             }
 
-            lock (graph._data)
+            lock (graph._dataLock)
             {
                 // Resizing the buffer when the array length changes keeps Array.Copy within bounds
                 // for both arrays.
@@ -241,7 +242,7 @@ namespace OneOf.Components
             {
                 // TryEnter keeps the update loop from blocking on OnDataChanged; if the lock is
                 // busy, _dataUpdated stays set and the copy is retried next tick.
-                if (Monitor.TryEnter(_data))
+                if (Monitor.TryEnter(_dataLock))
                 {
                     try
                     {
@@ -261,7 +262,7 @@ namespace OneOf.Components
                     }
                     finally
                     {
-                        Monitor.Exit(_data);
+                        Monitor.Exit(_dataLock);
                     }
                 }
             }
