@@ -583,7 +583,7 @@ namespace OneOf.Components
                                 }
                                 else
                                 {
-                                    var minLimit = m.IsHorizontal ?
+                                    var minLimit = IsHorizontalPosition ?
                                         m.Measurement.MeasurementsDisplayParameterSet.AccuracyHorizontalLimitMin :
                                         m.Measurement.MeasurementsDisplayParameterSet.AccuracyVerticalLimitMin;
                                     var maxLimit = IsHorizontalPosition ?
@@ -598,17 +598,17 @@ namespace OneOf.Components
                     // Average rows are tested against a half-open average range and count as Ok
                     // when no set is selected.
                     case RowType.Average:
-                        conditionMet = SelectedDisplayParameterSet != null ? Accuracy.Value >= SelectedDisplayParameterSet.AccuracyAverageLimitMin && Accuracy.Value < SelectedDisplayParameterSet.AccuracyAverageLimitMax : true;
+                        conditionMet = SelectedDisplayParameterSet != null && Accuracy != null ? Accuracy.Value >= SelectedDisplayParameterSet.AccuracyAverageLimitMin && Accuracy.Value < SelectedDisplayParameterSet.AccuracyAverageLimitMax : true;
                         break;
 
                     // Deviation and delta rows have only an upper bound, also exclusive, so a
                     // value equal to the limit is an Error.
                     case RowType.StandardDeviation:
-                        conditionMet = SelectedDisplayParameterSet != null ? Accuracy.Value < SelectedDisplayParameterSet.AccuracyDeviationLimit : true;
+                        conditionMet = SelectedDisplayParameterSet != null && Accuracy != null ? Accuracy.Value < SelectedDisplayParameterSet.AccuracyDeviationLimit : true;
                         break;
 
                     case RowType.Delta:
-                        conditionMet = SelectedDisplayParameterSet != null ? Accuracy.Value < SelectedDisplayParameterSet.AccuracyDeltaLimit : true;
+                        conditionMet = SelectedDisplayParameterSet != null && Accuracy != null ? Accuracy.Value < SelectedDisplayParameterSet.AccuracyDeltaLimit : true;
                         break;
                 }
             }
@@ -689,7 +689,7 @@ namespace OneOf.Components
                                 }
                                 else
                                 {
-                                    var minLimit = m.IsHorizontal ?
+                                    var minLimit = IsHorizontalPosition ?
                                         m.Measurement.MeasurementsDisplayParameterSet.AmplitudeHorizontalLimitMin :
                                         m.Measurement.MeasurementsDisplayParameterSet.AmplitudeVerticalLimitMin;
                                     var maxLimit = IsHorizontalPosition ?
@@ -704,15 +704,15 @@ namespace OneOf.Components
                     // For example, with an average range of 250 to 320, an amplitude of 250 is Ok
                     // and 320 is an Error.
                     case RowType.Average:
-                        conditionMet = SelectedDisplayParameterSet != null ? Amplitude.Value >= SelectedDisplayParameterSet.AmplitudeAverageLimitMin && Amplitude.Value < SelectedDisplayParameterSet.AmplitudeAverageLimitMax : true;
+                        conditionMet = SelectedDisplayParameterSet != null && Amplitude != null ? Amplitude.Value >= SelectedDisplayParameterSet.AmplitudeAverageLimitMin && Amplitude.Value < SelectedDisplayParameterSet.AmplitudeAverageLimitMax : true;
                         break;
 
                     case RowType.StandardDeviation:
-                        conditionMet = SelectedDisplayParameterSet != null ? Amplitude.Value < SelectedDisplayParameterSet.AmplitudeDeviationLimit : true;
+                        conditionMet = SelectedDisplayParameterSet != null && Amplitude != null ? Amplitude.Value < SelectedDisplayParameterSet.AmplitudeDeviationLimit : true;
                         break;
 
                     case RowType.Delta:
-                        conditionMet = SelectedDisplayParameterSet != null ? Amplitude.Value < SelectedDisplayParameterSet.AmplitudeDeltaLimit : true;
+                        conditionMet = SelectedDisplayParameterSet != null && Amplitude != null ? Amplitude.Value < SelectedDisplayParameterSet.AmplitudeDeltaLimit : true;
                         break;
                 }
             }
@@ -806,15 +806,15 @@ namespace OneOf.Components
                         }
 
                     case RowType.Average:
-                        conditionMet = SelectedDisplayParameterSet != null ? BeatError.Value < SelectedDisplayParameterSet.BeatErrorAverageLimit : true;
+                        conditionMet = SelectedDisplayParameterSet != null && BeatError != null ? BeatError.Value < SelectedDisplayParameterSet.BeatErrorAverageLimit : true;
                         break;
 
                     case RowType.StandardDeviation:
-                        conditionMet = SelectedDisplayParameterSet != null ? BeatError.Value < SelectedDisplayParameterSet.BeatErrorDeviationLimit : true;
+                        conditionMet = SelectedDisplayParameterSet != null && BeatError != null ? BeatError.Value < SelectedDisplayParameterSet.BeatErrorDeviationLimit : true;
                         break;
 
                     case RowType.Delta:
-                        conditionMet = SelectedDisplayParameterSet != null ? BeatError.Value < SelectedDisplayParameterSet.BeatErrorDeltaLimit : true;
+                        conditionMet = SelectedDisplayParameterSet != null && BeatError != null ? BeatError.Value < SelectedDisplayParameterSet.BeatErrorDeltaLimit : true;
                         break;
                 }
             }
