@@ -92,16 +92,16 @@ namespace OneOf.Components
             DependencyProperty.Register("ActiveBackgroundBrush", typeof(Brush), typeof(TabularPrintingRow), new PropertyMetadata(default(Brush)));
 
         public static readonly DependencyProperty TypeProperty =
-            DependencyProperty.Register("Type", typeof(RowType), typeof(TabularPrintingRow), new PropertyMetadata(RowType.Measurement));
+            DependencyProperty.Register("Type", typeof(RowType), typeof(TabularPrintingRow), new PropertyMetadata(RowType.Measurement, OnAccuracyChanged));
 
         public static readonly DependencyProperty AccuracyProperty =
             DependencyProperty.Register("Accuracy", typeof(object), typeof(TabularPrintingRow), new PropertyMetadata(default(object), OnAccuracyChanged));
 
         public static readonly DependencyProperty AmplitudeProperty =
-            DependencyProperty.Register("Amplitude", typeof(object), typeof(TabularPrintingRow), new PropertyMetadata(default(object)));
+            DependencyProperty.Register("Amplitude", typeof(object), typeof(TabularPrintingRow), new PropertyMetadata(default(object), OnAccuracyChanged));
 
         public static readonly DependencyProperty BeatErrorProperty =
-            DependencyProperty.Register("BeatError", typeof(object), typeof(TabularPrintingRow), new PropertyMetadata(default(object)));
+            DependencyProperty.Register("BeatError", typeof(object), typeof(TabularPrintingRow), new PropertyMetadata(default(object), OnAccuracyChanged));
 
         public static readonly DependencyProperty DurationProperty =
             DependencyProperty.Register("Duration", typeof(object), typeof(TabularPrintingRow), new PropertyMetadata(default(object)));
@@ -113,7 +113,7 @@ namespace OneOf.Components
             DependencyProperty.Register("IsActive", typeof(bool), typeof(TabularPrintingRow), new PropertyMetadata(false, OnIsActiveChanged));
 
         public static readonly DependencyProperty IsHorizontalPositionProperty =
-            DependencyProperty.Register("IsHorizontalPosition", typeof(bool), typeof(TabularPrintingRow), new PropertyMetadata(false));
+            DependencyProperty.Register("IsHorizontalPosition", typeof(bool), typeof(TabularPrintingRow), new PropertyMetadata(false, OnAccuracyChanged));
 
         private static void OnIsActiveChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
