@@ -23,7 +23,7 @@ namespace OneOf.Helpers
 
         public object ConvertBack(object value, Type targetType, object parameter, string language)
         {
-            return value;
+            return value is bool origValue ? !origValue : value;
         }
     }
 }
