@@ -403,31 +403,38 @@ namespace OneOf.Helpers
         {
             var result = numbersRegex.Matches(text);
             int count = result.Count();
-            int lastValue = 0;
+            long lastValue = 0;
 
             if (count == 0)
             {
                 return 0;
             }
 
-            if (count >= 1)
+            try
             {
-                lastValue += int.Parse(result[count - 1].Value);
-            }
+                if (count >= 1)
+                {
+                    lastValue = checked(lastValue + long.Parse(result[count - 1].Value));
+                }
 
-            if (count >= 2)
-            {
-                lastValue += int.Parse(result[count - 2].Value) * 60;
-            }
+                if (count >= 2)
+                {
+                    lastValue = checked(lastValue + long.Parse(result[count - 2].Value) * 60);
+                }
 
-            if (count >= 3)
-            {
-                lastValue += int.Parse(result[count - 3].Value) * 60 * 60;
-            }
+                if (count >= 3)
+                {
+                    lastValue = checked(lastValue + long.Parse(result[count - 3].Value) * 60 * 60);
+                }
 
-            if (count >= 4)
+                if (count >= 4)
+                {
+                    lastValue = checked(lastValue + long.Parse(result[count - 4].Value) * 60 * 60 * 24);
+                }
+            }
+            catch (OverflowException)
             {
-                lastValue += int.Parse(result[count - 4].Value) * 60 * 60 * 24;
+                return null;
             }
 
 
@@ -436,12 +443,12 @@ namespace OneOf.Helpers
 
         public ulong? ParseUInt(string text)
         {
-            return (ulong)ParseInt(text).Value;
+            return (ulong?)ParseInt(text);
         }
 
         public double? ParseDouble(string text)
         {
-            return (double)ParseInt(text).Value;
+            return (double?)ParseInt(text);
         }
     }
 }
