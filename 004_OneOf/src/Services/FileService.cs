@@ -71,6 +71,7 @@ namespace OneOf.Services
                 _loggerService.Info($"Saving CSV export for measurement {measurement.StartTime} into {file.Path}");
                 CachedFileManager.DeferUpdates(file);
                 var stream = await file.OpenAsync(FileAccessMode.ReadWrite);
+                stream.Size = 0;
                 using (var outputStream = stream.GetOutputStreamAt(0))
                 using (var dataWriter = new DataWriter(outputStream))
                 {
