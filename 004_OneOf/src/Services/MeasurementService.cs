@@ -19,6 +19,7 @@ namespace OneOf.Services
         #region Private fields
         private readonly ILoggerService _logger;
         private System.Timers.Timer _savingTimer;
+        private readonly System.Threading.SemaphoreSlim _saveLock = new System.Threading.SemaphoreSlim(1, 1);
         #endregion
 
         #region Public properties
@@ -88,6 +89,7 @@ namespace OneOf.Services
                 _loggerService.Debug($"No devices to save");
                 return;
             }
+            await _saveLock.WaitAsync();
             try
             {
                 foreach (var device in deviceToSave)
@@ -123,6 +125,10 @@ namespace OneOf.Services
             catch (Exception ex2)
             {
                 _loggerService.Error($"Failed to save ({guid})", ex2);
+            }
+            finally
+            {
+                _saveLock.Release();
             }
         }
 
