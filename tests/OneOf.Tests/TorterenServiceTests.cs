@@ -169,6 +169,37 @@ namespace OneOf.Tests
         }
 
         [Fact]
+        public async Task AnEditThatTurnsTheWatchOverRestartsTheRunningSequenceForTheEditedSet()
+        {
+            var sequence = Sequence.CreateDefault(DeviceType.Motion);
+            sequence.AddChild(new StaticOperation { Duration = 10, Alpha = 0, Beta = 90 });
+            var parameters = ParameterSet.CreateDefault();
+            parameters.DisplayParameterSet = DisplayParameterSet.CreateDefault();
+            parameters.DisplayParameterSet.IsWatchDialUp = true;
+            await SaveAsDefault(parameters, sequence);
+            var dialDown = DisplayParameterSet.CreateDefault();
+            dialDown.Name = "Dial down";
+            dialDown.IsWatchDialUp = false;
+            await _db.Save(() => _db.DisplayParameters.CreateAsync(dialDown));
+            var device = await Plug("MO-6");
+            _channel.Receive(new PacketStateChanged { SerialNumber = "MO-6", OldState = ProcessState.Idle, NewState = ProcessState.Processing });
+            await TestChannel.Until(() => device.IsWorking);
+            device.IsSequenceRunning = true;
+            var sequenceService = new SequenceService(AppServices.Logger, _service, _db.Sequences, _db.Scopes);
+            var parametersService = new ParametersService(AppServices.Logger, _service, sequenceService, new Database.Settings(""), _db.Parameters, _db.Scopes);
+
+            var edited = await _db.Read(() => _db.Parameters.GetByIdAsync(parameters.Id));
+            edited.StartTracking();
+            edited.DisplayParameterSet = await _db.Read(() => _db.DisplayParameters.GetByIdAsync(dialDown.Id));
+            await _db.Save(() => _db.Parameters.UpdateAsync(edited, acceptChanges: false));
+            _channel.Sent.Clear();
+            await parametersService.UpdateParameterSet(edited);
+
+            var full = await _db.Read(() => _db.Sequences.GetFullByIdAsync(sequence.Id));
+            Assert.Equal(full.ToScript(false), _channel.Sent.OfType<PacketRunScript>().Single().Value);
+        }
+
+        [Fact]
         public async Task MeasurementCommandsAndScriptsSendThePacketsTheBackgroundProcessHandles()
         {
             await _service.SendMeasurementStart("AC-3");

@@ -127,12 +127,14 @@ namespace OneOf.Services
                 var newParameterSetForDevice = await _parameterRepository.GetByIdAsync(newParameterSet.Id);
 
                 //We don't restart devices with the same criteria orientation since we consider this to be just a display parameter
-                if (device.IsWorking && !device.CurrentParameterSet.HasSameCriteriaOrientation(newParameterSet.DisplayParameterSet))
+                bool restartRequired = device.IsWorking && !device.CurrentParameterSet.HasSameCriteriaOrientation(newParameterSet.DisplayParameterSet);
+
+                device.CurrentParameterSet = newParameterSetForDevice;
+
+                if (restartRequired)
                 {
                     await _sequenceService.RestartSequence(device);
                 }
-
-                device.CurrentParameterSet = newParameterSetForDevice;
 
                 await _torterenService.SendParameterSet(device, newParameterSet, !hasDefaultChanged);
             }
