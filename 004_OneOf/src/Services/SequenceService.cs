@@ -286,6 +286,7 @@ namespace OneOf.Services
                     return;
                 }
                 var sequence = await _sequenceRepository.GetFullByIdAsync(device.CurrentParameterSet.Sequence.Id);
+                if (sequence is null) return;
                 device.SequenceMeasurements.Clear();
                 await _torterenService.SendMeasurementStart(device.SerialNumber);
 
