@@ -74,21 +74,6 @@ namespace OneOf.Services
         {
             try
             {
-                await ShowError("Unsupported audio output, the tic tac cannot be played on the selected audio output");
-                // on envoi un packet AE32 avec le PlayTicTac à non
-                var device = _devices?.FirstOrDefault(device => device.IsWorking);
-                if (device != null)
-                {
-                    Env.WorkerModule.SendWrite(
-                        new PacketEnableTicTac(device.Version == 9 && (device.Frequency >= 1000 && device.Frequency <= 6000) ? device.Serial : "", false)
-                        {
-                            Functionality =
-                                device.GetProtocolFunctionality(
-                                    device.Version == 9 && (device.Frequency >= 1000 && device.Frequency <= 6000)),
-                            CarrierWave = device.Frequency,
-                            IsVersion9 = device.Version == 9 && (device.Frequency >= 1000 && device.Frequency <= 6000)
-                        });
-                }
                 var possibleDevices = Ioc.Default.GetRequiredService<ISettingsService>().Get(SettingsItems.AudioOutputDevices, "");
                 if (possibleDevices.IsNullOrEmpty() ||
                     !possibleDevices.Contains(deviceName) ||
@@ -98,6 +83,20 @@ namespace OneOf.Services
                 if (!deviceName.Contains(_defaultAudioDeviceName))
                 {
                     await ShowError("Unsupported audio output, the tic tac cannot be played on the selected audio output");
+                    // on envoi un packet AE32 avec le PlayTicTac à non
+                    var device = _devices?.FirstOrDefault(device => device.IsWorking);
+                    if (device != null)
+                    {
+                        Env.WorkerModule.SendWrite(
+                            new PacketEnableTicTac(device.Version == 9 && (device.Frequency >= 1000 && device.Frequency <= 6000) ? device.Serial : "", false)
+                            {
+                                Functionality =
+                                    device.GetProtocolFunctionality(
+                                        device.Version == 9 && (device.Frequency >= 1000 && device.Frequency <= 6000)),
+                                CarrierWave = device.Frequency,
+                                IsVersion9 = device.Version == 9 && (device.Frequency >= 1000 && device.Frequency <= 6000)
+                            });
+                    }
                     
                     return;
                 }
