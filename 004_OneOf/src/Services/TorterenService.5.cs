@@ -97,14 +97,15 @@ namespace OneOf.Services
                         break;
                     case PacketType.StateChanged:
                         var stateData = (PacketStateChanged)packet;
-                        await OneOfUtils.DispatchToUIAsync(() => { device.SetState(stateData.State, stateData.Count); });
+                        await OneOfUtils.DispatchToUIAsync(() => { device?.SetState(stateData.State, stateData.Count); });
                         break;
                     case PacketType.ScriptFail:
+                        var failedMagnetizing = device?.CurrentOperation is MM2000Magnetization || device?.CurrentOperation is MM2000Demag;
                         await ApplyPacketUpdateAsync<PacketScriptFail>(packet, (d, p) => { d.CurrentOperation = null; });
                         await OneOfUtils.DispatchToUIAsync(() =>
                         {
                             AppService.GetService<IMenusManager>().NotifyPropertyChanged(ProjectDetails.EventNames.OperationStopped);
-                            if (device.CurrentOperation is MM2000Magnetization || device.CurrentOperation is MM2000Demag)
+                            if (failedMagnetizing)
                             {
                                 AppService.GetService<IMenusManager>().NotifyPropertyChanged(ProjectMagnetometerDetails.EventNames.OperationFail);
                             }
@@ -112,7 +113,7 @@ namespace OneOf.Services
                         break;
                     case PacketType.ScriptSuccess:
 
-                        var wasMagnetizing = device.CurrentOperation is MM2000Demag || device.CurrentOperation is MM2000Magnetization;
+                        var wasMagnetizing = device?.CurrentOperation is MM2000Demag || device?.CurrentOperation is MM2000Magnetization;
 
                         await ApplyPacketUpdateAsync<PacketScriptSuccess>(packet, (d, p) => { d.CurrentOperation = null; });
                         await OneOfUtils.DispatchToUIAsync(() =>
