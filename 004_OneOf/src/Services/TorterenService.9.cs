@@ -48,7 +48,7 @@ namespace OneOf.Services
             }
             catch (Exception ex)
             {
-                new ContentDialog() { Title = "Sequence error", Content = ex, CloseButtonText = "Dialog_Ok".GetLocalized() };
+                await new ContentDialog() { Title = "Sequence error", Content = ex, CloseButtonText = "Dialog_Ok".GetLocalized() }.ShowAsync();
                 throw;
             }
         }
