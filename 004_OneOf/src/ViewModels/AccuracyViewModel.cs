@@ -1100,8 +1100,9 @@ namespace OneOf.ViewModels
                                 printer.PrintDocument();
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            Messenger.Send(new InfoBarMessage(ResourceExtensions.GetLocalized("InfoBar_Warning"), ex.Message, InfoBarSeverity.Error, 5));
                         }
                     }
                 }
@@ -1325,9 +1326,9 @@ namespace OneOf.ViewModels
             dialog.RequestedTheme = OneOf.Services.ThemeSelectorService.Theme;
             ContentDialogResult result = await dialog.ShowAsync();
 
-            // Only the secondary button cancels. Closing the dialog any other way, for example
-            // with Escape (result None), still creates the copy.
-            if (result == ContentDialogResult.Secondary)
+            // Only the primary button creates the copy. Closing the dialog any other way, for
+            // example with Escape (result None), cancels it.
+            if (result != ContentDialogResult.Primary)
                 return;
 
             ParameterSet copyParameterSet = originalParameterSet.CopyFrom();
