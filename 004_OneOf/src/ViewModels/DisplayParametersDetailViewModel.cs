@@ -208,6 +208,8 @@ namespace OneOf.ViewModels
         /// </summary>
         private void SetOrientationProperty(DisplayOrientation orientation, bool value, [CallerMemberName] string propertyName = null)
         {
+            if (SelectedParameterSet == null) return;
+
             var currentValue = SelectedParameterSet?.OrientationDisplayList[orientation];
 
             // currentValue has no value when no set is selected, so this early return applies only
