@@ -58,11 +58,20 @@ private InfoBarSeverity _severity;
 
     public async Task Show(InfoBarSeverity severity, string title, string message, int duration = 5)
     {
+        var tokenSource = new CancellationTokenSource();
+        var previous = _tokenSource;
+        _tokenSource = tokenSource;
+        previous.Cancel();
+
         if (IsOpen)
         {
-            _tokenSource.Cancel();
             IsOpen = false;
             await Task.Delay(200);
+        }
+
+        if (tokenSource.IsCancellationRequested)
+        {
+            return;
         }
 
         Severity = severity;
@@ -72,15 +81,17 @@ private InfoBarSeverity _severity;
 
         try
         {
-            _tokenSource = new();
-            await Task.Delay(duration * 1000, _tokenSource.Token);
+            await Task.Delay(duration * 1000, tokenSource.Token);
         }
         catch
         {
             /* ignore */
         }
 
-        IsOpen = false;
+        if (_tokenSource == tokenSource)
+        {
+            IsOpen = false;
+        }
     }
 }
 }
