@@ -122,6 +122,7 @@ namespace OneOf.ViewModels
             {
                 return;
             }
+            foreach (var vm in IsochronismViewModels) vm.Cleanup();
             IsochronismViewModels.Clear();
             // The loop starts at 1 because index 0 is the reference and is never compared with
             // itself.
@@ -550,6 +551,7 @@ namespace OneOf.ViewModels
                 _selectedDevice.SequenceMeasurements.CollectionChanged -= SequenceMeasurements_CollectionChanged;
             }
 
+            foreach (var vm in IsochronismViewModels) vm.Cleanup();
             ParametersBarViewModel.Cleanup();
             ParametersBarViewModel = null;
         }

@@ -47,6 +47,11 @@ private string _m1Title;
         Isochronism.Isochronism(M0, M1);
     }
 
+    public void Cleanup()
+    {
+        M1.PropertyChanged -= M1_PropertyChanged;
+    }
+
     public Measurement M0
     {
         get => _m0;

@@ -98,6 +98,7 @@ namespace OneOf.ViewModels
 
         public void CreateIschronism()
         {
+            foreach (var vm in IsochronismViewModels) vm.Cleanup();
             IsochronismViewModels.Clear();
 
             // Index 0 is the reference, and every later measurement is paired with it. For
