@@ -170,6 +170,12 @@ namespace OneOf.ViewModels
 
         public void Cleanup()
         {
+            if (_selectedParameterSet != null)
+            {
+                _selectedParameterSet.StopTracking();
+                _selectedParameterSet.TrackedPropertyChanged -= SelectedParameterSet_TrackedPropertyChanged;
+            }
+
             _debouncedEvent = null;
         }
 
