@@ -120,6 +120,7 @@ namespace OneOf.ViewModels
                     catch (Exception exception)
                     {
                         _logger.Error($"Failed to save '{SelectedParameterSet.Name}'", exception);
+                        return;
                     }
                 }
 
