@@ -87,6 +87,9 @@ namespace OneOf.Tests
                 stored.Name = "Daily copy";
                 WeakReferenceMessenger.Default.Send(new EntityUpdateMessage<Sequence>(stored));
                 Assert.Same(stored, list.Sequences[1]);
+                // A sequence saved while it is not listed, such as one filtered out, leaves the list as it is.
+                WeakReferenceMessenger.Default.Send(new EntityUpdateMessage<Sequence>(new Sequence(DeviceType.Pro, "Unlisted") { Id = stored.Id + 1 }));
+                Assert.Equal(2, list.Sequences.Count);
 
                 await list.RemoveCommand.ExecuteAsync(null);
                 Assert.Equal(sequence.Id, list.Selected.Id);

@@ -257,6 +257,11 @@ namespace OneOf.ViewModels
             // The incoming entity replaces the entry with the same Id at the same index, so the
             // list order is kept.
             Sequence oldValue = Sequences.Where(p => p.Id == message.Entity.Id).FirstOrDefault();
+            if (oldValue == null)
+            {
+                return;
+            }
+
             int oldPos = Sequences.IndexOf(oldValue);
             // The selection's index is found before the replacement, so the check below can tell
             // whether the replaced entry was the selected one.
