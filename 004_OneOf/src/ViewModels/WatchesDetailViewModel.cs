@@ -373,22 +373,23 @@ public class WatchesDetailViewModel : ObservableRecipient, IRecipient<PropertyCh
             // Runs on a thread pool task with its own writable scope: the sequence's deletable
             // operations with a nonzero Id go first, then the sequence, then the measurement, all
             // committed by one SaveChangesAsync.
+            var measurementToDelete = SelectedMeasurement;
             await Task.Run(async () =>
             {
                 using var _dbContextScope = _dbContextScopeFactory.Create();
 
-                if (SelectedMeasurement.Sequence != null)
+                if (measurementToDelete.Sequence != null)
                 {
-                    await _sequenceRepository.DeleteOperations(SelectedMeasurement.Sequence.GetDeletableOperations().Where(o => o.Id != 0));
-                    await _sequenceRepository.DeleteAsync(SelectedMeasurement.Sequence);
+                    await _sequenceRepository.DeleteOperations(measurementToDelete.Sequence.GetDeletableOperations().Where(o => o.Id != 0));
+                    await _sequenceRepository.DeleteAsync(measurementToDelete.Sequence);
                 }
 
-                await _measurementRepository.DeleteAsync(SelectedMeasurement);
+                await _measurementRepository.DeleteAsync(measurementToDelete);
                 await _dbContextScope.SaveChangesAsync();
             });
 
             // The measurement leaves the list only after the database task has finished.
-            Measurements.RemoveUnique(SelectedMeasurement);
+            Measurements.RemoveUnique(measurementToDelete);
         }
     }
 
