@@ -248,7 +248,7 @@ namespace OneOf.ViewModels
 
         /// <summary>
         /// Deletes only after the user confirms, and then takes one of two paths. The whole watch
-        /// is deleted only if none of its first twenty measurements is the current measurement of a
+        /// is deleted only if none of its measurements is the current measurement of a
         /// running device and no device holds an auto-saving parameter set for this watch outside
         /// the Downloading state. Otherwise the watch is kept and only its other measurements are
         /// deleted.
@@ -274,10 +274,10 @@ namespace OneOf.ViewModels
                 using (_dbContextScopeFactory.CreateReadOnly())
                 {
                     // A measurement goes into measurementsToAvoid when its id equals the current
-                    // measurement id of a running device. Only the first twenty measurements of
-                    // the watch are checked here.
+                    // measurement id of a running device. All measurements of the watch are
+                    // checked here.
                     var runningDevices = torterenService.GetRunningDevices();
-                    var measurements = await measurementRepository.GetByWatchAsync(Selected, 0, 20);
+                    var measurements = await measurementRepository.GetByWatchAsync(Selected, 0, -1);
                     measurementsToAvoid = measurements.Where(m => runningDevices.Any(d => d.CurrentMeasurement != null && d.CurrentMeasurement.Id == m.Id)).ToList();
                     allMeasurements = measurements.ToList();
 
@@ -388,7 +388,7 @@ namespace OneOf.ViewModels
                         }
 
                         // measurementsToAvoid comes from the earlier read-only check, so it lists
-                        // only matches found among the first twenty measurements.
+                        // matches found among all of the watch's measurements.
                         await measurementRepository.DeleteByWatchAsync(toRemove, measurementsToAvoid.AsEnumerable());
                         await _.SaveChangesAsync();
                     });
