@@ -66,7 +66,7 @@ namespace OneOf.Views
 
             foreach (var item in DeviceGrid.Items)
             {
-                var container = (DeviceGrid.ContainerFromItem(item) as GridViewItem).ContentTemplateRoot;
+                var container = (DeviceGrid.ContainerFromItem(item) as GridViewItem)?.ContentTemplateRoot;
 
                 if (container is Viewbox viewbox) container = viewbox.Child;
 
