@@ -39,6 +39,7 @@ namespace OneOf.Views
 
 
             Loaded += AccuracyPage_Loaded;
+            Unloaded += AccuracyPage_Unloaded;
         }
 
         /// <summary>
@@ -55,7 +56,15 @@ namespace OneOf.Views
 
             // Hooking the core window's dispatcher means keys reach the handler whichever control
             // has focus.
+            Window.Current.CoreWindow.Dispatcher.AcceleratorKeyActivated -=
+                Dispatcher_AcceleratorKeyActivated;
             Window.Current.CoreWindow.Dispatcher.AcceleratorKeyActivated +=
+                Dispatcher_AcceleratorKeyActivated;
+        }
+
+        private void AccuracyPage_Unloaded(object sender, RoutedEventArgs e)
+        {
+            Window.Current.CoreWindow.Dispatcher.AcceleratorKeyActivated -=
                 Dispatcher_AcceleratorKeyActivated;
         }
 
