@@ -40,6 +40,7 @@ namespace OneOf.Views
             }
             catch (Exception)
             {
+                args.Cancel = true;
             }
             finally
             {
