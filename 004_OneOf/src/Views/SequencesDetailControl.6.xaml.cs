@@ -80,7 +80,7 @@ namespace OneOf.Views
                     await Task.Delay(10);
                 }
             }
-            if (Direction.X > 0)
+            else if (Direction.X > 0)
             {
                 autoScrolling = OnScreenElement.Thumbnails;
                 while (autoScrolling == OnScreenElement.Thumbnails)
