@@ -19,6 +19,7 @@ using Windows.Graphics.Printing;
 using Windows.UI.Core;
 using Windows.UI.ViewManagement;
 using CommunityToolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.Messaging;
 using OneOf.Core.Database;
 using OneOf.Core.Helpers;
 using OneOf.Core.Models;
@@ -250,9 +251,9 @@ namespace OneOf.Views
                             printer.PrintDocument();
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-
+                        WeakReferenceMessenger.Default.Send(new InfoBarMessage("InfoBar_Warning".GetLocalized(), ex.Message, Microsoft.UI.Xaml.Controls.InfoBarSeverity.Error, 5));
                     }
                 }
             }
