@@ -145,7 +145,10 @@ namespace OneOf.Core.Database
 
         public async Task<IEnumerable<ParameterSet>> GetWithoutCopiesAsync(int offset = 0, int limit = 20, string filter = null)
         {
-            return await GetImpl(offset, limit, filter).Where(e => !e.IsCopy).ToListAsync();
+            var query = GetImpl(0, -1, filter).Where(e => !e.IsCopy).OrderBy(e => e.Name).Skip(offset);
+            if (limit > -1)
+                query = query.Take(limit);
+            return await query.ToListAsync();
         }
 
         public async Task<ParameterSet> GetOriginalAsync(ParameterSet entity)
