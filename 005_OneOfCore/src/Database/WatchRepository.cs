@@ -31,6 +31,9 @@ namespace OneOf.Core.Database
                 .Include(w => w.ParameterSets)
                 .FirstOrDefaultAsync();
 
+            if (dbEntity == null)
+                return;
+
             context.Remove(dbEntity);
         }
 
