@@ -318,7 +318,7 @@ namespace OneOf.Core.Models
                 IsochronismAccuracyHorizontalLimitMin = IsochronismAccuracyHorizontalLimitMin,
                 IsochronismAccuracyVerticalLimitMax = IsochronismAccuracyVerticalLimitMax,
                 IsochronismAccuracyVerticalLimitMin = IsochronismAccuracyVerticalLimitMin,
-                OrientationDisplayList = OrientationDisplayList,
+                OrientationDisplayList = OrientationDisplayList?.Clone() as OrientationDisplayList,
             };
         }
 
@@ -385,7 +385,7 @@ namespace OneOf.Core.Models
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Id.GetHashCode();
         }
     }
 }
