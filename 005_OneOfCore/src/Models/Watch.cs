@@ -123,7 +123,7 @@ namespace OneOf.Core.Models
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Id.GetHashCode();
         }
 
         public Watch CopyFrom()
