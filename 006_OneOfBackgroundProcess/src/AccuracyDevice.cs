@@ -86,7 +86,7 @@ namespace OneOf.BackgroundProcess
 			{
 				capture.StartRecording();
 				output.Play();
-				_playbackOutput.Play();
+				_playbackOutput?.Play();
 			}
 			catch
 			{
@@ -106,6 +106,7 @@ namespace OneOf.BackgroundProcess
 				catch
 				{
 					Stop();
+					throw;
 				}
 			}
 
@@ -131,6 +132,7 @@ namespace OneOf.BackgroundProcess
 			}
 
 			_playbackOutput.Stop();
+			_playbackOutput.Dispose();
 			_playbackOutput = new WasapiOut(device, AudioClientShareMode.Shared, true, 10);
 			_recordingDevice = device;
 			try
@@ -309,9 +311,12 @@ namespace OneOf.BackgroundProcess
 			Stop();
 			capture?.StopRecording();
 			output?.Stop();
+			_playbackBuffer?.Stop();
+			_playbackOutput?.Stop();
 
 			capture?.Dispose();
 			output?.Dispose();
+			_playbackOutput?.Dispose();
 			inputDevice?.Dispose();
 			outputDevice?.Dispose();
 			base.Dispose();
