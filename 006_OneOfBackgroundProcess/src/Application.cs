@@ -111,42 +111,49 @@ namespace OneOf.BackgroundProcess
 
         public async void Detect()
         {
-            await Task.Delay(1000);
-
-
-            this._mm2000Manager = new MM2000Manager(this._channel);
-
-            this._logger.Info("DetectDevice...");
-
-            await this._mm2000Manager.DetectDevice();
-
-            this._logger.Info("DetectDevice done...");
-
-            // If no device is found, Detect ends here and the DeviceManager is never given an
-            // MM2000 device.
-            if (this._mm2000Manager.HasFoudDevice)
+            try
             {
-                this._logger.Info("DetectHall...");
+                await Task.Delay(1000);
 
 
-                await this._mm2000Manager.DetectHall();
-                this._logger.Info("DetectHall done...");
+                this._mm2000Manager = new MM2000Manager(this._channel);
 
+                this._logger.Info("DetectDevice...");
 
-                this._mm2000Manager.RegisterToEvents();
-                this._logger.Info("RegisterToEvents done...");
+                await this._mm2000Manager.DetectDevice();
 
+                this._logger.Info("DetectDevice done...");
 
-                // Runs only after hall detection and event registration have completed.
-                this._mm2000Manager.StartRegulationLoop();
-
-                if (this._mm2000Manager?._mm2000Device != null)
+                // If no device is found, Detect ends here and the DeviceManager is never given an
+                // MM2000 device.
+                if (this._mm2000Manager.HasFoudDevice)
                 {
-                    // The handoff happens only when a device object exists; afterwards both
-                    // managers refer to the same device and the same scheduler.
-                    this._deviceManager._mm2000Device = this._mm2000Manager._mm2000Device;
-                    this._mm2000Manager.scheduler = this._deviceManager.scheduler;
+                    this._logger.Info("DetectHall...");
+
+
+                    await this._mm2000Manager.DetectHall();
+                    this._logger.Info("DetectHall done...");
+
+
+                    this._mm2000Manager.RegisterToEvents();
+                    this._logger.Info("RegisterToEvents done...");
+
+
+                    // Runs only after hall detection and event registration have completed.
+                    this._mm2000Manager.StartRegulationLoop();
+
+                    if (this._mm2000Manager?._mm2000Device != null)
+                    {
+                        // The handoff happens only when a device object exists; afterwards both
+                        // managers refer to the same device and the same scheduler.
+                        this._deviceManager._mm2000Device = this._mm2000Manager._mm2000Device;
+                        this._mm2000Manager.scheduler = this._deviceManager.scheduler;
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                this._logger.Error(string.Format("Error while detecting the MM2000 device :\n{0}", ex));
             }
         }
 
