@@ -163,7 +163,7 @@ namespace OneOf.BackgroundProcess
             var outputs = _deviceEnumerator.EnumerateAudioEndPoints(DataFlow.Render, DeviceState.Active);
             if (outputs.Count(d => friendlyName == d.DeviceFriendlyName) > 1)
             {
-                return outputs.FirstOrDefault(d => id.Contains(d.ID));
+                return outputs.FirstOrDefault(d => id != null && id.Contains(d.ID));
             }
             else
             {
@@ -207,7 +207,7 @@ namespace OneOf.BackgroundProcess
                 return null;
 
             var usbDeviceMatch = usbDeviceRegex.Match(usbDevice[0].Id);
-            return usbDeviceMatch.Groups[3].Value;
+            return usbDeviceMatch.Success ? usbDeviceMatch.Groups[3].Value : null;
         }
 
         private void AddDevice(Device device, MMDevice input, MMDevice output, MMDevice defaultDevice)
