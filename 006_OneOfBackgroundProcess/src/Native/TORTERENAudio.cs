@@ -250,22 +250,22 @@ namespace OneOf.BackgroundProcess.Native
         [DllImport(SchedulerFilename, EntryPoint = "h2is_scheduler_destroy")]
         internal static extern int DestroyScheduler(IntPtr schedulerHandle);
 
-        [DllImport(Filename, EntryPoint = "h2ia_device_run_script")]
+        [DllImport(Filename, EntryPoint = "h2ia_device_run_script", CallingConvention = CallingConvention.Cdecl)]
         internal static extern int RunDeviceScript(IntPtr deviceHandle, IntPtr schedulerHandle, string source, out uint pid);
         
-        [DllImport(Filename, EntryPoint = "h2ia_device_run_MM2000_script")]
+        [DllImport(Filename, EntryPoint = "h2ia_device_run_MM2000_script", CallingConvention = CallingConvention.Cdecl)]
         internal static extern int RunMM2000Script(IntPtr deviceHandle, IntPtr mm2000Handle, IntPtr schedulerHandle, string source, out uint pid);
 
         [DllImport(SchedulerFilename, EntryPoint = "h2is_scheduler_kill_script")]
         internal static extern int KillSchedulerScript(IntPtr schedulerHandle, uint pid);
 
-        [DllImport(Filename, EntryPoint = "h2ia_scheduler_set_script_success_cb")]
+        [DllImport(Filename, EntryPoint = "h2ia_scheduler_set_script_success_cb", CallingConvention = CallingConvention.Cdecl)]
         internal static extern int SetSchedulerSuccessCallback(IntPtr handle, [MarshalAs(UnmanagedType.FunctionPtr)] ScriptSuccess cb);
 
-        [DllImport(Filename, EntryPoint = "h2ia_scheduler_set_script_step_cb")]
+        [DllImport(Filename, EntryPoint = "h2ia_scheduler_set_script_step_cb", CallingConvention = CallingConvention.Cdecl)]
         internal static extern int SetSchedulerStepCallback(IntPtr handle, [MarshalAs(UnmanagedType.FunctionPtr)] ScriptStep cb);
 
-        [DllImport(Filename, EntryPoint = "h2ia_scheduler_set_script_error_cb")]
+        [DllImport(Filename, EntryPoint = "h2ia_scheduler_set_script_error_cb", CallingConvention = CallingConvention.Cdecl)]
         internal static extern int SetSchedulerFailCallback(IntPtr handle, [MarshalAs(UnmanagedType.FunctionPtr)] ScriptFail cb);
 
 
