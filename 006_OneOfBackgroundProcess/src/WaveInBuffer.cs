@@ -40,13 +40,13 @@ namespace OneOf.BackgroundProcess
 			{
 				//hack for correct on-speakers timing
 				var buffer = e.Buffer;
-				for (var i = 0; i < buffer.Length; i += 4)
+				for (var i = 0; i + 3 < e.BytesRecorded; i += 4)
 				{
 					buffer[i + 2] = buffer[i];
 					buffer[i + 3] = buffer[i + 1];
 				}
 
-				_bufferedWaveProvider.AddSamples(buffer, 0, buffer.Length);
+				_bufferedWaveProvider.AddSamples(buffer, 0, e.BytesRecorded);
 			}
 			else
 			{
