@@ -131,8 +131,8 @@ namespace OneOf.BackgroundProcess
 				return;
 			}
 
-			_playbackOutput.Stop();
-			_playbackOutput.Dispose();
+			_playbackOutput?.Stop();
+			_playbackOutput?.Dispose();
 			_playbackOutput = new WasapiOut(device, AudioClientShareMode.Shared, true, 10);
 			_recordingDevice = device;
 			try
@@ -246,8 +246,8 @@ namespace OneOf.BackgroundProcess
 
 		private void DataAvailable(object sender, WaveInEventArgs data)
 		{
-			var shorts = new short[data.Buffer.Length / 2];
-			Buffer.BlockCopy(data.Buffer, 0, shorts, 0, data.Buffer.Length);
+			var shorts = new short[data.BytesRecorded / 2];
+			Buffer.BlockCopy(data.Buffer, 0, shorts, 0, shorts.Length * 2);
 
 			float[] left;
 			float[] right;
