@@ -49,7 +49,12 @@ namespace OneOf.Helpers
             var valueSet = new ValueSet { { DataKey, bytes } };
             var response = await _connection.SendMessageAsync(valueSet);
 
-            var receivedBytes = response.Message[DataKey] as byte[];
+            if (response.Status != AppServiceResponseStatus.Success || response.Message == null || !response.Message.TryGetValue(DataKey, out var data))
+            {
+                return null;
+            }
+
+            var receivedBytes = data as byte[];
             return PacketDeserializer.Parse(receivedBytes).Deserialize();
         }
 
