@@ -88,6 +88,33 @@ namespace OneOf.Core.Tests
         }
 
         [Fact]
+        public async Task PagesOfParameterAndDisplayParameterSetsLeaveCopiesOutBeforeTheyAreCut()
+        {
+            await _db.Save(async () =>
+            {
+                foreach (var name in new[] { "A", "B", "C", "D" })
+                {
+                    var criteria = DisplayParameterSet.CreateDefault();
+                    criteria.Name = name;
+                    await _db.DisplayParameters.CreateAsync(criteria);
+                    var parameters = ParameterSet.CreateDefault();
+                    parameters.Name = name;
+                    await _db.Parameters.CreateAsync(parameters);
+                }
+            });
+            foreach (var parameters in await _db.Read(() => _db.Parameters.GetAsync(0, 2)))
+                await _db.Save(() => _db.Parameters.CreateCopyAsync(parameters));
+            foreach (var criteria in await _db.Read(() => _db.DisplayParameters.GetAsync(0, 2)))
+                await _db.Save(() => _db.DisplayParameters.CreateCopyAsync(criteria));
+
+            // As the lists load more: the offset is the count of sets already listed
+            Assert.Equal(new[] { "A", "B", "C", "D" }, (await _db.Read(() => _db.Parameters.GetWithoutCopiesAsync(0, 2)))
+                .Concat(await _db.Read(() => _db.Parameters.GetWithoutCopiesAsync(2, 2))).Select(p => p.Name));
+            Assert.Equal(new[] { "A", "B", "C", "D" }, (await _db.Read(() => _db.DisplayParameters.GetWithoutCopiesAsync(0, 2)))
+                .Concat(await _db.Read(() => _db.DisplayParameters.GetWithoutCopiesAsync(2, 2))).Select(p => p.Name));
+        }
+
+        [Fact]
         public async Task SequenceOfNestedOperationsIsReorderedTrimmedAndReadBackInOrder()
         {
             var sequence = Sequence.CreateDefault(DeviceType.Motion);

@@ -104,9 +104,10 @@ namespace OneOf.Core.Database.Repositories
         /// <inheritdoc/>
         public async Task<IEnumerable<DisplayParameterSet>> GetWithoutCopiesAsync(int offset = 0, int limit = 20, string filter = null)
         {
-            // The IsCopy condition is applied to the page GetImpl has already cut, so a page can
-            // hold fewer items than limit.
-            var set = await GetImpl(offset, limit, filter).Where(e => e.IsCopy == false).ToListAsync();
+            var query = GetImpl(0, -1, filter).Where(e => e.IsCopy == false).OrderBy(e => e.Name).Skip(offset);
+            if (limit > -1)
+                query = query.Take(limit);
+            var set = await query.ToListAsync();
             
             foreach (var item in set)
             {
