@@ -338,8 +338,8 @@ namespace OneOf.ViewModels
                 SecondaryButtonText = "Cancel".GetLocalized(),
                 RequestedTheme = ThemeSelectorService.Theme
             };
-            // Only the secondary button stops the copy.
-            if (await endOverflow.ShowAsync() == ContentDialogResult.Secondary) return;
+            // Only the primary button creates the copy.
+            if (await endOverflow.ShowAsync() != ContentDialogResult.Primary) return;
             ParameterSet param = current.CopyFrom();
             param.Name = textbox.Text;
             if (string.IsNullOrEmpty(param.Name))
