@@ -79,13 +79,13 @@ namespace OneOf.Components
             if (!_alreadyLoaded)
             {
                 _listener = new ThemeListener();
-                _listener.ThemeChanged += ThemeListeneristener_ThemeChanged;
+                _listener.ThemeChanged += ThemeListener_ThemeChanged;
                 InitPlotModel();
                 _alreadyLoaded = true;
             }
             else
             {
-                _listener.ThemeChanged += ThemeListeneristener_ThemeChanged;
+                _listener.ThemeChanged += ThemeListener_ThemeChanged;
                 PlotModel.Axes[XAxis].AxisChanged += MeasurementPlot_AxisChanged;
             }
         }
@@ -94,7 +94,7 @@ namespace OneOf.Components
         {
             // Detaches from the listener and from the X axis of whichever model InitPlotModel
             // built last.
-            _listener.ThemeChanged -= ThemeListeneristener_ThemeChanged;
+            _listener.ThemeChanged -= ThemeListener_ThemeChanged;
             PlotModel.Axes[XAxis].AxisChanged -= MeasurementPlot_AxisChanged;
             DataContext = null;
         }
@@ -351,7 +351,7 @@ namespace OneOf.Components
         /// Rebuilds the whole model in the new theme colours. Points already drawn are not carried
         /// over.
         /// </summary>
-        private void ThemeListeneristener_ThemeChanged(ThemeListener sender)
+        private void ThemeListener_ThemeChanged(ThemeListener sender)
         {
             InitPlotModel();
         }
