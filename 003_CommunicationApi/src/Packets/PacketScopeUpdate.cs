@@ -16,15 +16,8 @@ namespace CommunicationApi.Packets
 
         public override void SerializePayload(BinaryWriter stream)
         {
-            if(Data == null || Data.Length != ScopeSize) {
-                for(int i = 0; i < ScopeSize; i++) {
-                    stream.Write(Data != null && i < Data.Length ? Data[i] : 0f);
-                }
-                return;
-            }
-
-            foreach(float d in Data) {
-                stream.Write(d);
+            for(int i = 0; i < ScopeSize; i++) {
+                stream.Write(Data != null && i < Data.Length ? Data[i] : 0f);
             }
         }
 
