@@ -168,9 +168,8 @@ namespace MM2000Module
             {
                 _readDigitalInTask?.Dispose();
                 _readDigitalInTask = new Task();
-                // The channel takes all lines of port0 of the device named Dev1, a fixed name not
-                // taken from NIDevice.
-                _readDigitalInTask.DIChannels.CreateChannel("Dev1/port0", "In0",
+                // The channel takes all lines of port0 of NIDevice.
+                _readDigitalInTask.DIChannels.CreateChannel(NIDevice.DeviceID + "/port0", "In0",
                         ChannelLineGrouping.OneChannelForAllLines);
                 _readerDigitalIn = new DigitalSingleChannelReader(_readDigitalInTask.Stream);
                 return true;

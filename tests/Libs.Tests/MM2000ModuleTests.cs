@@ -46,10 +46,12 @@ namespace Libs.Tests
             Assert.False(_mm2000.HasDevice());
         }
 
-        [Fact]
-        public void ReadsTemperatureAndPowerOnInput()
+        [Theory]
+        [InlineData("Dev1")]
+        [InlineData("Dev2")]
+        public void ReadsTemperatureAndPowerOnInput(string name)
         {
-            var device = Plug("Dev1", 0x1F8B8D9);
+            var device = Plug(name, 0x1F8B8D9);
             device.Terminals["ai0"] = 1.5;
             device.Terminals["port0"] = 0b101;
             Assert.True(_mm2000.HasDevice());
