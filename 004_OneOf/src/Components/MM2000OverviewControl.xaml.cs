@@ -62,10 +62,14 @@ namespace OneOf.Components
 
         /// <summary>
         /// Each load attaches the menu handlers, then runs RegisterData synchronously before the
-        /// asynchronous LoadDataAsync starts.
+        /// asynchronous LoadDataAsync starts. What an earlier load attached is detached first, so a
+        /// reloaded tile holds each handler once.
         /// </summary>
         private async void DeviceOverviewControl_Loaded(object sender, RoutedEventArgs e)
         {
+            OpenInWindow.Click -= MenuFlyoutItem_Open_Click;
+            CopyInWindow.Click -= MenuFlyoutItem_Copy_Click;
+            ViewModel.UnregisterData();
             OpenInWindow.Click += MenuFlyoutItem_Open_Click;
             CopyInWindow.Click += MenuFlyoutItem_Copy_Click;
             ViewModel.RegisterData();
@@ -191,6 +195,9 @@ namespace OneOf.Components
                             }
                         }
                     }
+
+                    // The climb reached the root without a GridView that selects on a tap.
+                    return;
                 }
 
                 currentElement = VisualTreeHelper.GetParent(currentElement);
