@@ -57,7 +57,8 @@ namespace OneOf.ViewModels
 
         /// <summary>
         /// Operations already cut from the tree by DeleteOperation; they are removed from the
-        /// database only in Save, which clears the list after issuing the deletes.
+        /// database only in Save, which clears the list after issuing the deletes; Receive clears
+        /// it when another sequence is loaded.
         /// </summary>
         private IList<Operation> _pendingDeletions = new List<Operation>();
 
@@ -98,6 +99,8 @@ namespace OneOf.ViewModels
                 {
                     if (message.NewValue != null)
                     {
+                        // Deletions still queued were discarded with the sequence being left.
+                        _pendingDeletions.Clear();
                         var sequence = await _sequenceRepository.GetFullByIdAsync(message.NewValue.Id);
                         SelectedSequence = sequence;
                         // Tracking starts after loading, so IsChanged reflects only edits made
