@@ -400,6 +400,12 @@ namespace OneOf.BackgroundProcess.Native
         {
             if (!disposedValue)
             {
+                // Runs whether or not disposing is true, so the native listener is released even
+                // when Dispose was never called. It runs first, so native code can no longer call
+                // the delegates once their fields are cleared below.
+                TorterenAudio.CheckResult(
+                    TorterenAudio.DestroyEventListener(Handle));
+
                 // Managed delegate fields are touched only on the explicit Dispose path, since
                 // during finalization other managed objects may already be collected.
                 if (disposing)
@@ -416,11 +422,6 @@ namespace OneOf.BackgroundProcess.Native
                     ticTacUpdateDelegate = null;
                     measurementUpdateDelegate = null;
                 }
-
-                // Runs whether or not disposing is true, so the native listener is released even
-                // when Dispose was never called.
-                TorterenAudio.CheckResult(
-                    TorterenAudio.DestroyEventListener(Handle));
 
                 // Set only after DestroyEventListener returns through CheckResult, so the destroy
                 // call is attempted again on a later call if that step did not complete.
