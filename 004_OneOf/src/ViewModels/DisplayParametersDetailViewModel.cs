@@ -250,8 +250,8 @@ namespace OneOf.ViewModels
         }
 
         /// <summary>
-        /// Builds a sequence from the enabled orientations. A device type of None cancels before
-        /// anything is written. The duration dialog is prefilled with "&lt;set name&gt;_Sequence"
+        /// Builds a sequence from the enabled orientations. A device type of None, or a duration
+        /// dialog closed without its OK button, cancels before anything is written. The duration dialog is prefilled with "&lt;set name&gt;_Sequence"
         /// and 30. For a set named Lab with DialUp and SixUp enabled and the defaults kept, this
         /// yields "Lab_Sequence" with two static operations of 30 each.
         /// </summary>
@@ -269,8 +269,11 @@ namespace OneOf.ViewModels
             durationDialog.SequenceName = $"{SelectedParameterSet.Name}_Sequence";
             durationDialog.Duration = 30;
             durationDialog.RequestedTheme = ThemeSelectorService.Theme;
+            // Only this button goes on; the dialog's Cancel button and Escape close it with None.
+            durationDialog.PrimaryButtonText = "Dialog_Ok".GetLocalized();
 
-            await durationDialog.ShowAsync();
+            if (await durationDialog.ShowAsync() != ContentDialogResult.Primary)
+                return;
 
             // An empty name entered in the dialog falls back to the default name rather than
             // creating an unnamed sequence.
