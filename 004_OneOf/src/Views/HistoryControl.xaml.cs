@@ -201,10 +201,14 @@ namespace OneOf.Views
                     historyControl.Measurement.NewDataPointAdded += historyControl.Measurement_NewDataPointAdded;
 
                     // ClassicMU devices switch on DisplayOnlyMag, which the XAML binds to collapse
-                    // the accuracy and amplitude plots.
+                    // the accuracy and amplitude plots; any other device switches it off again.
                     if (historyControl.Measurement?.Device?.Type == CommunicationApi.Enums.DeviceType.MM2000)
                     {
                         historyControl.DisplayOnlyMag = true;
+                    }
+                    else
+                    {
+                        historyControl.DisplayOnlyMag = false;
                     }
                 }
 
