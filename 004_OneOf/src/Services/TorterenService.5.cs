@@ -228,8 +228,9 @@ namespace OneOf.Services
                         break;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                _logger.Error($"Handling {packet.Type} failed", ex);
             }
         }
     }
