@@ -170,6 +170,10 @@ namespace OneOf.Tests
             var vm = new DeviceDetailsViewModel { SelectedDevice = device };
             vm.UpdateButtons();
             Assert.True(vm.IsSequenceStartable);
+            // A device not yet given a parameter set has no sequence to start or stop
+            var bare = new DeviceDetailsViewModel { SelectedDevice = new AccuracyMotion { SerialNumber = "AM-9" } };
+            bare.UpdateButtons();
+            Assert.Equal((false, false), (bare.IsSequenceStartable, bare.IsSequenceStoppable));
 
             await vm.StartSequenceCommand.ExecuteAsync(null);
             Assert.Equal("AM-2", Assert.Single(Sent(nameof(IH2iService.SendMeasurementStart)))[0]);

@@ -196,7 +196,7 @@ namespace OneOf.ViewModels
             }
             bool can_start = false;
             bool can_stop = false;
-            bool is_sequence_empty = _selectedDevice.CurrentParameterSet.Sequence == null;
+            bool is_sequence_empty = _selectedDevice.CurrentParameterSet?.Sequence == null;
             // Because both flags start at false, the |= here gives the same result as a plain
             // assignment.
             can_start |= !_selectedDevice.IsSequenceRunning && !is_sequence_empty;
