@@ -251,9 +251,10 @@ namespace OneOf.ViewModels
 
         /// <summary>
         /// Builds a sequence from the enabled orientations. A device type of None, or a duration
-        /// dialog closed without its OK button, cancels before anything is written. The duration dialog is prefilled with "&lt;set name&gt;_Sequence"
-        /// and 30. For a set named Lab with DialUp and SixUp enabled and the defaults kept, this
-        /// yields "Lab_Sequence" with two static operations of 30 each.
+        /// dialog closed without its OK button, cancels before anything is written. The duration
+        /// dialog is prefilled with "&lt;set name&gt;_Sequence" and 30. For a set named Lab with
+        /// DialUp and SixUp enabled and the defaults kept, this yields "Lab_Sequence" with two
+        /// static operations of 30 each.
         /// </summary>
         private async Task CreateSequence()
         {
